@@ -1,0 +1,20 @@
+using System;
+using Atomic.Entities;
+using UnityEngine;
+
+namespace AtomicCommon
+{
+    /// <summary>
+    /// Scene wrapper that forwards installation to the serialized health installer.
+    /// </summary>
+    [Serializable]
+    public class AtCoHealthSceneInstaller : SceneEntityInstaller
+    {
+        [SerializeField] private AtCoHealthInstaller _healthInstaller;
+
+        public override void Install(IEntity entity)
+        {
+            _healthInstaller.Install(entity);
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using Atomic.Contexts;
+using Atomic.Entities;
+using UnityEngine;
+using YusamCommon;
+
+namespace AtomicCommon
+{
+    using static AtCoEntityAPI;
+    using static AtCoGameContextAPI;
+
+    [Serializable]
+    public class AtCoImpactFields
+    {
+        public Transform         impactPoolContainer = null!;
+        public int               impactPoolInitSize  = 100;
+        public Transform         impactPrefab        = null!;
+        public float             impactLife          = 5;
+        public LayerMask         impactLayerMask;
+        public PhysicsMaterial[] impactPhysicMaterials = null!;
+
+        private IAtCoGameContext _gameContext = null!;
+
+        public void Compose(IEntity entity)
+        {
+            _gameContext = SingletonSceneContext<AtCoGameContext>.Instance;
+
+            var impactPoolContainerTransform = impactPoolContainer.transform;
+            // The name is read from the current parent, so this must run before SetParent replaces
+            // that parent.
+            impactPoolContainerTransform.name =
+                impactPoolContainerTransform.name + " - " + impactPoolContainer.parent.name;
+            impactPoolContainerTransform.SetParent(GetWorldContainer(_gameContext));
+
+            // The pool must be added before Init is called. Init receives impactPoolInitSize,
+            // which is 100 by default.
+            AddImpactPool(entity, new YuCoTransformPool(impactPrefab, impactPoolContainerTransform));
+            GetImpactPool(entity).Init(impactPoolInitSize);
+            AddImpactLife(entity, impactLife);
+            AddImpactPhysicMaterials(entity, impactPhysicMaterials);
+            AddImpactLayerMask(entity, impactLayerMask);
+        }
+    }
+}
