@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace YusamCommon
+{
+    /// <summary>
+    /// Base of AI blackboard config assets.
+    /// </summary>
+    public abstract class YuCoAiBaseBlackboardConfigSo : ScriptableObject
+    {
+    }
+}

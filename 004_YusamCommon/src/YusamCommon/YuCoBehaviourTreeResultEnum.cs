@@ -1,0 +1,9 @@
+namespace YusamCommon
+{
+    public enum YuCoBehaviourTreeResultEnum
+    {
+        Success,
+        Failure,
+        Running
+    }
+}

@@ -1,0 +1,178 @@
+// Stand-in of Unity's Animator and animation assets (not the engine): parameters, and triggers that play the
+// placeholder clip the controller maps to them (see AnimatorClips in Host.cs).
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    /// <summary>Call of a method by name at a clip time.</summary>
+    public class AnimationEvent
+    {
+        public string functionName { get; set; }
+        public float time { get; set; }
+        public string stringParameter { get; set; }
+        public float floatParameter { get; set; }
+        public int intParameter { get; set; }
+        public Object objectReferenceParameter { get; set; }
+    }
+
+    /// <summary>Placeholder clip: a length and its events, no curves.</summary>
+    public class AnimationClip : Object
+    {
+        private readonly List<AnimationEvent> _events = new List<AnimationEvent>();
+
+        public float length { get; set; } = 1f;
+
+        public AnimationEvent[] events
+        {
+            get => _events.ToArray();
+            set
+            {
+                _events.Clear();
+                _events.AddRange(value);
+            }
+        }
+
+        public void AddEvent(AnimationEvent evt) => _events.Add(evt);
+    }
+
+    public class RuntimeAnimatorController : Object
+    {
+    }
+
+    public struct AnimatorStateInfo
+    {
+    }
+
+    /// <summary>Script on an animator state: enter when the state starts, exit when it ends (Unity copies them per Animator).</summary>
+    public abstract class StateMachineBehaviour : ScriptableObject
+    {
+        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+        {
+        }
+
+        public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+        {
+        }
+    }
+
+    /// <summary>Keeps parameters. With an AnimatorClips controller, a set trigger it maps starts that state (after
+    /// Update, scaled by speed): the new state's behaviours get OnStateEnter, the old one's OnStateExit; the clip's
+    /// events go to the scripts on this GameObject; at the clip's end the state exits.</summary>
+    public class Animator : Behaviour
+    {
+        private readonly Dictionary<int, float> _values = new Dictionary<int, float>();
+        private readonly List<int> _triggers = new List<int>();
+        private readonly Dictionary<StateMachineBehaviour, StateMachineBehaviour> _copies = new Dictionary<StateMachineBehaviour, StateMachineBehaviour>();
+        private RuntimeAnimatorController _controller;
+        private AnimatorClips.State _state;
+        private float _time;
+
+        public RuntimeAnimatorController runtimeAnimatorController
+        {
+            get => _controller;
+            set
+            {
+                _controller = value;
+                _state = null;
+            }
+        }
+
+        public float speed { get; set; } = 1f;
+
+        /// <summary>Stable name hash (FNV-1a).</summary>
+        public static int StringToHash(string name)
+        {
+            unchecked
+            {
+                int h = (int)2166136261;
+                foreach (char c in name)
+                    h = (h ^ c) * 16777619;
+                return h;
+            }
+        }
+
+        public void SetFloat(int id, float value) => _values[id] = value;
+        public void SetBool(int id, bool value) => _values[id] = value ? 1f : 0f;
+
+        public void SetTrigger(int id)
+        {
+            if (!_triggers.Contains(id))
+                _triggers.Add(id);
+        }
+
+        public void SetTrigger(string name) => SetTrigger(StringToHash(name));
+
+        internal static void StepAll(float dt)
+        {
+            foreach (Animator a in Engine.Live<Animator>().ToArray())
+                if (a.isActiveAndEnabled)
+                    a.Step(dt * a.speed);
+        }
+
+        private void Step(float dt)
+        {
+            if (_controller is AnimatorClips clips)
+                foreach (int id in _triggers)
+                    if (clips._states.TryGetValue(id, out AnimatorClips.State next))
+                    {
+                        _triggers.Remove(id);
+                        AnimatorClips.State old = _state;
+                        _state = next;
+                        _time = 0f;
+                        Notify(next, true);
+                        if (old != null)
+                            Notify(old, false);
+                        break;
+                    }
+
+            AnimatorClips.State s = _state;
+            if (s == null)
+                return;
+            float t0 = _time, t1 = _time + dt, length = (s.Clip ? s.Clip.length : 0f) - 1E-05f;
+            _time = t1;
+            if (s.Clip)
+                foreach (AnimationEvent e in s.Clip.events)
+                    if (e.time >= t0 && (e.time < t1 || t1 >= length) && _state == s)
+                        Fire(e);
+            if (t1 >= length && _state == s)
+            {
+                _state = null;
+                Notify(s, false);
+            }
+        }
+
+        private void Notify(AnimatorClips.State s, bool enter)
+        {
+            var info = new AnimatorStateInfo();
+            foreach (StateMachineBehaviour b in s.Behaviours)
+            {
+                if (!_copies.TryGetValue(b, out StateMachineBehaviour copy))
+                    _copies[b] = copy = Instantiate(b);
+                if (enter)
+                    copy.OnStateEnter(this, info, 0);
+                else
+                    copy.OnStateExit(this, info, 0);
+            }
+        }
+
+        /// <summary>Calls the event's method on every script of this GameObject that has it, with the parameter it takes.</summary>
+        private void Fire(AnimationEvent e)
+        {
+            foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>())
+            {
+                System.Reflection.MethodInfo m = Engine.FindMessage(mb.GetType(), e.functionName, 1);
+                if (m == null)
+                {
+                    Engine.Send(mb, e.functionName);
+                    continue;
+                }
+
+                System.Type p = m.GetParameters()[0].ParameterType;
+                object arg = p == typeof(string) ? e.stringParameter : p == typeof(float) ? e.floatParameter
+                    : p == typeof(int) ? e.intParameter : p == typeof(AnimationEvent) ? e : (object)e.objectReferenceParameter;
+                Engine.Send(mb, e.functionName, arg);
+            }
+        }
+    }
+}
