@@ -94,7 +94,7 @@ namespace AtomicCommon
             {
                 // An impact is attempted on every trigger contact, before the other collider is
                 // checked.
-                AtCoImpactUseCase.TryToCreateImpact(entity);
+                AtCoImpactUseCase.TryToCreateImpact(entity, entity.GetBulletSpeed().Value * Time.fixedDeltaTime);
                 
                 // Anything that is not an entity stops the bullet without a hit effect.
                 if (!other.TryGetComponent(out IEntity otherEntity))

@@ -35,6 +35,7 @@ namespace AtomicCommon
         protected override void Install(IAtCoCameraContext context)
         {
             context.AddCameraTransform(transform);
+            context.AddCamera(GetComponent<Camera>());
             context.AddCameraFollowPointFraming(cameraFraming.followPointFraming);
             context.AddCameraFollowPosition(_cameraFollowPosition);
             context.AddCameraPlanarDirection(_cameraPlanarDirection);

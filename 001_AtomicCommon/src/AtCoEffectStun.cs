@@ -29,7 +29,7 @@ namespace AtomicCommon
         {
             return AtCoEntityAPI.HasMoveCondition(entity)
                    || AtCoEntityAPI.HasRotateCondition(entity)
-                   || AtCoEntityAPI.HasWeaponCondition(entity);
+                   || AtCoEntityAPI.HasWeaponsCondition(entity);
         }
 
         /// <summary>

@@ -16,11 +16,11 @@ namespace AtomicCommon
         {
             _gameContext = SingletonSceneContext<AtCoGameContext>.Instance;
             _owner = entity;
-            AddTransform(entity, transform);
+            entity.AddTransform(transform);
             // Adds the entity to the game context's pointers while it is enabled and removes it
             // when it is disabled.
-            entity.WhenEnable(() => { GetPointerAddAction(_gameContext).Invoke(entity); });
-            entity.WhenDisable(() => GetPointerDelAction(_gameContext).Invoke(entity));
+            entity.WhenEnable(() => { _gameContext.GetPointerAddAction().Invoke(entity); });
+            entity.WhenDisable(() => _gameContext.GetPointerDelAction().Invoke(entity));
         }
 
         /// <summary>
@@ -28,12 +28,12 @@ namespace AtomicCommon
         /// </summary>
         public void GetPointerAddAction()
         {
-            GetPointerAddAction(_gameContext).Invoke(_owner);
+            _gameContext.GetPointerAddAction().Invoke(_owner);
         }
 
         public void GetPointerDelAction()
         {
-            GetPointerDelAction(_gameContext).Invoke(_owner);
+            _gameContext.GetPointerDelAction().Invoke(_owner);
         }
     }
 }

@@ -122,7 +122,7 @@ namespace AtomicCommon
         /// </summary>
         public void FireBallisticAbstract(Transform target, float parabolaHeight = 8f)
         {
-            AtCoFireUseCase.FireBallisticAbstract(in _owner, in target.position, in parabolaHeight);
+            AtCoFireUseCase.FireBallisticAbstract(in _owner, target.position, in parabolaHeight);
         }
     }
 }

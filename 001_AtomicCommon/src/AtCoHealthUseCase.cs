@@ -14,12 +14,12 @@ namespace AtomicCommon
         /// <summary>
         /// Zero or negative health counts as dead.
         /// </summary>
-        public static bool IsAlive(in IEntity entity) => GetHealth(entity).Value > 0;
+        public static bool IsAlive(in IEntity entity) => entity.GetHealth().Value > 0;
 
         public static bool HealthTakeDamage(in IEntity entity, in Transform damageSource, in int damageVolume)
         {
             // Returns false without invoking anything when the entity has no take-damage action.
-            if (!TryGetHealthTakeDamageAction(entity, out var action)) return false;
+            if (!entity.TryGetHealthTakeDamageAction(out var action)) return false;
 
             // Plain damage sends zero force and a zero hit point. Use HealthTakeDamageHit when
             // handlers need those values.
@@ -36,7 +36,7 @@ namespace AtomicCommon
         public static bool HealthTakeDamageHit(in IEntity entity, in Transform damageSource, in Vector3 damagePoint,
             in Vector3 damageForce, in int damageVolume)
         {
-            if (!TryGetHealthTakeDamageAction(entity, out var action)) return false;
+            if (!entity.TryGetHealthTakeDamageAction(out var action)) return false;
 
             action.Invoke(new YuCoDamageStruct()
             {
@@ -52,19 +52,19 @@ namespace AtomicCommon
         {
             // A null entity is ignored instead of throwing.
             if (entity is null) return;
-            GetHealthDeathBeforeHandlerEvent(entity).Invoke();
+            entity.GetHealthDeathBeforeHandlerEvent().Invoke();
         }
 
         public static void HealthDeathAfterHandlerInvoke(in IEntity entity)
         {
             if (entity is null) return;
-            GetHealthDeathAfterHandlerEvent(entity).Invoke();
+            entity.GetHealthDeathAfterHandlerEvent().Invoke();
         }
 
         public static void HealthRestoreHandlerInvoke(in IEntity entity)
         {
             if (entity is null) return;
-            GetHealthRestoreHandlerEvent(entity).Invoke();
+            entity.GetHealthRestoreHandlerEvent().Invoke();
         }
     }
 }

@@ -26,8 +26,8 @@ namespace AtomicCommon
                 _hearEvent.Invoke(hearStruct);
             });
 
-            AddHearAction(entity, _hearAction);
-            AddHearEvent(entity, _hearEvent);
+            entity.AddHearAction(_hearAction);
+            entity.AddHearEvent(_hearEvent);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace AtomicCommon
         public static bool HearAction(in IEntity entity, in Transform hearSource, in float volume)
         {
             // False when the entity has no hear action, so nothing received the sound.
-            if (!TryGetHearAction(entity, out var action)) return false;
+            if (!entity.TryGetHearAction(out var action)) return false;
 
             action.Invoke(new YuCoHearStruct() {hearSource = hearSource, hearVolume = volume});
             return true;

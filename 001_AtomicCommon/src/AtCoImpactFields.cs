@@ -30,15 +30,15 @@ namespace AtomicCommon
             // that parent.
             impactPoolContainerTransform.name =
                 impactPoolContainerTransform.name + " - " + impactPoolContainer.parent.name;
-            impactPoolContainerTransform.SetParent(GetWorldContainer(_gameContext));
+            impactPoolContainerTransform.SetParent(_gameContext.GetWorldContainer());
 
             // The pool must be added before Init is called. Init receives impactPoolInitSize,
             // which is 100 by default.
-            AddImpactPool(entity, new YuCoTransformPool(impactPrefab, impactPoolContainerTransform));
-            GetImpactPool(entity).Init(impactPoolInitSize);
-            AddImpactLife(entity, impactLife);
-            AddImpactPhysicMaterials(entity, impactPhysicMaterials);
-            AddImpactLayerMask(entity, impactLayerMask);
+            entity.AddImpactPool(new YuCoTransformPool(impactPrefab, impactPoolContainerTransform));
+            entity.GetImpactPool().Init(impactPoolInitSize);
+            entity.AddImpactLife(impactLife);
+            entity.AddImpactPhysicMaterials(impactPhysicMaterials);
+            entity.AddImpactLayerMask(impactLayerMask);
         }
     }
 }

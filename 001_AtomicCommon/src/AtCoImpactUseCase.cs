@@ -13,13 +13,13 @@ namespace AtomicCommon
         /// asset's name still matches.
         /// </summary>
         public static bool IsImpactMaterialContains(IEntity owner, RaycastHit hit) =>
-            GetImpactPhysicMaterials(owner).Any(material => hit.collider.material.name.Contains(material.name));
+            owner.GetImpactPhysicMaterials().Any(material => hit.collider.material.name.Contains(material.name));
 
         public static Transform? ShowImpactPrefabFromPool(IEntity owner, RaycastHit hit)
         {
             if (!IsImpactMaterialContains(owner, hit)) return null;
 
-            var instance       = GetImpactPool(owner).Rent();
+            var instance       = owner.GetImpactPool().Rent();
             var instanceRot    = Quaternion.LookRotation(hit.normal);
             // Offset by 0.01 along the normal so the mark sits just above the surface rather than
             // inside it.
@@ -28,9 +28,9 @@ namespace AtomicCommon
 
             if (instance.TryGetComponent<AtCoLifeTimer>(out var component))
             {
-                component.lifeTimer.Reset(GetImpactLife(owner));
+                component.lifeTimer.Reset(owner.GetImpactLife());
                 // The pool is assigned only when the instance has none yet.
-                component.transformPool ??= GetImpactPool(owner);
+                component.transformPool ??= owner.GetImpactPool();
             }
 
             return instance;
@@ -38,12 +38,12 @@ namespace AtomicCommon
 
         public static void TryToCreateImpact(IEntity entity, float maxDistance)
         {
-            if (HasImpactPool(entity) &&
-                HasImpactLife(entity) &&
-                HasImpactPhysicMaterials(entity) &&
-                HasImpactLayerMask(entity) &&
-                Physics.Raycast(GetTransform(entity).position, GetTransform(entity).forward, out var hit, maxDistance,
-                    GetImpactLayerMask(entity)))
+            if (entity.HasImpactPool() &&
+                entity.HasImpactLife() &&
+                entity.HasImpactPhysicMaterials() &&
+                entity.HasImpactLayerMask() &&
+                Physics.Raycast(entity.GetTransform().position, entity.GetTransform().forward, out var hit, maxDistance,
+                    entity.GetImpactLayerMask()))
             {
                 ShowImpactPrefabFromPool(entity, hit);
             }

@@ -115,8 +115,8 @@ namespace AtomicCommon
             context.AddInputMouseSecondaryButtonDownEvent(new BaseEvent());
             context.AddInputMouseSecondaryButtonUpEvent(new BaseEvent());
             context.AddInputMouseMiddleButtonPress(middleButtonPress);
-            context.AddInputMouseMiddleButtonPress(middleButtonPressDown);
-            context.AddInputMouseMiddleButtonPress(middleButtonPressUp);
+            context.AddInputMouseMiddleButtonPressDown(middleButtonPressDown);
+            context.AddInputMouseMiddleButtonPressUp(middleButtonPressUp);
             context.AddInputMouseMiddleButtonDownEvent(new BaseEvent());
             context.AddInputMouseMiddleButtonUpEvent(new BaseEvent());
             

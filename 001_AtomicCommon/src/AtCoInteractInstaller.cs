@@ -21,7 +21,7 @@ namespace AtomicCommon
 
         public void Install(IEntity entity)
         {
-            AddInteractTarget(entity, interactTarget);
+            entity.AddInteractTarget(interactTarget);
             // Mirrors the current target into _isTargetFound, which is true while any target is
             // set.
             interactTarget.Subscribe(other =>

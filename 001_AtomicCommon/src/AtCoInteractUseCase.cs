@@ -29,19 +29,19 @@ namespace AtomicCommon
             if (target is null) return false;
             // Only targets with the interactible tag receive the source. For any other target
             // nothing is invoked and the result is false.
-            if (!HasInteractibleTag(target)) return false;
+            if (!target.HasInteractibleTag()) return false;
             
-            GetInteractibleAction(target).Invoke(source);
+            target.GetInteractibleAction().Invoke(source);
             
             return true;
         }
 
         public static bool Interact(in IEntity entity)
         {
-            if (HasInteractTarget(entity))
+            if (entity.HasInteractTarget())
             {
                 ref readonly var source = ref entity; // to aviod copy
-                var target = GetInteractTarget(entity).Value;
+                var target = entity.GetInteractTarget().Value;
                 
                 return Interact(in source, in target);
             }
@@ -61,11 +61,11 @@ namespace AtomicCommon
             for (var i = 0; i < count; i++)
             {
                 if (!buffer[i].TryGetEntity(out var entity)) continue;
-                if (!HasInteractibleTag(entity)) continue;
+                if (!entity.HasInteractibleTag()) continue;
 
                 // Squared distances keep the ordering without a square root. On equal distances
                 // the first entity found is kept.
-                var distance = (GetTransform(entity).position - center).sqrMagnitude;
+                var distance = (entity.GetTransform().position - center).sqrMagnitude;
                 if (distance >= closest) continue;
 
                 interactible = entity;

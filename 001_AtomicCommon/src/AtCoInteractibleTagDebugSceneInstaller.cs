@@ -19,14 +19,14 @@ namespace AtomicCommon
             triggerDispatcher.OnEnter += TriggerDispatcherOnOnEnter;
             triggerDispatcher.OnStay  += TriggerDispatcherOnOnStay;
 
-            AddInteractibleTag(entity);
-            AddInteractibleEvent(entity, new BaseEvent<IEntity>());
+            entity.AddInteractibleTag();
+            entity.AddInteractibleEvent(new BaseEvent<IEntity>());
             // Logs the interaction, then forwards the interacting entity to this entity's
             // interactible event.
-            AddInteractibleAction(entity, new BaseAction<IEntity>((other) =>
+            entity.AddInteractibleAction(new BaseAction<IEntity>((other) =>
             {
                 Debug.Log(other.Name + " interact " + entity.Name);
-                GetInteractibleEvent(entity).Invoke(other);
+                entity.GetInteractibleEvent().Invoke(other);
             }));
         }
 
@@ -43,7 +43,7 @@ namespace AtomicCommon
             // next entry.
             if (_interactExecuted) return;
 
-            if (obj.TryGetEntity(out var entity) && HasInteractTarget(entity) && Interact(in entity))
+            if (obj.TryGetEntity(out var entity) && entity.HasInteractTarget() && Interact(in entity))
             {
                 _interactExecuted = true;
             }

@@ -16,15 +16,15 @@ namespace AtomicCommon
         public void Install(IEntity entity)
         {
             // A new condition, request and event are created for each entity.
-            AddJumpCondition(entity, new AndExpression());
-            AddJumpRequest(entity, new BaseRequest());
-            AddJumpEvent(entity, new BaseEvent());
+            entity.AddJumpCondition(new AndExpression());
+            entity.AddJumpRequest(new BaseRequest());
+            entity.AddJumpEvent(new BaseEvent());
 
-            AddJumpHeight(entity, jumpHeight);
-            AddJumpHeightMultiplier(entity, jumpHeightMultiplier);
+            entity.AddJumpHeight(jumpHeight);
+            entity.AddJumpHeightMultiplier(jumpHeightMultiplier);
             // Both reactive values are read on every call. For example, height 1.5 times
             // multiplier 2 gives 3.
-            AddJumpHeightComputed(entity, new BaseFunction<float>(() =>
+            entity.AddJumpHeightComputed(new BaseFunction<float>(() =>
             {
                 return jumpHeight.Value * jumpHeightMultiplier.Value;
             }));

@@ -19,20 +19,20 @@ namespace AtomicCommon
 
         public void Install(IEntity entity)
         {
-            AddMoveRequest(entity, new BaseRequest<Vector3>());
-            AddMoveEvent(entity, new BaseEvent<Vector3>());
-            AddMoveCondition(entity, new AndExpression());
+            entity.AddMoveRequest(new BaseRequest<Vector3>());
+            entity.AddMoveEvent(new BaseEvent<Vector3>());
+            entity.AddMoveCondition(new AndExpression());
 
-            AddMoveSpeed(entity, moveSpeed);
-            AddMoveSpeedMultiplier(entity, moveSpeedMultiplier);
+            entity.AddMoveSpeed(moveSpeed);
+            entity.AddMoveSpeedMultiplier(moveSpeedMultiplier);
             // Evaluated on every call, so a multiplier change applies at once. For example, 3.5
             // times 0.5 gives 1.75.
-            AddMoveSpeedComputed(entity, new BaseFunction<float>(() =>
+            entity.AddMoveSpeedComputed(new BaseFunction<float>(() =>
             {
                 return moveSpeed.Value * moveSpeedMultiplier.Value;
             }));
 
-            AddIsMoving(entity, isMoving);
+            entity.AddIsMoving(isMoving);
         }
     }
 }

@@ -28,17 +28,17 @@ namespace AtomicCommon
             _requestName           = requestName;
             _navMeshPathPoints     = Array.Empty<Vector3>();
             _navMeshPathPointIndex = new ReactiveVariable<int>(-1);
-            GetNavMeshCalculatedPathEvent(entity).Subscribe((key, targetPos) =>
+            entity.GetNavMeshCalculatedPathEvent().Subscribe((key, targetPos) =>
             {
                 // Every path event resets this state, even one for another key, so another
                 // request's result clears these points.
                 Reset();
                 if (_requestName != key) return;
 
-                if (GetNavMeshCalculatedPathPoints(entity).Length > 1)
+                if (entity.GetNavMeshCalculatedPathPoints().Length > 1)
                 {
                     var temp = new List<Vector3>();
-                    for (var i = 0; i < GetNavMeshCalculatedPathPoints(entity).Length; i++)
+                    for (var i = 0; i < entity.GetNavMeshCalculatedPathPoints().Length; i++)
                     {
                         // Corner 0 is the start position, so it is skipped. Three corners leave
                         // two way points.
@@ -46,7 +46,7 @@ namespace AtomicCommon
                         {
                             continue;
                         }
-                        temp.Add(GetNavMeshCalculatedPathPoints(entity)[i]);
+                        temp.Add(entity.GetNavMeshCalculatedPathPoints()[i]);
                     }
                     _navMeshPathPoints = temp.ToArray();
                 }
@@ -70,7 +70,7 @@ namespace AtomicCommon
             // Further requests are dropped until the path event fires or Reset is called.
             if (_isRequesting) return;
             _isRequesting = true;
-            GetNavMeshCalculatePathAction(_entity).Invoke(_requestName, target);
+            _entity.GetNavMeshCalculatePathAction().Invoke(_requestName, target);
         }
 
         public Vector3[] GetNavMeshPoints() => _navMeshPathPoints;

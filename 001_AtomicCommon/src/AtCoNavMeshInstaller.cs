@@ -16,11 +16,11 @@ namespace AtomicCommon
 
         public void Install(IEntity entity)
         {
-            _transform = GetTransform(entity);
+            _transform = entity.GetTransform();
             _navMeshPath = new NavMeshPath();
-            AddNavMeshCalculatedPathPoints(entity, Array.Empty<Vector3>());
-            AddNavMeshCalculatedPathEvent(entity, new BaseEvent<string, Vector3>());
-            AddNavMeshCalculatePathAction(entity, new BaseAction<string, Vector3>((key, calcPos) =>
+            entity.AddNavMeshCalculatedPathPoints(Array.Empty<Vector3>());
+            entity.AddNavMeshCalculatedPathEvent(new BaseEvent<string, Vector3>());
+            entity.AddNavMeshCalculatePathAction(new BaseAction<string, Vector3>((key, calcPos) =>
             {
                 // When the calculation fails, the path is incomplete or there are no corners,
                 // nothing is stored and no event fires.
@@ -33,8 +33,8 @@ namespace AtomicCommon
 
                 // The points are stored before the event is raised, because handlers read them
                 // back through the entity.
-                SetNavMeshCalculatedPathPoints(entity, result);
-                GetNavMeshCalculatedPathEvent(entity).Invoke(key, calcPos);
+                entity.SetNavMeshCalculatedPathPoints(result);
+                entity.GetNavMeshCalculatedPathEvent().Invoke(key, calcPos);
             }));
         }
 

@@ -37,7 +37,7 @@ namespace AtomicCommon
         {
             for (var i = 0; i < count; i++)
             {
-                var entityClone = SceneEntity.Create(ref _prefab, ref _container);
+                var entityClone = SceneEntity.Create(_prefab, _container);
                 OnCreate(entityClone);
                 _queue.Enqueue(entityClone);
             }
@@ -54,7 +54,7 @@ namespace AtomicCommon
             // demand.
             if (!_queue.TryDequeue(out var entity))
             {
-                entity = SceneEntity.Create(ref _prefab, ref _container);
+                entity = SceneEntity.Create(_prefab, _container);
                 OnCreate(entity);
             }
 

@@ -4,7 +4,7 @@ namespace AtomicCommon
 {
     public static class AtCoTransformUseCase
     {
-        public static bool AtCoTransformMoveStep(Transform transform,
+        public static bool AtCoTransformMoveStep(this Transform transform,
             Vector3 direction,
             in float moveSpeed,
             in float deltaTime)
@@ -20,7 +20,7 @@ namespace AtomicCommon
             return true;
         }
 
-        public static bool AtCoTransformRotateStepSlerp(Transform transform,
+        public static bool AtCoTransformRotateStepSlerp(this Transform transform,
             Vector3 direction,
             in float rotateSpeed,
             in float deltaTime)
@@ -40,7 +40,7 @@ namespace AtomicCommon
             return true;
         }
 
-        public static bool AtCoTransformRotateStepLerp(Transform transform,
+        public static bool AtCoTransformRotateStepLerp(this Transform transform,
             Vector3 direction,
             in float rotateSpeed,
             in float deltaTime)
@@ -56,7 +56,7 @@ namespace AtomicCommon
             return true;
         }
 
-        public static bool AtCoTransformRotateStepTowards(Transform transform,
+        public static bool AtCoTransformRotateStepTowards(this Transform transform,
             Vector3 direction,
             in float rotateSpeed,
             in float deltaTime)

@@ -32,7 +32,7 @@ namespace AtomicCommon
 
                 // Keyboard direction only when the keyboard is the active device; any other device
                 // reads the left stick.
-                var direction = AtCoInputContextAPI.GetInputActiveDevice(_inputContext).Value == AtCoInputContextDeviceEnum.KEYBOARD
+                var direction = AtCoInputContextAPI.GetInputActiveDevice(_inputContext).Value == AtCoInputContextDeviceEnum.KeyboardMouse
                     ? AtCoInputContextAPI.GetInputKeyboardLeftDirection(_inputContext).Value
                     : AtCoInputContextAPI.GetInputGamePadLeftStickDirection(_inputContext).Value;
                 var inputDirection = new Vector3(direction.x, 0, direction.y);

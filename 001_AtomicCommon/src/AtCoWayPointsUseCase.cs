@@ -14,7 +14,7 @@ namespace AtomicCommon {
 		/// Replaces any existing route with a new one whose first point is the entity's current
 		/// pose, followed by every child of wayPoints.
 		/// </summary>
-		public static void AddWayPoints(IEntity entity, Transform wayPoints, Transform parent) {
+		public static void AddWayPoints(this IEntity entity, Transform wayPoints, Transform parent) {
 			var points = new List<Transform>();
 			
 			if (AtCoEntityAPI.HasWayPoints(entity)) {
@@ -55,7 +55,7 @@ namespace AtomicCommon {
 		/// Builds a route containing only the entity's current pose, so the entity stays at that
 		/// point.
 		/// </summary>
-		public static void AddCurrentWayPoints(IEntity entity, Transform parent) {
+		public static void AddCurrentWayPoints(this IEntity entity, Transform parent) {
 			var points = new List<Transform>();
 			
 			if (AtCoEntityAPI.HasWayPoints(entity)) {
