@@ -9,6 +9,7 @@
 //   EngineHost.Input.SetKey / SetMouseButton / SetMousePosition / SetMouseScrollDelta   legacy input states
 //                                     (a change shows as GetKeyDown/Up in the next frame).
 //   EngineHost.SetAction(action, value)   new Input System action value: float, Vector2 or bool (pressed).
+//   EngineHost.FindAction(name)       the newest Input System action of that name, or null.
 //   EngineHost.SceneManager.RegisterScene(name, build)   SceneManager.LoadScene(name or index) runs `build`
 //                                     (at the end of the frame, or at the start of the next Step between frames).
 //   EngineHost.LogToConsole           Debug.Log* also print to the console (default true).
@@ -52,6 +53,7 @@ namespace UnityEngine
         public static void Reset()
         {
             Engine.Reset();
+            InputAction._all.Clear();
             SceneManagement.SceneManager.Reset();
             Time.Reset();
             UnityEngine.Input.Reset();
@@ -67,6 +69,11 @@ namespace UnityEngine
         public static void SetAction(InputAction action, object value)
         {
             action.Set(value);
+        }
+
+        public static InputAction FindAction(string name)
+        {
+            return InputAction._all.FindLast(a => a.name == name);
         }
 
         /// <summary>Legacy input states.</summary>

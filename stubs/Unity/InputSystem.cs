@@ -1,16 +1,21 @@
 // Stand-in of Unity's Input System package (not the package): actions over values the host sets (see Host.cs).
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine.InputSystem
 {
     /// <summary>An action holding a float, Vector2 or button value; while enabled, each actuated value raises performed.</summary>
     public sealed class InputAction
     {
+        /// <summary>Every action created, newest last, so the host can find one by name.</summary>
+        internal static readonly List<InputAction> _all = new List<InputAction>();
+
         private object _value;
 
         public InputAction(string name = null)
         {
             this.name = name;
+            _all.Add(this);
         }
 
         public string name { get; }

@@ -41,7 +41,7 @@ namespace Game
         public float hearStepRadius = 2.0f;
         
         // stayPoint point will use when initStayPoint start
-        public ReactiveVariable<YoCoVector3> initStayPoint = new(default(YoCoVector3));
+        public ReactiveVariable<AtCoVector3> initStayPoint = new(default(AtCoVector3));
         
         #region game blackboard install
         public void Install(IEntity entity)
@@ -59,7 +59,7 @@ namespace Game
                 // is never overwritten afterwards.
                 if (initStayPoint.Value == null)
                 {
-                    initStayPoint.Value = new YoCoVector3(entity.GetTransform().position);
+                    initStayPoint.Value = new AtCoVector3(entity.GetTransform().position);
                 }
             });
         }

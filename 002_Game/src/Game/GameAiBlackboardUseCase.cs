@@ -11,7 +11,7 @@ namespace Game
     /// </summary>
     public static class GameAiBlackboardUseCase
     {
-        public static GameAiBlackboardCharacter Bb( IEntity entity )
+        public static GameAiBlackboardCharacter Bb( this IEntity entity )
         {
             return entity.GetBlackboard() as GameAiBlackboardCharacter;
         }
@@ -98,8 +98,7 @@ namespace Game
             Bb( entity ).targetEntity.Value    = null;
 
             Vector3 dir = Bb( entity ).Player.GetTransform().position - entity.GetTransform().position;
-            // The squared distance is compared directly against hearStepRadius.
-            if ( dir.sqrMagnitude <= Bb( entity ).hearStepRadius )
+            if ( dir.magnitude <= Bb( entity ).hearStepRadius )
             {
                 Bb( entity ).targetEntity.Value    = Bb( entity ).Player;
                 Bb( entity ).hasTargetEntity.Value = Bb( entity ).targetEntity.Value != null;

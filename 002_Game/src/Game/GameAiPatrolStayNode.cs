@@ -1,5 +1,6 @@
 using Atomic.Elements;
 using Atomic.Entities;
+using AtomicCommon;
 using UnityEngine;
 using YusamCommon;
 

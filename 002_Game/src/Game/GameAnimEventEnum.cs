@@ -7,6 +7,7 @@ namespace Game
     {
         MeleeDamage,
         LeftFoot,
-        RightFoot 
+        RightFoot,
+        ShootEnd
     }
 }

@@ -33,14 +33,14 @@ namespace Game
         public void OnComplete()
         {
             var gameState = AtCoGameContextAPI.GetGameState(SingletonSceneContext<AtCoGameContext>.Instance);
-            gameState.Value = AtCoGameState.Complete;
+            gameState.Value = AtCoGameState.GameComplete;
             Debug.Log("OnComplete");
         }
 
         public void OnFail()
         {
             var gameState = AtCoGameContextAPI.GetGameState(SingletonSceneContext<AtCoGameContext>.Instance);
-            gameState.Value = AtCoGameState.Fail;
+            gameState.Value = AtCoGameState.GameFail;
             Debug.Log("OnFail");
         }
 

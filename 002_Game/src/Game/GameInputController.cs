@@ -50,13 +50,13 @@ namespace Game
                 return;
             }
 
-            if (_gameContext.GetGameState().Value != AtCoGameState.Play)
+            if (_gameContext.GetGameState().Value != AtCoGameState.GamePlaying)
             {
                 return;
             }
 
             // Keyboard uses its direction; any other active device reads the gamepad left stick.
-            Vector2 input = _inputContext.GetInputActiveDevice().Value == AtCoInputContextDeviceEnum.Keyboard
+            Vector2 input = _inputContext.GetInputActiveDevice().Value == AtCoInputContextDeviceEnum.KeyboardMouse
                 ? _inputContext.GetInputKeyboardLeftDirection().Value
                 : _inputContext.GetInputGamePadLeftStickDirection().Value;
             // The 2D input is mapped onto the ground plane: y becomes z.
@@ -76,7 +76,7 @@ namespace Game
 
         private void OnInputFire()
         {
-            if (_gameContext.GetGameState().Value != AtCoGameState.Play)
+            if (_gameContext.GetGameState().Value != AtCoGameState.GamePlaying)
             {
                 return;
             }
@@ -87,7 +87,7 @@ namespace Game
 
         private void OnInputBomb()
         {
-            if (_gameContext.GetGameState().Value != AtCoGameState.Play)
+            if (_gameContext.GetGameState().Value != AtCoGameState.GamePlaying)
             {
                 return;
             }
@@ -97,7 +97,7 @@ namespace Game
 
         private void OnInputShoot()
         {
-            if (_gameContext.GetGameState().Value != AtCoGameState.Play)
+            if (_gameContext.GetGameState().Value != AtCoGameState.GamePlaying)
             {
                 return;
             }

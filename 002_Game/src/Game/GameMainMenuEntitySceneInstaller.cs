@@ -1,5 +1,4 @@
 using Atomic.Entities;
-using YusamCommon.Atom.Entities;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,7 +9,7 @@ namespace Game
     /// <summary>
     /// Sets up the main menu: music, version text and one button per credit entry.
     /// </summary>
-    public class GameMainMenuEntitySceneInstaller : YuCoEntitySceneInstaller
+    public class GameMainMenuEntitySceneInstaller : SceneEntityInstaller
     {
         #region ==================== Variables ====================
 
@@ -27,9 +26,9 @@ namespace Game
 
         // ======= Public ======= //
 
-        public override void Install(IYuCoEntity entity)
+        public override void Install(IEntity entity)
         {
-            YuCoEntityLifeCycleHelper.WhenInit(entity, () =>
+            entity.WhenInit(() =>
             {
                 // Works on a copy of the asset so runtime changes never touch the project asset.
                 _creditsSo = Instantiate(_creditsSo);
@@ -54,7 +53,7 @@ namespace Game
                 }
             });
 
-            YuCoEntityLifeCycleHelper.WhenDispose(entity, () =>
+            entity.WhenDispose(() =>
             {
                 // Unity null check covers both never rented and already destroyed sources.
                 if (_audioSource)

@@ -1,4 +1,5 @@
 using Atomic.Contexts;
+using Atomic.Elements;
 using Atomic.Entities;
 using AtomicCommon;
 using UnityEngine;
@@ -21,7 +22,7 @@ namespace Game
     {
       _gameSoundSo = GameSoundSo.CreateInit(_gameSoundSo);
       GameEntityAPI.AddGamePickupableTag(entity);
-      GameEntityAPI.AddGamePickupableAction(entity, new(() => PickupExecute()));
+      GameEntityAPI.AddGamePickupableAction(entity, new BaseAction(() => PickupExecute()));
 
       entity.WhenInit(() =>
       {

@@ -75,7 +75,7 @@ namespace Game
               _gameSoundSo.OnPickupAction.Invoke(GameSoundEnum.Pickup);
             }
             // Victory is set before onTriggered so listeners already see the final state.
-            AtCoGameContextAPI.GetGameState(SingletonSceneContext<AtCoGameContext>.Instance).Value = AtCoGameState.VICTORY;
+            AtCoGameContextAPI.GetGameState(SingletonSceneContext<AtCoGameContext>.Instance).Value = AtCoGameState.GameComplete;
             onTriggered?.Invoke();
             gameObject.SetActive(false);
             break;

@@ -1,4 +1,5 @@
 using System;
+using Atomic.Contexts;
 using Atomic.Elements;
 using Atomic.Entities;
 using AtomicCommon;

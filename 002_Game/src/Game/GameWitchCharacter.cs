@@ -30,7 +30,7 @@ namespace Game
 
       entity.GetHealthDeathAfterHandlerEvent().Subscribe(() =>
       {
-        AtCoGameContextAPI.GetGameState(SingletonSceneContext<AtCoGameContext>.Instance).Value = AtCoGameState.DEFEAT;
+        AtCoGameContextAPI.GetGameState(SingletonSceneContext<AtCoGameContext>.Instance).Value = AtCoGameState.GameFail;
       });
 
       if (entity.HasWeaponsStorage())

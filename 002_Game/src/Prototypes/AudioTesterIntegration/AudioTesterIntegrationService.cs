@@ -22,8 +22,8 @@ namespace Prototypes.AudioTesterIntegration
         public void PlayLoopedMusic()
         {
             Debug.Log($"tester: PlayLoopedMusic()");
-            AudioClip clip = GameSettingsUseCase.GetBlackboard().testEffectClip;
-            YuCoGameAudioUseCase.GetTestEffect().clip = clip;
+            AudioClip clip = GameSettingsUseCase.GetBlackboard().testMusicClip;
+            YuCoGameAudioUseCase.GetTestMusic().clip = clip;
             YuCoGameAudioUseCase.GetTestMusic().loop = true;
             YuCoGameAudioUseCase.GetTestMusic().Play();
         }

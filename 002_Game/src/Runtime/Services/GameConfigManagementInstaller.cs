@@ -32,9 +32,9 @@ namespace Runtime.Services
 	/// <summary>
 	/// Wraps a frame cap where 0 stands for no cap.
 	/// </summary>
-	public struct FrameRate
+	[Serializable] public struct FrameRate
 	{
-		private readonly ushort _value;
+		[SerializeField] private ushort _value;
 
 		public FrameRate(ushort value)
 		{
