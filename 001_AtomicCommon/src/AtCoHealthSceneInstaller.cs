@@ -14,6 +14,7 @@ namespace AtomicCommon
 
         public override void Install(IEntity entity)
         {
+            entity.AddTakeDamageEvent(new Atomic.Elements.BaseEvent<YuCoDamageStruct>());
             _healthInstaller.Install(entity);
         }
     }

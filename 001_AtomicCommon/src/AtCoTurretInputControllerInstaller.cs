@@ -89,7 +89,7 @@ namespace AtomicCommon
                 { 
                     if (!_isEnabled.Value) return;
                     
-                    if (entity.HasFireAction()) entity.GetFireAction().Invoke();
+                    if (value && entity.HasFireAction()) entity.GetFireAction().Invoke();
                 });
 
                 _cameraContext.GetCameraUpdate().Subscribe(dt =>

@@ -5,6 +5,7 @@ using System.Text;
 using Atomic.Contexts;
 using Atomic.Entities;
 using AtomicCommon;
+using MiniJam;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -47,6 +48,7 @@ namespace Play
                 s.AppendLine();
             }
 
+            Prototypes(s);
             foreach (TMP_Text text in UnityEngine.Object.FindObjectsByType<TMP_Text>(FindObjectsSortMode.None)
                          .Where(t => t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)))
             {
@@ -55,6 +57,48 @@ namespace Play
 
             return s.ToString();
         }
+
+        /// <summary>Lines for the prototype scenes' objects: facing, camera, turret aim and impacts.</summary>
+        static void Prototypes(StringBuilder s)
+        {
+            foreach (MiniJamPlayerBehaviour p in Live<MiniJamPlayerBehaviour>())
+            {
+                Transform eye = p.GetComponentInChildren<Camera>().transform;
+                s.AppendLine($"  {p.name} at {Vec(p.transform.position)} yaw {Angle(p.transform.rotation.eulerAngles.y)} pitch {Angle(eye.localEulerAngles.x)}");
+            }
+
+            foreach (AtCoRigidBodyLocomotion b in Live<AtCoRigidBodyLocomotion>())
+            {
+                s.AppendLine($"  {b.name} at {Vec(b.transform.position)} yaw {Angle(b.transform.rotation.eulerAngles.y)} speed {Num(b.moveSpeed.Value)}");
+                s.AppendLine($"  {Camera.main.name} at {Vec(Camera.main.transform.position)}");
+            }
+
+            foreach (AtCoTransformVehicleInputControllerSceneInstaller v in Live<AtCoTransformVehicleInputControllerSceneInstaller>())
+            {
+                s.AppendLine($"  {v.name} yaw {Angle(v.transform.rotation.eulerAngles.y)}");
+            }
+
+            foreach (AtCoTurret t in Live<AtCoTurret>())
+            {
+                Transform head = t.transform.Cast<Transform>().FirstOrDefault(c => c.name == "Head") ?? t.transform;
+                s.AppendLine($"  {t.name} aims yaw {Angle(head.rotation.eulerAngles.y)} pitch {Angle(head.rotation.eulerAngles.x)}");
+            }
+
+            foreach (AtCoCameraContextInstaller c in Live<AtCoCameraContextInstaller>().Where(c => c.GetCameraInputFollowPoint().Value))
+            {
+                float distance = Vector3.Dot(c.GetCameraFollowPosition().Value - c.transform.position, c.transform.forward);
+                s.AppendLine($"  camera at {Vec(c.transform.position)} distance {Num(distance)}");
+            }
+
+            if (Live<AtCoLifeTimer>().Length > 0)
+            {
+                s.AppendLine($"  impacts {Live<AtCoLifeTimer>().Length}");
+            }
+        }
+
+        static T[] Live<T>() where T : Component => UnityEngine.Object.FindObjectsByType<T>(FindObjectsSortMode.None);
+
+        static string Angle(float degrees) => Num((degrees % 360f + 540f) % 360f - 180f);
 
         static string Vec(Vector3 v) => $"({Num(v.x)}, {Num(v.y)}, {Num(v.z)})";
 

@@ -38,10 +38,15 @@ namespace UnityEngine
     {
         private static readonly Dictionary<KeyCode, (bool held, int frame)> _keys = new Dictionary<KeyCode, (bool, int)>();
         private static readonly Dictionary<string, float> _smooth = new Dictionary<string, float>();
-        private static Vector3 _lastMouse;
+        private static Vector3 _mouse, _lastMouse;
         private static Vector2 _mouseDelta;
 
-        public static Vector3 mousePosition { get; internal set; }
+        /// <summary>The host's cursor; the screen centre while the cursor is locked, as in Unity.</summary>
+        public static Vector3 mousePosition
+        {
+            get => Cursor.lockState == CursorLockMode.Locked ? new Vector3(Screen.width / 2f, Screen.height / 2f, 0f) : _mouse;
+            internal set => _mouse = value;
+        }
 
         public static Vector2 mouseScrollDelta { get; internal set; }
 
@@ -88,8 +93,8 @@ namespace UnityEngine
         /// <summary>Called at the start of a frame: mouse move since last frame and eased key axes.</summary>
         internal static void BeginFrame()
         {
-            _mouseDelta = mousePosition - _lastMouse;
-            _lastMouse = mousePosition;
+            _mouseDelta = _mouse - _lastMouse;
+            _lastMouse = _mouse;
             foreach (string axis in new[] { "Horizontal", "Vertical" })
             {
                 float target = GetAxisRaw(axis);
