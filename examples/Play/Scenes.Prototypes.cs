@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Reflection;
+using Atomic.Elements;
 using Atomic.Entities;
 using AtomicCommon;
 using MiniJam;
@@ -43,13 +45,17 @@ namespace Play
             Add<MiniJamInteractible>(lever).interactHandler.AddListener(() => Debug.Log("Lever pulled"));
         }
 
-        /// <summary>Rigidbody mover: WASD moves and turns the body (LeftShift faster, LeftControl slower), the camera follows.</summary>
+        /// <summary>
+        /// Rigidbody mover: WASD moves and turns the body (LeftShift faster, LeftControl slower), the camera follows;
+        /// the camera carries the frame rate overlay.
+        /// </summary>
         public static void RigidBody()
         {
             InputContext();
             GameObject camera = Obj("Main Camera");
             camera.tag = "MainCamera";
             Add<Camera>(camera);
+            Add<AtCoDebugFramerate>(camera, "framerateStrings", Enumerable.Range(0, 301).Select(i => i.ToString()).ToArray());
 
             GameObject body = Obj("Body", null, new Vector3(0f, 0.5f, 0f));
             Add<BoxCollider>(body);
@@ -69,12 +75,17 @@ namespace Play
         }
 
         /// <summary>
-        /// Turret: it turns to where its orbit camera looks and fires bullets on the left mouse button at a target
-        /// unit; a sentry fires rays on auto-fire at a wall, which also stands in the camera's way when it turns.
+        /// Turret (the player's character): it turns to where its orbit camera looks and fires bullets on the left mouse
+        /// button at a target unit; a sentry fires rays on auto-fire at a wall, which also stands in the camera's way
+        /// when it turns.
         /// </summary>
         public static void Turret()
         {
-            GameContext(InputContext());
+            GameObject player = Obj("PlayerContext");
+            AtCoPlayerContext playerContext = Add<AtCoPlayerContext>(player);
+            Add<AtCoPlayerContextInstaller>(player);
+            Add<AtCoPlayerContextRunner>(player);
+            GameContext(InputContext(), playerContext);
             var metal = new PhysicsMaterial { name = "Metal" };
             GameObject impact = EngineHost.NewPrefab("Impact");
             Add<AtCoLifeTimer>(impact);
@@ -107,6 +118,7 @@ namespace Play
             Add<SceneEntity>(turret);
             AddTransform(turret);
             AddShooter(turret, head, bullet, impact, metal, AtCoFireTypeEnum.ProjectileLine, false);
+            Add<AtCoCharacterRequestSceneInstaller>(turret, "playerContextCharacterRequested", new ReactiveVariable<bool>(true));
             Fill(Field(Add<AtCoTurretInputControllerSceneInstaller>(turret), "turretInputControllerInstaller"),
                 "_turretArray", new[] { Add<AtCoTurret>(turret, "_head", head) }, "_cameraFollowPoint", turret.transform,
                 "_cameraRayCastLayerMask", (LayerMask)Physics.DefaultRaycastLayers);
@@ -131,8 +143,11 @@ namespace Play
             return input;
         }
 
-        /// <summary>The game context with its system installer (which instantiates the camera context) and the world.</summary>
-        static void GameContext(AtCoInputContext input)
+        /// <summary>
+        /// The game context with its system installer (which instantiates the camera context), the world, and the
+        /// player context when given.
+        /// </summary>
+        static void GameContext(AtCoInputContext input, AtCoPlayerContext player = null)
         {
             Add<YuCoWorld>(Obj("World"));
             GameObject system = Obj("SystemContainer");
@@ -146,7 +161,7 @@ namespace Play
             GameObject go = Obj("GameContext");
             Add<AtCoGameContext>(go);
             Add<AtCoGameContextSystemInstaller>(go, "systemContainer", system.transform, "canvasPrefab", Add<Canvas>(canvas),
-                "cameraContextPrefab", cameraContext, "inputContext", input);
+                "cameraContextPrefab", cameraContext, "inputContext", input, "playerContext", player);
             Add<AtCoGameContextRunner>(go);
         }
 

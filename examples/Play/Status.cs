@@ -73,6 +73,11 @@ namespace Play
                 s.AppendLine($"  {Camera.main.name} at {Vec(Camera.main.transform.position)}");
             }
 
+            foreach (AtCoDebugFramerate f in Live<AtCoDebugFramerate>())
+            {
+                s.AppendLine($"  fps {f.avgFps.Value} (min {f.avgFpsMin.Value}, max {f.avgFpsMax.Value}), physics {f.physicsFps.Value} at rate {f.physicsRate.Value}");
+            }
+
             foreach (AtCoTransformVehicleInputControllerSceneInstaller v in Live<AtCoTransformVehicleInputControllerSceneInstaller>())
             {
                 s.AppendLine($"  {v.name} yaw {Angle(v.transform.rotation.eulerAngles.y)}");
