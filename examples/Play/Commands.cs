@@ -21,8 +21,9 @@ namespace Play
                 switch (a[0])
                 {
                     case "key":
-                        Hold(() => EngineHost.Input.SetKey(Enum.Parse<KeyCode>(a[1], true), true),
-                            () => EngineHost.Input.SetKey(Enum.Parse<KeyCode>(a[1], true), false), Int(a, 2, 1));
+                        KeyCode[] keys = a[1].Split('+').Select(k => Enum.Parse<KeyCode>(k, true)).ToArray();
+                        Hold(() => Array.ForEach(keys, k => EngineHost.Input.SetKey(k, true)),
+                            () => Array.ForEach(keys, k => EngineHost.Input.SetKey(k, false)), Int(a, 2, 1));
                         break;
                     case "mouse":
                         Hold(() => EngineHost.Input.SetMouseButton(Int(a, 1, 0), true),
