@@ -8,6 +8,7 @@ using AtomicCommon;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 namespace Play
 {
@@ -53,11 +54,22 @@ namespace Play
                 s.AppendLine($"  [{text.name}] {text.text}");
             }
 
+            foreach (Image image in UnityEngine.Object.FindObjectsByType<Image>(FindObjectsSortMode.None)
+                         .Where(i => i.gameObject.activeInHierarchy))
+            {
+                s.AppendLine($"  [{image.name}] fill {Num(image.fillAmount)}");
+            }
+
+            if (Camera.main != null)
+            {
+                s.AppendLine($"  camera at {Vec(Camera.main.transform.position)}");
+            }
+
             return s.ToString();
         }
 
         static string Vec(Vector3 v) => $"({Num(v.x)}, {Num(v.y)}, {Num(v.z)})";
 
-        static string Num(float f) => f.ToString("0.##", CultureInfo.InvariantCulture);
+        static string Num(float f) => ((float)Math.Round(f, 2) + 0f).ToString("0.##", CultureInfo.InvariantCulture);
     }
 }

@@ -1,0 +1,149 @@
+using System.Reflection;
+using Atomic.Elements;
+using Atomic.Entities;
+using AtomicCommon;
+using Game;
+using Runtime.HUD;
+using TMPro;
+using UnityEngine;
+using UnityEngine.AI;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace Play
+{
+    public static partial class Scenes
+    {
+        /// <summary>
+        /// The level: ground and world, the input, game and player contexts (the game context instantiates the
+        /// camera-context and canvas prefabs), the HUD with the pause/win/lose views and the player character;
+        /// the weapons, enemy, props and menus hang on these. Contexts are made in their init order: input, game,
+        /// player (the camera context is instantiated at the game context's install).
+        /// </summary>
+        public static void Level()
+        {
+            var level = new LevelParts();
+
+            // Ground: a floor with its top at y = 0, and the container for runtime objects.
+            Add<BoxCollider>(Obj("Ground", null, new Vector3(0f, -0.5f, 0f))).size = new Vector3(100f, 1f, 100f);
+            Add<YuCoWorld>(Obj("World"));
+            Transform system = Obj("SystemContainer").transform;
+
+            GameObject input = Obj("InputContext");
+            var inputContext = Add<AtCoInputContext>(input);
+            var oldInput = LevelField<AtCoOldInputSystemInstaller>(Add<AtCoInputContextInstaller>(input), "oldInputSystemInstaller");
+            Fill(LevelField<AtCoInputKeyboardInstaller>(oldInput, "inputKeyboardInstaller"),
+                "keyboardMap", Asset<AtCoKeyboardMap>(),
+                "leftKeyboardDirectionMap", Asset<AtCoLeftKeyboardDirectionMap>(),
+                "rightKeyboardDirectionMap", Asset<AtCoRightKeyboardDirectionMap>());
+            Fill(LevelField<AtCoInputMouseInstaller>(oldInput, "inputMouseInstaller"), "mouseInputMap", Asset<AtCoMouseInputMap>());
+            Add<AtCoInputContextRunner>(input);
+
+            GameObject cameraPrefab = EngineHost.NewPrefab("CameraContext");
+            cameraPrefab.tag = "MainCamera";
+            Add<Camera>(cameraPrefab);
+            var cameraContext = Add<AtCoCameraContext>(cameraPrefab);
+            Add<AtCoCameraContextInstaller>(cameraPrefab);
+            Add<AtCoCameraContextRunner>(cameraPrefab);
+            var canvasPrefab = Add<Canvas>(EngineHost.NewPrefab("Canvas"));
+
+            // The HUD starts hidden; the game context shows it at init.
+            GameObject hud = Obj("HUD");
+            hud.SetActive(false);
+            Add<Canvas>(hud);
+            TextMeshProUGUI slingshot = LevelLabel("SlingshotQuantity", hud.transform, "0");
+            TextMeshProUGUI bomb = LevelLabel("BombQuantity", hud.transform, "0");
+            TextMeshProUGUI cat = LevelLabel("CatQuantity", hud.transform, "0");
+            var gameHud = Add<HUDCanvasBehaviour>(hud, "_healthBarImage", Add<Image>(Obj("HealthBar", hud.transform)),
+                "_slingshotQuantityLabel", slingshot, "_bombQuantityLabel", bomb, "_catQuantityLabel", cat,
+                "_slingshotTransform", slingshot.transform, "_bombTransform", bomb.transform, "_catTransform", cat.transform);
+            var pauseView = LevelView<YuCoGamePauseViewPresenter>("PauseView", hud.transform, "PAUSE");
+            Add<Button>(Obj("Resume", pauseView.transform)).onClick.AddListener(pauseView.ViewHide);
+
+            var sound = Asset<GameSoundSo>();
+            GameObject game = Obj("GameContext");
+            Add<AtCoGameContext>(game);
+            var systemInstaller = Add<AtCoGameContextSystemInstaller>(game, "systemContainer", system, "canvasPrefab", canvasPrefab,
+                "cameraContextPrefab", cameraContext, "inputContext", inputContext);
+            Add<AtCoGameContextInstaller>(game, "gamePauseViewPresenter", pauseView,
+                "gameWinViewPresenter", LevelView<YuCoViewPresenter>("WinView", hud.transform, "YOU WIN"),
+                "gameLoseViewPresenter", LevelView<YuCoViewPresenter>("LoseView", hud.transform, "YOU LOSE"));
+            Add<GameContextHudInstaller>(game, "_gameHud", gameHud);
+            Add<GameContextLevelInstaller>(game,
+                "_levelSos", new[] { Asset<GameLevelSo>("levelNumber", SceneManager.GetActiveScene().buildIndex) },
+                "_levelText", LevelLabel("Level", hud.transform, ""), "_keysText", LevelLabel("Keys", hud.transform, ""),
+                "_versionText", LevelLabel("Version", hud.transform, ""), "_gameSoundSo", sound);
+            Add<AtCoGameContextRunner>(game);
+
+            GameObject playerContext = Obj("PlayerContext");
+            Fill(systemInstaller, "playerContext", Add<AtCoPlayerContext>(playerContext));
+            Add<AtCoPlayerContextInstaller>(playerContext);
+            Add<GameTopDownPlayerContextSceneInstaller>(playerContext);
+            Add<AtCoPlayerContextRunner>(playerContext);
+
+            // The player: its pivot at the feet, the animator on a model child that forwards to the entity.
+            GameObject player = Obj("Player");
+            var entity = Add<SceneEntity>(player);
+            var characterController = Add<CharacterController>(player);
+            characterController.center = new Vector3(0f, 1f, 0f);
+            Add<NavMeshAgent>(player);
+            GameObject model = Obj("Model", player.transform);
+            Add<Animator>(model).runtimeAnimatorController = new AnimatorClips();
+            var dispatcher = Add<YuCoAnimatorDelegateDispatcher>(model);
+            Add<SceneEntityProxy>(model, "_source", entity);
+            Add<AtCoTagPlayerSceneInstaller>(player);
+            Add<AtCoTagUnitSceneInstaller>(player);
+            Fill(LevelField<AtCoTeamInstaller>(Add<AtCoTeamSceneInstaller>(player), "_team"),
+                "team", new ReactiveVariable<AtCoTeamEnum>(AtCoTeamEnum.PLAYER));
+            var core = Add<GameBaseCoreCharacter>(player);
+            Fill(LevelField<AtCoTransformGameObjectInstaller>(core, "transformGameObjectInstaller"), "transform", player.transform);
+            Fill(LevelField<AtCoTransformCenterInstaller>(core, "transformCenterInstaller"), "transformCenter", player.transform);
+            Fill(LevelField<AtCoCharacterControllerInstaller>(core, "moveInstaller"), "characterController", characterController);
+            Fill(LevelField<AtCoInteractInstaller>(core, "interactInstaller"), "_center", player.transform);
+            Add<GameBaseAnimatorCharacter>(player, "animatorDelegateDispatcher", dispatcher);
+            Add<GameBaseVisualCharacter>(player, "gameSoundEnum", GameSoundEnum.Witch, "gameSoundSo", sound);
+            Add<GameWitchCharacter>(player);
+            Add<AtCoCharacterRequestSceneInstaller>(player, "playerContextCharacterRequested", new ReactiveVariable<bool>(true));
+            Add<AtCoJumpInputSceneInstaller>(player);
+
+            level.Player = player;
+            level.Ui = hud.transform;
+            level.GameContext = game;
+            AddWeapons(level);
+            AddEnemy(level);
+            AddProps(level);
+            AddMenus(level);
+        }
+
+        /// <summary>The inspector-made instance in a serialized field (a nested installer or settings object).</summary>
+        static T LevelField<T>(object target, string name)
+        {
+            for (System.Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                if (field != null)
+                {
+                    return (T)field.GetValue(target);
+                }
+            }
+
+            throw new System.ArgumentException($"{target.GetType().Name} has no field {name}");
+        }
+
+        static TextMeshProUGUI LevelLabel(string name, Transform parent, string text)
+        {
+            var label = Add<TextMeshProUGUI>(Obj(name, parent));
+            label.text = text;
+            return label;
+        }
+
+        /// <summary>A hidden view with its caption; the presenter shows and hides its own object.</summary>
+        static T LevelView<T>(string name, Transform parent, string caption) where T : YuCoViewPresenter
+        {
+            GameObject view = Obj(name, parent);
+            view.SetActive(false);
+            LevelLabel(name + "Caption", view.transform, caption);
+            return Add<T>(view);
+        }
+    }
+}
