@@ -29,6 +29,8 @@ namespace Play
             Add<YuCoWorld>(Obj("World"));
             Transform system = Obj("SystemContainer").transform;
 
+            // Input: the keyboard, direction and mouse maps (the cursor ray hits the Default layer); the gamepad
+            // actions are made at the context's init.
             GameObject input = Obj("InputContext");
             var inputContext = Add<AtCoInputContext>(input);
             var oldInput = LevelField<AtCoOldInputSystemInstaller>(Add<AtCoInputContextInstaller>(input), "oldInputSystemInstaller");
@@ -36,7 +38,8 @@ namespace Play
                 "keyboardMap", Asset<AtCoKeyboardMap>(),
                 "leftKeyboardDirectionMap", Asset<AtCoLeftKeyboardDirectionMap>(),
                 "rightKeyboardDirectionMap", Asset<AtCoRightKeyboardDirectionMap>());
-            Fill(LevelField<AtCoInputMouseInstaller>(oldInput, "inputMouseInstaller"), "mouseInputMap", Asset<AtCoMouseInputMap>());
+            Fill(LevelField<AtCoInputMouseInstaller>(oldInput, "inputMouseInstaller"), "mouseInputMap", Asset<AtCoMouseInputMap>(),
+                "rayCastLayerMask", (LayerMask)1);
             Add<AtCoInputContextRunner>(input);
 
             GameObject cameraPrefab = EngineHost.NewPrefab("CameraContext");

@@ -73,6 +73,8 @@ namespace Game.Tests.Level
             Assert.Equal(1, secondaryDowns);
             Assert.True(InputContext.GetInputMouseSecondaryButtonPress().Value);
             Assert.Equal(new Vector2(300f, 200f), InputContext.GetInputMousePosition().Value);
+            Assert.True(InputContext.GetInputMouseHit().Value);
+            Assert.Equal(0f, InputContext.GetInputMouseWorldPosition().Value.y, 2);
             Assert.Equal(new Vector2(0.5f, -1f), InputContext.GetInputGamePadLeftStickDirection().Value);
         }
 
