@@ -123,7 +123,7 @@ namespace UnityEngine
 
             foreach (KeyValuePair<object, object> pair in map.ToArray())
                 if (pair.Key is Component c && c is not Transform)
-                    Copy(c, pair.Value, map, true);
+                    Copy(c, pair.Value, map, c.GetType().Assembly == typeof(Object).Assembly);
             root._activeSelf = src._activeSelf;
             Engine.Refresh(root);
             return (Object)map[original];
@@ -162,7 +162,8 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>Copies serialized fields (deep, references into the tree remapped); with `all` also the other fields
+        /// <summary>Copies serialized fields (deep, references into the tree remapped); with `all` (the engine's own
+        /// components, whose state lives in plain fields) also the other fields
         /// that hold plain data, objects, lists or [Serializable] instances (delegates, dictionaries and other
         /// runtime objects keep the new object's own).</summary>
         private static void Copy(object src, object dst, Dictionary<object, object> map, bool all)
