@@ -47,6 +47,23 @@ namespace Play
                 s.AppendLine();
             }
 
+            if (Prototypes.GameServices.ServiceContainer.Instance is Prototypes.GameServices.ServiceContainer services && services
+                && services.Get<Runtime.Services.IGameConfigurationService>().Settings is { } c)
+            {
+                YusamCommon.YuCoGameAudioSource mixer = UnityEngine.Object.FindFirstObjectByType<YusamCommon.YuCoGameAudioSource>();
+                s.AppendLine($"  settings master {Num(c.MasterVolume)} music {Num(c.MusicVolume)} sfx {Num(c.SFXVolume)}, {c.ScreenResolution}, "
+                             + $"{c.VSyncMode}, frame rate {c.TargetFrameRate}, quality {c.GraphicsQualityLevelIndex}, fps counter {c.FPSCounterMode}");
+                s.AppendLine($"  applied: mixer master {Num(mixer ? mixer.GetExposed(YusamCommon.YuCoGameAudioSource.MasterVolume) : 0f)} dB, "
+                             + $"target frame rate {Application.targetFrameRate}, vSyncCount {QualitySettings.vSyncCount}, screen {Screen.width}x{Screen.height}");
+            }
+
+            string playing = string.Join(", ", UnityEngine.Object.FindObjectsByType<AudioSource>(FindObjectsSortMode.None)
+                .Where(a => a.isPlaying).Select(a => $"{a.name} [{a.clip.name}]" + (a.volume < 1f ? $" vol {Num(a.volume)}" : "")));
+            if (playing.Length > 0)
+            {
+                s.AppendLine("  playing: " + playing);
+            }
+
             foreach (TMP_Text text in UnityEngine.Object.FindObjectsByType<TMP_Text>(FindObjectsSortMode.None)
                          .Where(t => t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)))
             {

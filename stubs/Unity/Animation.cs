@@ -16,10 +16,21 @@ namespace UnityEngine
         public Object objectReferenceParameter { get; set; }
     }
 
-    /// <summary>Placeholder clip: a length and its events, no curves.</summary>
+    /// <summary>Placeholder curve: one value over its time range.</summary>
+    public class AnimationCurve
+    {
+        private float _value;
+
+        public static AnimationCurve Constant(float timeStart, float timeEnd, float value) => new AnimationCurve { _value = value };
+
+        public float Evaluate(float time) => _value;
+    }
+
+    /// <summary>Placeholder clip: a length, its events and, of the curves, only GameObject "m_IsActive" ones.</summary>
     public class AnimationClip : Object
     {
         private readonly List<AnimationEvent> _events = new List<AnimationEvent>();
+        internal readonly List<(string path, AnimationCurve curve)> _activeCurves = new List<(string, AnimationCurve)>();
 
         public float length { get; set; } = 1f;
 
@@ -34,6 +45,14 @@ namespace UnityEngine
         }
 
         public void AddEvent(AnimationEvent evt) => _events.Add(evt);
+
+        /// <summary>Curve of a property of the object at relativePath under the animator; the stand-in keeps only
+        /// GameObject "m_IsActive" (set from its value when the state starts).</summary>
+        public void SetCurve(string relativePath, System.Type type, string propertyName, AnimationCurve curve)
+        {
+            if (type == typeof(GameObject) && propertyName == "m_IsActive")
+                _activeCurves.Add((relativePath, curve));
+        }
     }
 
     public class RuntimeAnimatorController : Object
@@ -57,7 +76,7 @@ namespace UnityEngine
     }
 
     /// <summary>Keeps parameters. With an AnimatorClips controller, a set trigger it maps starts that state (after
-    /// Update, scaled by speed): the new state's behaviours get OnStateEnter, the old one's OnStateExit; the clip's
+    /// Update, scaled by speed): the new state's behaviours get OnStateEnter, its clip's active curves apply, the old one's OnStateExit; the clip's
     /// events go to the scripts on this GameObject; at the clip's end the state exits.</summary>
     public class Animator : Behaviour
     {
@@ -75,6 +94,8 @@ namespace UnityEngine
             {
                 _controller = value;
                 _state = null;
+                if (value is AnimatorClips { _default: not 0 } clips)
+                    SetTrigger(clips._default);
             }
         }
 
@@ -121,6 +142,9 @@ namespace UnityEngine
                         _state = next;
                         _time = 0f;
                         Notify(next, true);
+                        if (next.Clip)
+                            foreach ((string path, AnimationCurve curve) in next.Clip._activeCurves)
+                                Child(path)?.gameObject.SetActive(curve.Evaluate(0f) > 0.5f);
                         if (old != null)
                             Notify(old, false);
                         break;
@@ -154,6 +178,15 @@ namespace UnityEngine
                 else
                     copy.OnStateExit(this, info, 0);
             }
+        }
+
+        private Transform Child(string path)
+        {
+            Transform t = transform;
+            foreach (string part in path.Split('/', System.StringSplitOptions.RemoveEmptyEntries))
+                if ((t = t.Cast<Transform>().FirstOrDefault(c => c.name == part)) == null)
+                    return null;
+            return t;
         }
 
         /// <summary>Calls the event's method on every script of this GameObject that has it, with the parameter it takes.</summary>

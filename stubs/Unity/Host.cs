@@ -14,7 +14,8 @@
 //                                     (at the end of the frame, or at the start of the next Step between frames).
 //   EngineHost.LogToConsole           Debug.Log* also print to the console (default true).
 //   Application.persistentDataPath    settable.
-//   AnimatorClips                     placeholder controller for Animator: trigger name -> clip and state behaviours.
+//   AnimatorClips                     placeholder controller for Animator: trigger name -> clip and state behaviours
+//                                     (Default(trigger): the state entered on the first update).
 //   Button.OnPointerClick(null), Slider.value, TMP_Dropdown.value   how the host clicks and sets UI widgets.
 using System;
 using System.Collections.Generic;
@@ -100,10 +101,18 @@ namespace UnityEngine
     public class AnimatorClips : RuntimeAnimatorController
     {
         internal readonly Dictionary<int, State> _states = new Dictionary<int, State>();
+        internal int _default;
 
         public AnimatorClips Add(string trigger, AnimationClip clip, params StateMachineBehaviour[] behaviours)
         {
             _states[Animator.StringToHash(trigger)] = new State { Clip = clip, Behaviours = behaviours };
+            return this;
+        }
+
+        /// <summary>Makes a trigger's state the default one: the animator enters it on its first update.</summary>
+        public AnimatorClips Default(string trigger)
+        {
+            _default = Animator.StringToHash(trigger);
             return this;
         }
 

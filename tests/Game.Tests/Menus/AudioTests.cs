@@ -1,0 +1,50 @@
+using System.Linq;
+using Game;
+using Prototypes.AudioTesterIntegration;
+using Prototypes.GameServices;
+using UnityEngine;
+using Xunit;
+using YusamCommon;
+using static Game.Tests.Menus.MenuScene;
+
+namespace Game.Tests.Menus
+{
+    public class AudioTests
+    {
+        static AudioSource Playing(string clip) =>
+            Object.FindObjectsByType<AudioSource>(FindObjectsSortMode.None).FirstOrDefault(a => a.isPlaying && a.clip.name == clip);
+
+        [Fact]
+        public void SoundsPlayOnPooledAndTestSourcesAndTheManipulatorFadesMusic()
+        {
+            Load("MainMenu");
+            var sounds = ScriptableObject.CreateInstance<GameSoundSo>();
+            sounds.witchDamage = new AudioClip { name = "Ouch" };
+            GameSoundSo.CreateInit(sounds).OnDamageAction(GameSoundEnum.Witch);
+            Assert.Equal("Effect", Playing("Ouch")?.name);
+
+            var tester = ServiceContainer.Instance.Get<IAudioTesterService>();
+            tester.PlayLoopedMusic();
+            tester.PlayOneShotSFX(new AudioClip { name = "Beep", length = 0.1f });
+            Assert.Equal((true, "TestMusic"), (Playing("TestMusic").loop, Playing("TestMusic").name));
+            Assert.Equal((false, "TestEffect"), (Playing("Beep").loop, Playing("Beep").name));
+            EngineHost.Run(10);
+            Assert.Null(Playing("Beep"));
+            tester.StopLoopedMusic();
+            Assert.Null(Playing("TestMusic"));
+
+            Click("TestMusic");
+            Assert.True(Playing("TrackA").volume < 1f);
+            EngineHost.Run(50);
+            Assert.Equal(1f, Playing("TrackA").volume);
+            Click("TestMusicList");
+            EngineHost.Run(60);
+            Assert.Null(Playing("TrackA"));
+            EngineHost.Run(30);
+            Assert.Equal("Player1", Playing("TrackB")?.name);
+            Click("TestMusicStop");
+            EngineHost.Run(60);
+            Assert.Null(Playing("TrackB"));
+        }
+    }
+}

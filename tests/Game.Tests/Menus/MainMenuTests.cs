@@ -1,0 +1,40 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Game.Tests.Menus.MenuScene;
+
+namespace Game.Tests.Menus
+{
+    public class MainMenuTests
+    {
+        [Fact]
+        public void MenuShowsVersionPlaysMusicSwitchesPanelsOpensLinksAndQuits()
+        {
+            Load("MainMenu");
+            Assert.Equal("Version 1.0 (jam build)", Text("Version"));
+            Assert.Equal(Application.version, Text("AppVersion"));
+            Assert.Contains(Object.FindObjectsByType<AudioSource>(FindObjectsSortMode.None), a => a.isPlaying && a.clip.name == "MenuTheme");
+
+            Click("Play");
+            Assert.True(Shown("ChaptersPanel"));
+            Assert.False(Shown("MainPanel"));
+            Click("Close");
+            Click("Authors");
+            Assert.True(Shown("AuthorsPanel"));
+            Assert.Equal(new[] { "Ann\nCode", "Bob\nArt" }, Object.FindObjectsByType<TMPro.TMP_Text>(FindObjectsSortMode.None)
+                .Where(t => t.name == "Label").Select(t => t.text));
+            Click("CreditButton(Clone)");
+            Assert.Contains("Application.OpenURL https://example.com/ann", Logs);
+            Click("Close");
+            Click("Settings");
+            Assert.True(Shown("SettingsPanel"));
+            Click("Close");
+            Assert.True(Shown("MainPanel"));
+
+            Click("Website");
+            Click("Exit");
+            Assert.Contains("Application.OpenURL https://example.com/game", Logs);
+            Assert.Contains("Application.Quit", Logs);
+        }
+    }
+}

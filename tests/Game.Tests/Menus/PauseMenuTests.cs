@@ -1,0 +1,50 @@
+using Prototypes.GameServices;
+using Runtime.PauseMenu;
+using Runtime.Services;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using static Game.Tests.Menus.MenuScene;
+
+namespace Game.Tests.Menus
+{
+    public class PauseMenuTests
+    {
+        static bool Open => Object.FindFirstObjectByType<PauseMenuBehaviour>() != null;
+
+        [Fact]
+        public void EscPausesContinueResumesRestartReloadsAndExitLoadsTheMainMenu()
+        {
+            Load("PauseMenuTest");
+            Assert.False(Open);
+            Time.timeScale = 0.5f;
+            Key(KeyCode.Escape);
+            Assert.True(Open);
+            Assert.Equal(0f, Time.timeScale);
+            Click("Continue");
+            Assert.False(Open);
+            Assert.Equal(0.5f, Time.timeScale);
+            Key(KeyCode.Escape);
+            Key(KeyCode.Escape);
+            Assert.False(Open);
+
+            Key(KeyCode.Escape);
+            Click("Settings");
+            Set("MasterVolume", 0.3f);
+            Click("Close");
+            Click("ConfirmApply");
+            Assert.Equal(0.3f, ServiceContainer.Instance.Get<IGameConfigurationService>().Settings.MasterVolume);
+
+            Object menu = Object.FindFirstObjectByType<PauseMenuBehaviour>();
+            Click("Restart");
+            Assert.Equal("PauseMenuTest", SceneManager.GetActiveScene().name);
+            Assert.False(menu);
+            Assert.Equal(0.5f, Time.timeScale);
+
+            Key(KeyCode.Escape);
+            Click("Exit");
+            Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
+            Assert.Equal(0.5f, Time.timeScale);
+        }
+    }
+}
