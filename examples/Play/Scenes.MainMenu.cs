@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Atomic.Entities;
 using Game;
 using Prototypes.GameServices;
@@ -66,7 +65,7 @@ namespace Play
             Button("Close", authors, mirror.OnCloseAuthorsButtonClicked);
 
             Transform settings = Panel("SettingsPanel", canvas.transform, "Settings");
-            GameObject confirmation = AddSettings(settings, visuals);
+            GameObject confirmation = AddSettings(settings, visuals, true);
             Button("Apply", settings, mirror.OnApplySettingsButtonClicked);
             Button("Reset", settings, mirror.OnResetSettingsButtonClicked);
             Button("Close", settings, mirror.OnCloseSettingsButtonClicked);
@@ -143,7 +142,7 @@ namespace Play
 
             Transform settings = Panel("SettingsWindow", pause.transform, "Settings", false);
             var visuals = new PauseMenuVisualsContainer();
-            GameObject confirmation = AddSettings(settings, visuals);
+            GameObject confirmation = AddSettings(settings, visuals, false);
             Button("Apply", settings, mirror.OnApplySettingsButtonClicked);
             Button("Reset", settings, mirror.OnResetSettingsButtonClicked);
             Button("Close", settings, mirror.OnCloseSettingsButtonClicked);
@@ -182,21 +181,17 @@ namespace Play
 
         /// <summary>
         /// The settings widgets under panel, put into a menu's visuals container by field name (the language dropdown
-        /// only where it has one), and the confirmation window (inactive) that the caller adds its buttons to.
+        /// only if asked), and the confirmation window (inactive) that the caller adds its buttons to.
         /// </summary>
-        static GameObject AddSettings(Transform panel, object visuals)
+        static GameObject AddSettings(Transform panel, object visuals, bool language)
         {
             string[] dropdowns = { "_language", "Language", "_resolution", "Resolution", "_vSync", "VSync", "_framesLimiter", "FrameRate",
                 "_fpsCounter", "FpsCounter", "_graphicsQuality", "Quality" };
-            for (int i = 0; i < dropdowns.Length; i += 2)
+            for (int i = language ? 0 : 2; i < dropdowns.Length; i += 2)
             {
-                string field = dropdowns[i] + "SelectionDropdown";
-                if (visuals.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic) != null)
-                {
-                    var dropdown = Obj(dropdowns[i + 1], panel).AddComponent<TMP_Dropdown>();
-                    dropdown.captionText = Label(dropdowns[i + 1], dropdown.transform);
-                    Fill(visuals, field, dropdown);
-                }
+                var dropdown = Obj(dropdowns[i + 1], panel).AddComponent<TMP_Dropdown>();
+                dropdown.captionText = Label(dropdowns[i + 1], dropdown.transform);
+                Fill(visuals, dropdowns[i] + "SelectionDropdown", dropdown);
             }
 
             foreach ((string field, string name) in new[] { ("_master", "MasterVolume"), ("_music", "MusicVolume"), ("_sfx", "SFXVolume") })
