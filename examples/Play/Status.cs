@@ -46,6 +46,21 @@ namespace Play
                     s.Append($" shield {shield.Value}");
                 }
 
+                if (entity.TryGetHealthIsGod(out var god) && god.Value)
+                {
+                    s.Append(" god");
+                }
+
+                if (entity.TryGetMoveSpeedMultiplier(out var multiplier) && multiplier.Value != 1f)
+                {
+                    s.Append($" speed x{Num(multiplier.Value)}");
+                }
+
+                if (entity.TryGetEffects(out var effects) && effects.Count > 0)
+                {
+                    s.Append($" effects {string.Join(", ", effects.Select(e => e.Name))}");
+                }
+
                 s.AppendLine();
             }
 
@@ -60,6 +75,12 @@ namespace Play
                          .Where(i => i.gameObject.activeInHierarchy))
             {
                 s.AppendLine($"  [{image.name}] fill {Num(image.fillAmount)}");
+            }
+
+            foreach (AtCoPointerIconDispatcher arrow in Live<Canvas>().SelectMany(c => c.GetComponentsInChildren<AtCoPointerIconDispatcher>(true)))
+            {
+                Vector3 p = arrow.transform.position;
+                s.AppendLine($"  arrow {(arrow.gameObject.activeSelf ? "shown" : "hidden")} at ({Num(p.x)}, {Num(p.y)}) angle {Angle(arrow.transform.rotation.eulerAngles.z)}");
             }
 
             if (Camera.main != null)
