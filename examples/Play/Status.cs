@@ -5,6 +5,7 @@ using System.Text;
 using Atomic.Contexts;
 using Atomic.Entities;
 using AtomicCommon;
+using Game;
 using MiniJam;
 using TMPro;
 using UnityEngine;
@@ -50,6 +51,7 @@ namespace Play
             }
 
             Prototypes(s);
+            Weapons(s);
             foreach (TMP_Text text in UnityEngine.Object.FindObjectsByType<TMP_Text>(FindObjectsSortMode.None)
                          .Where(t => t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)))
             {
@@ -110,6 +112,20 @@ namespace Play
             if (Live<AtCoLifeTimer>().Length > 0)
             {
                 s.AppendLine($"  impacts {Live<AtCoLifeTimer>().Length}");
+            }
+        }
+
+        /// <summary>Lines for the Level's weapons: bullets in flight, bombs counting down, and hit effects left.</summary>
+        static void Weapons(StringBuilder s)
+        {
+            foreach (SceneEntity e in Live<SceneEntity>().Where(e => e.HasBulletTag() || e.HasGameBombEntityTag()))
+            {
+                s.AppendLine($"  {e.name} at {Vec(e.transform.position)}");
+            }
+
+            if (Live<ParticleSystem>().Length > 0)
+            {
+                s.AppendLine($"  effects {Live<ParticleSystem>().Length}");
             }
         }
 

@@ -58,7 +58,8 @@ namespace UnityEngine
 
     /// <summary>Keeps parameters. With an AnimatorClips controller, a set trigger it maps starts that state (after
     /// Update, scaled by speed): the new state's behaviours get OnStateEnter, the old one's OnStateExit; the clip's
-    /// events go to the scripts on this GameObject; at the clip's end the state exits.</summary>
+    /// events go to the scripts on this GameObject; at the clip's end the state exits. Disabling it (or its object)
+    /// resets the state and parameters, as Unity does by default.</summary>
     public class Animator : Behaviour
     {
         private readonly Dictionary<int, float> _values = new Dictionary<int, float>();
@@ -102,6 +103,13 @@ namespace UnityEngine
         }
 
         public void SetTrigger(string name) => SetTrigger(StringToHash(name));
+
+        private void OnDisable()
+        {
+            _values.Clear();
+            _triggers.Clear();
+            _state = null;
+        }
 
         internal static void StepAll(float dt)
         {
