@@ -5,6 +5,7 @@ using System.Text;
 using Atomic.Contexts;
 using Atomic.Entities;
 using AtomicCommon;
+using Game;
 using MiniJam;
 using TMPro;
 using UnityEngine;
@@ -65,6 +66,7 @@ namespace Play
             }
 
             Prototypes(s);
+            Weapons(s);
             if (global::Prototypes.GameServices.ServiceContainer.Instance is global::Prototypes.GameServices.ServiceContainer services && services
                 && services.Get<Runtime.Services.IGameConfigurationService>().Settings is { } c)
             {
@@ -148,6 +150,20 @@ namespace Play
             if (Live<AtCoLifeTimer>().Length > 0)
             {
                 s.AppendLine($"  impacts {Live<AtCoLifeTimer>().Length}");
+            }
+        }
+
+        /// <summary>Lines for the Level's weapons: bullets in flight, bombs counting down, and hit effects left.</summary>
+        static void Weapons(StringBuilder s)
+        {
+            foreach (SceneEntity e in Live<SceneEntity>().Where(e => e.HasBulletTag() || e.HasGameBombEntityTag()))
+            {
+                s.AppendLine($"  {e.name} at {Vec(e.transform.position)}");
+            }
+
+            if (Live<ParticleSystem>().Length > 0)
+            {
+                s.AppendLine($"  effects {Live<ParticleSystem>().Length}");
             }
         }
 
