@@ -11,7 +11,7 @@ namespace Atomic.Entities
     /// Entity on a GameObject. Awake installs the SceneEntityInstaller components in component
     /// order. Start runs Init once (WhenInit callbacks in registration order, then the behaviours)
     /// and Enable. Later activations and deactivations run Enable and Disable; frames reach the
-    /// callbacks only while enabled; OnDestroy runs Dispose. At order -1000 entities install after
+    /// behaviours, then the callbacks, only while enabled; OnDestroy runs Dispose. At order -1000 entities install after
     /// the contexts (negative orders below it) and init before the context runners (0) init.
     /// </summary>
     [DefaultExecutionOrder(-1000)]
@@ -144,25 +144,25 @@ namespace Atomic.Entities
         private void Update()
         {
             float deltaTime = Time.deltaTime;
-            _update?.Invoke(deltaTime);
             foreach (IEntityUpdate behaviour in _behaviours.OfType<IEntityUpdate>())
                 behaviour.OnUpdate(this, deltaTime);
+            _update?.Invoke(deltaTime);
         }
 
         private void FixedUpdate()
         {
             float deltaTime = Time.fixedDeltaTime;
-            _fixedUpdate?.Invoke(deltaTime);
             foreach (IEntityFixedUpdate behaviour in _behaviours.OfType<IEntityFixedUpdate>())
                 behaviour.OnFixedUpdate(this, deltaTime);
+            _fixedUpdate?.Invoke(deltaTime);
         }
 
         private void LateUpdate()
         {
             float deltaTime = Time.deltaTime;
-            _lateUpdate?.Invoke(deltaTime);
             foreach (IEntityLateUpdate behaviour in _behaviours.OfType<IEntityLateUpdate>())
                 behaviour.OnLateUpdate(this, deltaTime);
+            _lateUpdate?.Invoke(deltaTime);
         }
 
         private void OnDestroy()
