@@ -49,6 +49,14 @@ namespace Play
                 s.AppendLine();
             }
 
+            foreach (Game.GameBaseAiCharacter ai in Live<Game.GameBaseAiCharacter>())
+            {
+                var e = ai.GetComponent<SceneEntity>();
+                Game.GameAiBlackboardCharacter bb = Game.GameAiBlackboardUseCase.Bb(e);
+                s.AppendLine($"  {ai.transform.parent.name}/{ai.name} at {Vec(ai.transform.position)} health {e.GetHealth().Value}"
+                             + $" shield {e.GetShield().Value} ai {bb.currentState.Value} view {Angle(bb.fieldOfView.transform.rotation.eulerAngles.y)}");
+            }
+
             Prototypes(s);
             foreach (TMP_Text text in UnityEngine.Object.FindObjectsByType<TMP_Text>(FindObjectsSortMode.None)
                          .Where(t => t.gameObject.activeInHierarchy && !string.IsNullOrEmpty(t.text)))

@@ -1,0 +1,114 @@
+using System.Collections.Generic;
+using Atomic.Entities;
+using AtomicCommon;
+using Game;
+using Modules.BehaviourTree;
+using SolbetorCommon;
+using UnityEngine;
+using UnityEngine.AI;
+using YusamCommon;
+
+namespace Play
+{
+    public static partial class Scenes
+    {
+        /// <summary>
+        /// The level's enemies: a spawner that walks its guard between two waypoints ahead of the player and one
+        /// far behind that keeps its post and sweeps its view. Both spawn the same AI character prefab (a melee
+        /// weapon child, its swing event on the animator controller) and run the same node assets, the patrol leaf
+        /// chosen by role.
+        /// </summary>
+        static partial void AddEnemy(LevelParts level)
+        {
+            GameObject prefab = EngineHost.NewPrefab("Enemy");
+            var entity = Add<SceneEntity>(prefab);
+            var characterController = Add<CharacterController>(prefab);
+            characterController.center = new Vector3(0f, 1f, 0f);
+            Add<NavMeshAgent>(prefab);
+            GameObject model = Obj("Model", prefab.transform);
+            Add<Animator>(model);
+            var dispatcher = Add<YuCoAnimatorDelegateDispatcher>(model);
+            Add<SceneEntityProxy>(model, "_source", entity);
+            var fieldOfView = Add<YuCoFieldOfView>(Obj("FieldOfView", prefab.transform, new Vector3(0f, 1f, 0f)));
+
+            // The melee weapon: its hit box in front of the body, damage armed by the swing clip's event.
+            GameObject melee = Obj("Melee", prefab.transform);
+            var meleeEntity = Add<SceneEntity>(melee);
+            GameObject hit = Obj("Hit", melee.transform, new Vector3(0f, 1f, 1.1f));
+            var hitBox = Add<BoxCollider>(hit);
+            hitBox.size = new Vector3(1f, 2f, 1f);
+            hitBox.isTrigger = true;
+            Add<GameWeaponMeleeSceneInstaller>(melee, "ownerSceneEntity", entity, "animatorDelegateDispatcher", dispatcher,
+                "triggerDispatcher", Add<YuCoTriggerDispatcher>(hit), "configSo", Asset<GameWeaponMeleeSo>("damage", 10));
+
+            Add<AtCoTagEnemySceneInstaller>(prefab);
+            Add<AtCoTagUnitSceneInstaller>(prefab);
+            var core = Add<GameBaseCoreCharacter>(prefab);
+            Fill(LevelField<AtCoTransformGameObjectInstaller>(core, "transformGameObjectInstaller"), "transform", prefab.transform);
+            Fill(LevelField<AtCoTransformCenterInstaller>(core, "transformCenterInstaller"), "transformCenter", prefab.transform);
+            Fill(LevelField<AtCoCharacterControllerInstaller>(core, "moveInstaller"), "characterController", characterController);
+            Fill(LevelField<AtCoInteractInstaller>(core, "interactInstaller"), "_center", prefab.transform);
+            Fill(LevelField<AtCoWeaponsInstaller>(core, "weaponsInstaller"), "weapons", new[] { meleeEntity });
+            Add<GameBaseAnimatorCharacter>(prefab, "animatorDelegateDispatcher", dispatcher);
+            Add<GameBaseVisualCharacter>(prefab, "gameSoundEnum", GameSoundEnum.Goblin, "gameSoundSo", Asset<GameSoundSo>());
+            var ai = Add<GameBaseAiCharacter>(prefab, "_gameAiBlackboardConfigSo", Asset<GameAiBlackboardConfigSo>());
+            Fill(LevelField<GameAiBlackboardCharacter>(ai, "blackboard"), "fieldOfView", fieldOfView);
+            Fill(LevelField<GameAiBlackboard>(ai, "_gameAiBlackboard"), "fieldOfView", fieldOfView);
+            Add<AtCoNavMeshSceneInstaller>(prefab);
+            Add<AtCoWayPointsSceneInstaller>(prefab);
+
+            // The swing: a placeholder clip whose event arms the melee damage.
+            var swing = new AnimationClip { length = 0.6f };
+            swing.AddEvent(new AnimationEvent { functionName = "AnimEvent", stringParameter = "MeleeDamage", time = 0.3f });
+            var controller = new AnimatorClips().Add("WeaponMeleeTrigger", swing);
+
+            // The node assets: a selector over one branch per state, each a sequence of the state's condition and
+            // its leaf (loss nodes keep running on Failure, so the selector's other branches just test their state).
+            var check = Asset<GameAiTargetCheckNodeSo>("stateOnTargetConfirmed", GameAiStateCharacter.TargetAttack,
+                "stateOnTargetReject", GameAiStateCharacter.TargetLossReturnPatrol);
+            var attack = Asset<GameAiAttackFollowNodeSo>("stateOnTargetLoss", GameAiStateCharacter.TargetLoss,
+                "primaryWeapon", GameWeaponEnum.Melee);
+            var loss = Asset<GameAiTargetLossNodeSo>("stateOnTargetFound", GameAiStateCharacter.TargetAttack,
+                "stateOnTargetLossConfirmed", GameAiStateCharacter.TargetLossMoveToLastPoint);
+            var lastPoint = Asset<GameAiTargetLossMoveToLastPointNodeSo>("stateOnTargetFound", GameAiStateCharacter.TargetAttack,
+                "stateOnTargetLossConfirmed", GameAiStateCharacter.TargetLossLookAround);
+            var lookAround = Asset<GameAiTargetLossLookAroundNodeSo>("stateOnTargetFound", GameAiStateCharacter.TargetAttack,
+                "stateOnTargetLossConfirmed", GameAiStateCharacter.TargetLossReturnPatrol);
+            var returnToPatrol = Asset<GameAiTargetLossReturnToPatrolNodeSo>("stateOnTargetFound", GameAiStateCharacter.TargetCheck,
+                "stateOnTargetLossConfirmed", GameAiStateCharacter.Patrol);
+            AtCoEntityNodeSo Tree(AtCoEntityNodeSo patrol) => EnemyNode(BehaviourResult.Failure,
+                EnemyBranch(GameAiStateCharacter.Patrol, patrol), EnemyBranch(GameAiStateCharacter.TargetCheck, check),
+                EnemyBranch(GameAiStateCharacter.TargetAttack, attack), EnemyBranch(GameAiStateCharacter.TargetLoss, loss),
+                EnemyBranch(GameAiStateCharacter.TargetLossMoveToLastPoint, lastPoint),
+                EnemyBranch(GameAiStateCharacter.TargetLossLookAround, lookAround),
+                EnemyBranch(GameAiStateCharacter.TargetLossReturnPatrol, returnToPatrol));
+
+            GameObject spawner = Obj("EnemySpawner", null, new Vector3(0f, 0f, 20f));
+            spawner.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
+            GameObject wayPoints = Obj("WayPoints");
+            Obj("Point (1)", wayPoints.transform, new Vector3(-3f, 0f, 12f));
+            Obj("Point (2)", wayPoints.transform, new Vector3(3f, 0f, 12f));
+            Add<YuCoFieldOfView>(spawner, "viewAngle", 100f, "viewRadiusFar", 8f);
+            Add<GameCharacterSpawner>(spawner, "characterPrefab", prefab.transform, "wayPoints", wayPoints.transform, "attackMoveSpeed", 2f,
+                "animatorController", controller, "roleState", GameAiRoleState.PatrolMovingRole,
+                "aiRootNodeSo", Tree(Asset<GameAiPatrolPointsNodeSo>("stateOnTargetDetected", GameAiStateCharacter.TargetCheck)));
+
+            GameObject guard = Obj("GuardSpawner", null, new Vector3(30f, 0f, -30f));
+            Add<YuCoFieldOfView>(guard, "viewAngle", 100f, "viewRadiusFar", 8f);
+            Add<GameCharacterSpawner>(guard, "characterPrefab", prefab.transform, "animatorController", controller,
+                "roleState", GameAiRoleState.PatrolStayingRole,
+                "aiRootNodeSo", Tree(Asset<GameAiPatrolStayNodeSo>("stateOnTargetDetected", GameAiStateCharacter.TargetCheck)));
+        }
+
+        static AtCoEntityNodeSo EnemyBranch(GameAiStateCharacter state, AtCoEntityNodeSo leaf)
+        {
+            return EnemyNode(BehaviourResult.Success, Asset<GameAiStateConditionNodeSo>("requireCurrentState", state), leaf);
+        }
+
+        /// <summary>A composite node asset: pass Success makes a sequence, Failure a selector.</summary>
+        static AtCoEntityNodeSo EnemyNode(BehaviourResult pass, params AtCoEntityNodeSo[] children)
+        {
+            return Asset<AtCoEntityCompositeNodeSo>("pass", pass, "children", new List<AtCoEntityNodeSo>(children));
+        }
+    }
+}

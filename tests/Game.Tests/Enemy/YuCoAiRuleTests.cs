@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+using YusamCommon;
+
+namespace Game.Tests.Enemy
+{
+    /// <summary>Rules of the YuCo library that the enemy rests on: the view cone and the behaviour tree's aborter.</summary>
+    public class YuCoAiRuleTests
+    {
+        static BoxCollider Box(string name, Vector3 position)
+        {
+            var box = new GameObject(name).AddComponent<BoxCollider>();
+            box.transform.position = position;
+            return box;
+        }
+
+        [Fact]
+        public void FieldOfViewFindsOnlyCollidersInsideItsAngleAndRadius()
+        {
+            EngineHost.Reset();
+            var view = new GameObject("View").AddComponent<YuCoFieldOfView>();
+            view.viewAngle = 90f;
+            view.viewRadiusFar = 5f;
+            BoxCollider inside = Box("Inside", new Vector3(1f, 0f, 3f));
+            Box("OutsideAngle", new Vector3(4f, 0f, 3f));
+            Box("OutsideRadius", new Vector3(0f, 0f, 6f));
+            Box("Behind", new Vector3(0f, 0f, -2f));
+            EngineHost.Run(11);
+
+            Assert.Equal(new List<Collider> { inside }, view.GetFarTargets());
+
+            view.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
+            EngineHost.Run(11);
+            Assert.Equal("Behind", Assert.Single(view.GetFarTargets()).name);
+        }
+
+        [Fact]
+        public void AborterStopsItsRunningChildAndFails()
+        {
+            var leaf = new Leaf();
+            bool abort = false, aborted = false;
+            var tree = new YuCoBehaviourTreeNodeAborter(new YuCoBehaviourTreeNodeSelector(new IYuCoBehaviourTreeNode[]
+            {
+                new YuCoBehaviourTreeNodeSequence(new IYuCoBehaviourTreeNode[] { new YuCoBehaviourTreeNodeCondition(() => true), leaf })
+            }), () => abort, () => aborted = true);
+
+            Assert.Equal(YuCoBehaviourTreeResultEnum.Running, tree.Run(0.02f));
+            Assert.Equal("enter update ", leaf.Log);
+            abort = true;
+            Assert.Equal(YuCoBehaviourTreeResultEnum.Failure, tree.Run(0.02f));
+            Assert.Equal("enter update abort exit ", leaf.Log);
+            Assert.True(aborted);
+
+            abort = false;
+            tree.Run(0.02f);
+            Assert.Equal("enter update abort exit enter update ", leaf.Log);
+        }
+
+        /// <summary>A leaf that keeps running and logs its lifetime calls.</summary>
+        class Leaf : YuCoBehaviourTreeNodeAbstract
+        {
+            public string Log = "";
+
+            protected override void OnEnter() => Log += "enter ";
+
+            protected override YuCoBehaviourTreeResultEnum OnUpdate(float deltaTime)
+            {
+                Log += "update ";
+                return YuCoBehaviourTreeResultEnum.Running;
+            }
+
+            protected override void OnExit() => Log += "exit ";
+
+            protected override void OnAbort() => Log += "abort ";
+        }
+    }
+}
