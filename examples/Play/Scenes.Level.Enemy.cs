@@ -29,7 +29,9 @@ namespace Play
             Add<Animator>(model);
             var dispatcher = Add<YuCoAnimatorDelegateDispatcher>(model);
             Add<SceneEntityProxy>(model, "_source", entity);
-            var fieldOfView = Add<YuCoFieldOfView>(Obj("FieldOfView", prefab.transform, new Vector3(0f, 1f, 0f)));
+            // The view looks for the player's layer only.
+            var fieldOfView = Add<YuCoFieldOfView>(Obj("FieldOfView", prefab.transform, new Vector3(0f, 1f, 0f)),
+                "targetMask", (LayerMask)(1 << PlayerLayer));
 
             // The melee weapon: its hit box in front of the body, damage armed by the swing clip's event.
             GameObject melee = Obj("Melee", prefab.transform);

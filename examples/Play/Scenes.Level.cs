@@ -14,6 +14,9 @@ namespace Play
 {
     public static partial class Scenes
     {
+        /// <summary>The player's own layer, which the enemies' view looks for.</summary>
+        const int PlayerLayer = 6;
+
         /// <summary>
         /// The level: ground and world, the input, game and player contexts (the game context instantiates the
         /// camera-context and canvas prefabs), the HUD with the pause/win/lose views and the player character;
@@ -86,6 +89,7 @@ namespace Play
 
             // The player: its pivot at the feet, the animator on a model child that forwards to the entity.
             GameObject player = Obj("Player");
+            player.layer = PlayerLayer;
             var entity = Add<SceneEntity>(player);
             var characterController = Add<CharacterController>(player);
             characterController.center = new Vector3(0f, 1f, 0f);
