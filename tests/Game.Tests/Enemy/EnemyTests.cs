@@ -1,11 +1,10 @@
-using System.IO;
 using System.Linq;
 using Atomic.Entities;
 using AtomicCommon;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 using YusamCommon;
+using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Enemy
 {
@@ -21,23 +20,6 @@ namespace Game.Tests.Enemy
 
         static GameAiStateCharacter State(SceneEntity enemy) => GameAiBlackboardUseCase.Bb(enemy).currentState.Value;
 
-        static void Start()
-        {
-            EngineHost.Reset();
-            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-            Play.Scenes.Register();
-            SceneManager.LoadScene("Level");
-            EngineHost.Step();
-        }
-
-        static void Hold(KeyCode key, int frames)
-        {
-            EngineHost.Input.SetKey(key, true);
-            EngineHost.Run(frames);
-            EngineHost.Input.SetKey(key, false);
-            EngineHost.Step();
-        }
-
         /// <summary>Runs frames until the enemy is in state (at most max frames).</summary>
         static bool RunUntil(SceneEntity enemy, GameAiStateCharacter state, int max = 1000)
         {
@@ -52,7 +34,7 @@ namespace Game.Tests.Enemy
         [Fact]
         public void SpawnerGivesTheEnemyItsSettingsAndRoute()
         {
-            Start();
+            Load("Level");
             GameCharacterSpawner spawner = Spawner("EnemySpawner");
             SceneEntity enemy = Enemy();
             YuCoFieldOfView view = GameAiBlackboardUseCase.Bb(enemy).fieldOfView;
@@ -73,7 +55,7 @@ namespace Game.Tests.Enemy
         [Fact]
         public void EnemyWalksItsWaypointsAndTheGuardSweepsItsView()
         {
-            Start();
+            Load("Level");
             SceneEntity enemy = Enemy(), guard = Enemy("GuardSpawner");
             Transform guardView = GameAiBlackboardUseCase.Bb(guard).fieldOfView.transform;
             float min = 0f, max = 0f;
@@ -95,7 +77,7 @@ namespace Game.Tests.Enemy
         [Fact]
         public void EnemySeesThePlayerChecksFollowsAndHitsHim()
         {
-            Start();
+            Load("Level");
             SceneEntity enemy = Enemy();
             EngineHost.Run(150);
             Hold(KeyCode.W, 100);
@@ -110,7 +92,7 @@ namespace Game.Tests.Enemy
         [Fact]
         public void EnemyHearsThePlayerStepBehindIt()
         {
-            Start();
+            Load("Level");
             SceneEntity enemy = Enemy();
             Transform body = enemy.GetTransform();
             Player.GetTransform().position = body.position - body.forward * 1.5f;
@@ -123,7 +105,7 @@ namespace Game.Tests.Enemy
         [Fact]
         public void LostPlayerIsSoughtAtHisLastPointThenTheEnemyReturnsToPatrol()
         {
-            Start();
+            Load("Level");
             SceneEntity enemy = Enemy();
             EngineHost.Run(150);
             Hold(KeyCode.W, 100);
@@ -141,7 +123,7 @@ namespace Game.Tests.Enemy
         [Fact]
         public void PlayersHitOrABombsNoiseSendsThePatrolToItsPoint()
         {
-            Start();
+            Load("Level");
             SceneEntity enemy = Enemy(), guard = Enemy("GuardSpawner");
             EngineHost.Run(10);
 
@@ -168,7 +150,7 @@ namespace Game.Tests.Enemy
         [Fact]
         public void WithTheRootAssetDisabledTheCodeTreePatrols()
         {
-            Start();
+            Load("Level");
             SceneEntity enemy = Enemy();
             enemy.GetBlackboardEnabled().Value = false;
             EngineHost.Run(300);

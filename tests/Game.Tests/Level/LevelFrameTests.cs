@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using Atomic.Contexts;
 using Atomic.Elements;
@@ -7,9 +6,9 @@ using AtomicCommon;
 using Runtime.HUD;
 using SolbetorCommon;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Level
 {
@@ -25,23 +24,6 @@ namespace Game.Tests.Level
         static GameObject View(string name) => Object.FindFirstObjectByType<HUDCanvasBehaviour>()
             .GetComponentsInChildren<YuCoViewPresenter>(true).Single(v => v.name == name).gameObject;
 
-        static void Start()
-        {
-            EngineHost.Reset();
-            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-            Play.Scenes.Register();
-            SceneManager.LoadScene("Level");
-            EngineHost.Step();
-        }
-
-        static void Hold(KeyCode key, int frames)
-        {
-            EngineHost.Input.SetKey(key, true);
-            EngineHost.Run(frames);
-            EngineHost.Input.SetKey(key, false);
-            EngineHost.Step();
-        }
-
         static void Pad(string action, object value)
         {
             EngineHost.SetAction(EngineHost.FindAction(action), value);
@@ -51,7 +33,7 @@ namespace Game.Tests.Level
         [Fact]
         public void KeysMouseCursorAndPadReachTheInputContext()
         {
-            Start();
+            Load("Level");
             int jumps = 0, secondaryDowns = 0;
             InputContext.GetInputKeyboardJumpEvent().Subscribe(() => jumps++);
             InputContext.GetInputMouseSecondaryButtonDownEvent().Subscribe(() => secondaryDowns++);
@@ -81,7 +63,7 @@ namespace Game.Tests.Level
         [Fact]
         public void OppositeKeysResolveUpAndLeft()
         {
-            Start();
+            Load("Level");
             foreach (KeyCode key in new[] { KeyCode.W, KeyCode.S, KeyCode.A, KeyCode.D })
             {
                 EngineHost.Input.SetKey(key, true);
@@ -95,7 +77,7 @@ namespace Game.Tests.Level
         [Fact]
         public void DeviceSwitchesOnPressesOnlyAndInputCanBeSwitchedOff()
         {
-            Start();
+            Load("Level");
             var device = InputContext.GetInputActiveDevice();
 
             Pad("LeftStickDirectionAction", new Vector2(1f, 0f));
@@ -127,7 +109,7 @@ namespace Game.Tests.Level
         [Fact]
         public void PlayerMovesTurnsJumpsAndLands()
         {
-            Start();
+            Load("Level");
             Transform player = Player.transform;
 
             Hold(KeyCode.W, 30);
@@ -151,7 +133,7 @@ namespace Game.Tests.Level
         [Fact]
         public void DiagonalIsNoFasterAndAPausedGameIgnoresMoves()
         {
-            Start();
+            Load("Level");
             Transform player = Player.transform;
             EngineHost.Input.SetKey(KeyCode.W, true);
             Hold(KeyCode.D, 30);
@@ -169,7 +151,7 @@ namespace Game.Tests.Level
         [Fact]
         public void TheRequestingCharacterBecomesThePlayersCharacter()
         {
-            Start();
+            Load("Level");
             IAtCoPlayerContext playerContext = Game.GetPlayerContext();
             Assert.Same(Player, playerContext.GetCharacter().Value);
 
@@ -200,7 +182,7 @@ namespace Game.Tests.Level
         [Fact]
         public void TopDownCameraFollowsThePlayer()
         {
-            Start();
+            Load("Level");
             Hold(KeyCode.A, 15);
 
             Transform camera = Camera.main.transform;
@@ -212,7 +194,7 @@ namespace Game.Tests.Level
         [Fact]
         public void EscapePausesAndResumesWithThePauseView()
         {
-            Start();
+            Load("Level");
             var state = Game.GetGameState();
             GameObject view = View("PauseView");
 
@@ -233,7 +215,7 @@ namespace Game.Tests.Level
         [Fact]
         public void HudShowsHealthAndALostGameIgnoresEscape()
         {
-            Start();
+            Load("Level");
             var hud = Object.FindFirstObjectByType<HUDCanvasBehaviour>();
             Assert.NotNull(hud);
 

@@ -5,7 +5,7 @@ using Prototypes.GameServices;
 using UnityEngine;
 using Xunit;
 using YusamCommon;
-using static Game.Tests.Menus.MenuScene;
+using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Menus
 {

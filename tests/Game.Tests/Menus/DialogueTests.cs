@@ -3,7 +3,7 @@ using Runtime.Dialogues;
 using Runtime.MainMenu;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.Menus.MenuScene;
+using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Menus
 {

@@ -1,7 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using static Game.Tests.Menus.MenuScene;
+using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Menus
 {

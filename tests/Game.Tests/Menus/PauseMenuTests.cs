@@ -6,7 +6,7 @@ using Runtime.Services;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
-using static Game.Tests.Menus.MenuScene;
+using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Menus
 {

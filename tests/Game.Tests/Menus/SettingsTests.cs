@@ -4,7 +4,7 @@ using Runtime.Services;
 using UnityEngine;
 using Xunit;
 using YusamCommon;
-using static Game.Tests.Menus.MenuScene;
+using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Menus
 {

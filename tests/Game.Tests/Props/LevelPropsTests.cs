@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Atomic.Elements;
 using Atomic.Entities;
@@ -7,9 +6,9 @@ using AtomicCommon;
 using SolbetorCommon;
 using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Props
 {
@@ -35,23 +34,6 @@ namespace Game.Tests.Props
         static GameObject[] Keys => Object.FindObjectsByType<GamePickupablInstaller>(FindObjectsSortMode.None)
             .Where(p => p.name.StartsWith("KeyPickup")).Select(p => p.gameObject).ToArray();
 
-        static void Start()
-        {
-            EngineHost.Reset();
-            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-            Play.Scenes.Register();
-            SceneManager.LoadScene("Level");
-            EngineHost.Step();
-        }
-
-        static void Hold(KeyCode key, int frames)
-        {
-            EngineHost.Input.SetKey(key, true);
-            EngineHost.Run(frames);
-            EngineHost.Input.SetKey(key, false);
-            EngineHost.Step();
-        }
-
         static void Click(string name)
         {
             GameObject.Find(name).GetComponent<Button>().OnPointerClick(null);
@@ -69,7 +51,7 @@ namespace Game.Tests.Props
         [Fact]
         public void ATemporaryStunBlocksMovingTurningAndWeaponsAndExpires()
         {
-            Start();
+            Load("Level");
             Hold(KeyCode.A, 45);
             Hold(KeyCode.W, 43);
             Hold(KeyCode.E, 1);
@@ -93,7 +75,7 @@ namespace Game.Tests.Props
         [Fact]
         public void OverlappingStunsBlockUntilTheLastEnds()
         {
-            Start();
+            Load("Level");
             Hold(KeyCode.A, 45);
             Hold(KeyCode.W, 43);
             Hold(KeyCode.E, 1);
@@ -114,7 +96,7 @@ namespace Game.Tests.Props
         [Fact]
         public void ASpeedEffectDoublesTheMoveSpeedAndRestoresIt()
         {
-            Start();
+            Load("Level");
             Hold(KeyCode.A, 45);
             Hold(KeyCode.E, 1);
             Assert.Equal(new[] { "Speed" }, Effects);
@@ -132,7 +114,7 @@ namespace Game.Tests.Props
         [Fact]
         public void AnEffectAreaAppliesAndDiscardsItsAspectOnEnterAndExit()
         {
-            Start();
+            Load("Level");
             Hold(KeyCode.D, 50);
             Assert.Equal(1f, Player.GetMoveSpeedMultiplier().Value);
             Hold(KeyCode.D, 20);
@@ -146,7 +128,7 @@ namespace Game.Tests.Props
         [Fact]
         public void EInteractsWithTheClosestInteractibleInReach()
         {
-            Start();
+            Load("Level");
             var logs = new List<string>();
             Application.logMessageReceived += (message, _, _) => logs.Add(message);
 
@@ -172,7 +154,7 @@ namespace Game.Tests.Props
         [Fact]
         public void PickupsSpawnAtDistinctPointsAndApplyToThePlayerOnce()
         {
-            Start();
+            Load("Level");
             GameObject[] keys = Keys;
             Assert.InRange(keys.Length, 2, 3);
             Assert.Equal(keys.Length, keys.Select(k => k.transform.position).Distinct().Count());
@@ -200,7 +182,7 @@ namespace Game.Tests.Props
         [Fact]
         public void TheLockedDoorOpensOnlyWithEnoughKeysAndTheButtonOpensTheGate()
         {
-            Start();
+            Load("Level");
             Assert.Equal("1 / 1", Text("Level"));
 
             // The key pickups are off the path at x = 2.
@@ -224,7 +206,7 @@ namespace Game.Tests.Props
         [Fact]
         public void TheFinishWinsTheLevelAndStopsThePlayer()
         {
-            Start();
+            Load("Level");
             Hold(KeyCode.W, 210);
 
             Assert.Equal(AtCoGameState.GameComplete, Game.GetGameState().Value);
@@ -242,7 +224,7 @@ namespace Game.Tests.Props
         [Fact]
         public void CheatsGiveGodModePickUpAllAndCompleteOrFail()
         {
-            Start();
+            Load("Level");
             int keys = Keys.Length;
             Click("God");
             AtCoHealthUseCase.HealthTakeDamage(Player, null, 130);
@@ -265,7 +247,7 @@ namespace Game.Tests.Props
         [Fact]
         public void OffScreenTargetsGetEdgeArrowsThatHideInViewAndGoWithTheTarget()
         {
-            Start();
+            Load("Level");
             EngineHost.Step();
 
             // Keys, door and finish are tracked; only the finish is off screen, beyond the top edge.

@@ -1,29 +1,19 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Atomic.Entities;
 using AtomicCommon;
 using MiniJam;
 using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Prototypes
 {
     /// <summary>The prototype scenes of the start, driven by input as a player would.</summary>
     public class PrototypeSceneTests
     {
-        static void Load(string scene)
-        {
-            EngineHost.Reset();
-            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-            Play.Scenes.Register();
-            SceneManager.LoadScene(scene);
-            EngineHost.Step();
-        }
-
         /// <summary>Holds the keys together for n frames, then runs the frame that sees the release.</summary>
         static void Hold(int frames, params KeyCode[] keys)
         {

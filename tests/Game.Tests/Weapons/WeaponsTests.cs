@@ -1,12 +1,11 @@
-using System.IO;
 using System.Linq;
 using Atomic.Entities;
 using AtomicCommon;
 using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Weapons
 {
@@ -22,15 +21,6 @@ namespace Game.Tests.Weapons
         static SceneEntity[] Live(string name) => Object.FindObjectsByType<SceneEntity>(FindObjectsSortMode.None)
             .Where(e => e.name == name + "(Clone)").ToArray();
 
-        static void Start()
-        {
-            EngineHost.Reset();
-            Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-            Play.Scenes.Register();
-            SceneManager.LoadScene("Level");
-            EngineHost.Step();
-        }
-
         /// <summary>Presses a button (0 left, 1 right, 2 middle) for one frame, then runs n frames.</summary>
         static void Click(int button, int frames)
         {
@@ -40,20 +30,12 @@ namespace Game.Tests.Weapons
             EngineHost.Run(frames);
         }
 
-        static void Hold(KeyCode key, int frames)
-        {
-            EngineHost.Input.SetKey(key, true);
-            EngineHost.Run(frames);
-            EngineHost.Input.SetKey(key, false);
-            EngineHost.Step();
-        }
-
         static IEntity Weapon(string name) => Player.GetWeaponsStorage()[name];
 
         [Fact]
         public void TheShotFliesFromTheNozzleHitsTheDummyAndLeavesAHitEffect()
         {
-            Start();
+            Load("Level");
             SceneEntity dummy = Entity("Dummy");
             EngineHost.Run(40);
 
@@ -74,7 +56,7 @@ namespace Game.Tests.Weapons
         [Fact]
         public void MeleeLandsAtItsClipEventAndTheBombIsPlacedAhead()
         {
-            Start();
+            Load("Level");
             SceneEntity dummy = Entity("Dummy");
             Hold(KeyCode.W, 40);
 
@@ -92,7 +74,7 @@ namespace Game.Tests.Weapons
         [Fact]
         public void TheBombCountsDownExplodesWithFalloffAndIsHeard()
         {
-            Start();
+            Load("Level");
             SceneEntity dummy = Entity("Dummy");
             dummy.GetHealth().Value = 100;
             float heard = 0f;
@@ -115,7 +97,7 @@ namespace Game.Tests.Weapons
         [Fact]
         public void HealthAtZeroFiresDeathTheRagdollTakesTheForceAndRestoringBringsItBack()
         {
-            Start();
+            Load("Level");
             SceneEntity dummy = Entity("Dummy");
             int deaths = 0, restores = 0;
             dummy.GetHealthDeathEvent().Subscribe(() => deaths++);
@@ -144,7 +126,7 @@ namespace Game.Tests.Weapons
         [Fact]
         public void HudShowsTheAmmoAsItChangesAndPulsesWhenItRises()
         {
-            Start();
+            Load("Level");
             Assert.Equal(("10", "10"), (Label("SlingshotQuantity"), Label("BombQuantity")));
 
             EngineHost.Run(40);
@@ -162,7 +144,7 @@ namespace Game.Tests.Weapons
         [Fact]
         public void RepeatClicksWaitForTheCooldownAndAnEmptyShotDoesNothing()
         {
-            Start();
+            Load("Level");
             EngineHost.Run(40);
             Click(1, 2);
             Click(1, 2);
@@ -179,7 +161,7 @@ namespace Game.Tests.Weapons
         [Fact]
         public void TheShieldAbsorbsExactHitsCanBeSwitchedOffAndGodModeTakesNothing()
         {
-            Start();
+            Load("Level");
             int hits = 0;
             Player.GetTakeDamageEvent().Subscribe(_ => hits++);
 
@@ -200,7 +182,7 @@ namespace Game.Tests.Weapons
         [Fact]
         public void ARestoredPlayerStaysUpPastItsDeathClip()
         {
-            Start();
+            Load("Level");
             SceneEntity player = Player;
             AtCoHealthUseCase.HealthTakeDamage(player, null, 250);
             Assert.False(player.gameObject.activeSelf);

@@ -7,15 +7,15 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-namespace Game.Tests.Menus
+namespace Game.Tests
 {
     /// <summary>Starts a scene as the start program does and plays the user's part: clicks, sliders, keys.</summary>
-    internal static class MenuScene
+    internal static class SceneHost
     {
         /// <summary>What the game logged since the scene was loaded.</summary>
         public static readonly List<string> Logs = new List<string>();
 
-        static MenuScene()
+        static SceneHost()
         {
             Application.logMessageReceived += (message, _, _) => Logs.Add(message);
         }
@@ -57,6 +57,15 @@ namespace Game.Tests.Menus
                 Find<TMP_Dropdown>(name).value = (int)value;
             }
 
+            EngineHost.Step();
+        }
+
+        /// <summary>Holds a key for n frames, then runs the frame that sees the release.</summary>
+        public static void Hold(KeyCode key, int frames)
+        {
+            EngineHost.Input.SetKey(key, true);
+            EngineHost.Run(frames);
+            EngineHost.Input.SetKey(key, false);
             EngineHost.Step();
         }
 
