@@ -5,7 +5,8 @@ using UnityEngine;
 namespace AtomicCommon
 {
     /// <summary>
-    /// Scene wrapper that forwards installation to the serialized health installer.
+    /// Scene wrapper that adds the TakeDamageEvent the health installer raises, then forwards
+    /// installation to the serialized health installer.
     /// </summary>
     [Serializable]
     public class AtCoHealthSceneInstaller : SceneEntityInstaller

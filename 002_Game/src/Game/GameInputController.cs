@@ -7,7 +7,7 @@ using AtomicCommon;
 namespace Game
 {
     /// <summary>
-    /// Routes input to the current character only while the game state is Play.
+    /// Routes input to the current character only while the game state is GamePlaying.
     /// </summary>
     public class GameInputController : IContextInit<IAtCoPlayerContext>, IContextUpdate<IAtCoPlayerContext>
     {
@@ -70,7 +70,7 @@ namespace Game
                 return;
             }
 
-            // Interact skips the Play state check that the attack handlers use.
+            // Interact skips the GamePlaying state check that the attack handlers use.
             AtCoInteractUseCase.Interact(ref _characterEntity);
         }
 
