@@ -62,7 +62,7 @@ namespace Play
             Add<AtCoRigidBodyController>(body);
         }
 
-        /// <summary>Tank drive: W/S along the facing (back at half speed), A/D turn.</summary>
+        /// <summary>Tank drive: W/S along the facing (back at half speed), A/D turn; its radar spins.</summary>
         public static void Vehicle()
         {
             GameContext(InputContext());
@@ -72,6 +72,7 @@ namespace Play
             Add<AtCoTransformMoveSceneInstaller>(tank);
             Add<AtCoTransformRotateSceneInstaller>(tank);
             Add<AtCoTransformVehicleInputControllerSceneInstaller>(tank);
+            Add<AtCoRotator>(Obj("Radar", tank.transform, new Vector3(0f, 1f, 0f)), "rotationSpeed", 90f);
         }
 
         /// <summary>

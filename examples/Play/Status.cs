@@ -143,6 +143,11 @@ namespace Play
                 s.AppendLine($"  {v.name} yaw {Angle(v.transform.rotation.eulerAngles.y)}");
             }
 
+            foreach (AtCoRotator r in Live<AtCoRotator>())
+            {
+                s.AppendLine($"  {r.name} spins, yaw {Angle(r.transform.localEulerAngles.y)}");
+            }
+
             foreach (AtCoTurret t in Live<AtCoTurret>())
             {
                 Transform head = t.transform.Cast<Transform>().FirstOrDefault(c => c.name == "Head") ?? t.transform;

@@ -81,8 +81,12 @@ namespace Game.Tests.Prototypes
         {
             Load("Vehicle");
             Transform tank = Find<AtCoTransformVehicleInputControllerSceneInstaller>().transform;
+            Transform radar = Find<AtCoRotator>().transform;
+            float yaw = radar.localEulerAngles.y;
             Hold(50, KeyCode.W);
             Near(new Vector3(0f, 0f, 3.5f), tank.position);
+            // The radar spins 90 degrees a second, over the 51 frames of the hold.
+            Assert.Equal(yaw + 91.8f, radar.localEulerAngles.y, 1);
             Hold(50, KeyCode.S);
             Near(new Vector3(0f, 0f, 1.75f), tank.position);
             // Back with D turns the other way (left), at 15 degrees a second.
