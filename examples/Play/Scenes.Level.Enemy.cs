@@ -46,16 +46,16 @@ namespace Play
             Add<AtCoTagEnemySceneInstaller>(prefab);
             Add<AtCoTagUnitSceneInstaller>(prefab);
             var core = Add<GameBaseCoreCharacter>(prefab);
-            Fill(LevelField<AtCoTransformGameObjectInstaller>(core, "transformGameObjectInstaller"), "transform", prefab.transform);
-            Fill(LevelField<AtCoTransformCenterInstaller>(core, "transformCenterInstaller"), "transformCenter", prefab.transform);
-            Fill(LevelField<AtCoCharacterControllerInstaller>(core, "moveInstaller"), "characterController", characterController);
-            Fill(LevelField<AtCoInteractInstaller>(core, "interactInstaller"), "_center", prefab.transform);
-            Fill(LevelField<AtCoWeaponsInstaller>(core, "weaponsInstaller"), "weapons", new[] { meleeEntity });
+            Fill(Field(core, "transformGameObjectInstaller"), "transform", prefab.transform);
+            Fill(Field(core, "transformCenterInstaller"), "transformCenter", prefab.transform);
+            Fill(Field(core, "moveInstaller"), "characterController", characterController);
+            Fill(Field(core, "interactInstaller"), "_center", prefab.transform);
+            Fill(Field(core, "weaponsInstaller"), "weapons", new[] { meleeEntity });
             Add<GameBaseAnimatorCharacter>(prefab, "animatorDelegateDispatcher", dispatcher);
             Add<GameBaseVisualCharacter>(prefab, "gameSoundEnum", GameSoundEnum.Goblin, "gameSoundSo", Asset<GameSoundSo>());
             var ai = Add<GameBaseAiCharacter>(prefab, "_gameAiBlackboardConfigSo", Asset<GameAiBlackboardConfigSo>());
-            Fill(LevelField<GameAiBlackboardCharacter>(ai, "blackboard"), "fieldOfView", fieldOfView);
-            Fill(LevelField<GameAiBlackboard>(ai, "_gameAiBlackboard"), "fieldOfView", fieldOfView);
+            Fill(Field(ai, "blackboard"), "fieldOfView", fieldOfView);
+            Fill(Field(ai, "_gameAiBlackboard"), "fieldOfView", fieldOfView);
             Add<AtCoNavMeshSceneInstaller>(prefab);
             Add<AtCoWayPointsSceneInstaller>(prefab);
 

@@ -20,7 +20,7 @@ namespace Play
             var sound = Asset<GameSoundSo>();
 
             // The player reaches interactibles within 2.5 units; arrows go on the game context's canvas.
-            Fill(LevelField<AtCoInteractInstaller>(level.Player.GetComponent<GameBaseCoreCharacter>(), "interactInstaller"),
+            Fill(Field(level.Player.GetComponent<GameBaseCoreCharacter>(), "interactInstaller"),
                 "_radius", 2.5f, "_layerMask", (LayerMask)1);
             GameObject arrow = EngineHost.NewPrefab("Arrow");
             Add<AtCoPointerIconDispatcher>(arrow);

@@ -49,7 +49,7 @@ namespace Play
                 "poolContainer", Obj("Bombs", bomb.transform).transform,
                 "configSo", Asset<GameWeaponBombSo>("bombPrefab", LevelBomb()));
 
-            Fill(LevelField<AtCoWeaponsInstaller>(player.GetComponent<GameBaseCoreCharacter>(), "weaponsInstaller"),
+            Fill(Field(player.GetComponent<GameBaseCoreCharacter>(), "weaponsInstaller"),
                 "weapons", new[] { melee, shoot, bomb }.Select(w => w.GetComponent<SceneEntity>()).ToArray());
 
             // The dummy: a character that stands still; its ragdoll takes the force of hits that pass its shield.
@@ -64,13 +64,13 @@ namespace Play
             Add<Rigidbody>(Obj("Hips", model.transform, new Vector3(0f, 1f, 0f)));
             Add<AtCoTagUnitSceneInstaller>(dummy);
             var core = Add<GameBaseCoreCharacter>(dummy);
-            Fill(LevelField<AtCoTransformGameObjectInstaller>(core, "transformGameObjectInstaller"), "transform", dummy.transform);
-            Fill(LevelField<AtCoTransformCenterInstaller>(core, "transformCenterInstaller"), "transformCenter", dummy.transform);
-            Fill(LevelField<AtCoCharacterControllerInstaller>(core, "moveInstaller"), "characterController", controller);
-            Fill(LevelField<AtCoInteractInstaller>(core, "interactInstaller"), "_center", dummy.transform);
-            Fill(LevelField<AtCoHealthInstaller>(core, "healthInstaller"), "_health", new ReactiveInt(3));
-            Fill(LevelField<AtCoShieldInstaller>(core, "shieldInstaller"), "_shield", new ReactiveInt(1));
-            Fill(LevelField<AtCoRagdollInstaller>(Add<AtCoRagdollSceneInstaller>(dummy), "_ragdollInstaller"), "ragdollDispatcher", ragdoll);
+            Fill(Field(core, "transformGameObjectInstaller"), "transform", dummy.transform);
+            Fill(Field(core, "transformCenterInstaller"), "transformCenter", dummy.transform);
+            Fill(Field(core, "moveInstaller"), "characterController", controller);
+            Fill(Field(core, "interactInstaller"), "_center", dummy.transform);
+            Fill(Field(core, "healthInstaller"), "_health", new ReactiveInt(3));
+            Fill(Field(core, "shieldInstaller"), "_shield", new ReactiveInt(1));
+            Fill(Field(Add<AtCoRagdollSceneInstaller>(dummy), "_ragdollInstaller"), "ragdollDispatcher", ragdoll);
         }
 
         /// <summary>A weapon entity on the character.</summary>

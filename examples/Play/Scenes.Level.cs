@@ -1,4 +1,3 @@
-using System.Reflection;
 using Atomic.Elements;
 using Atomic.Entities;
 using AtomicCommon;
@@ -36,12 +35,12 @@ namespace Play
             // actions are made at the context's init.
             GameObject input = Obj("InputContext");
             var inputContext = Add<AtCoInputContext>(input);
-            var oldInput = LevelField<AtCoOldInputSystemInstaller>(Add<AtCoInputContextInstaller>(input), "oldInputSystemInstaller");
-            Fill(LevelField<AtCoInputKeyboardInstaller>(oldInput, "inputKeyboardInstaller"),
+            var oldInput = Field(Add<AtCoInputContextInstaller>(input), "oldInputSystemInstaller");
+            Fill(Field(oldInput, "inputKeyboardInstaller"),
                 "keyboardMap", Asset<AtCoKeyboardMap>(),
                 "leftKeyboardDirectionMap", Asset<AtCoLeftKeyboardDirectionMap>(),
                 "rightKeyboardDirectionMap", Asset<AtCoRightKeyboardDirectionMap>());
-            Fill(LevelField<AtCoInputMouseInstaller>(oldInput, "inputMouseInstaller"), "mouseInputMap", Asset<AtCoMouseInputMap>(),
+            Fill(Field(oldInput, "inputMouseInstaller"), "mouseInputMap", Asset<AtCoMouseInputMap>(),
                 "rayCastLayerMask", (LayerMask)1);
             Add<AtCoInputContextRunner>(input);
 
@@ -100,13 +99,13 @@ namespace Play
             Add<SceneEntityProxy>(model, "_source", entity);
             Add<AtCoTagPlayerSceneInstaller>(player);
             Add<AtCoTagUnitSceneInstaller>(player);
-            Fill(LevelField<AtCoTeamInstaller>(Add<AtCoTeamSceneInstaller>(player), "_team"),
+            Fill(Field(Add<AtCoTeamSceneInstaller>(player), "_team"),
                 "team", new ReactiveVariable<AtCoTeamEnum>(AtCoTeamEnum.PLAYER));
             var core = Add<GameBaseCoreCharacter>(player);
-            Fill(LevelField<AtCoTransformGameObjectInstaller>(core, "transformGameObjectInstaller"), "transform", player.transform);
-            Fill(LevelField<AtCoTransformCenterInstaller>(core, "transformCenterInstaller"), "transformCenter", player.transform);
-            Fill(LevelField<AtCoCharacterControllerInstaller>(core, "moveInstaller"), "characterController", characterController);
-            Fill(LevelField<AtCoInteractInstaller>(core, "interactInstaller"), "_center", player.transform);
+            Fill(Field(core, "transformGameObjectInstaller"), "transform", player.transform);
+            Fill(Field(core, "transformCenterInstaller"), "transformCenter", player.transform);
+            Fill(Field(core, "moveInstaller"), "characterController", characterController);
+            Fill(Field(core, "interactInstaller"), "_center", player.transform);
             Add<GameBaseAnimatorCharacter>(player, "animatorDelegateDispatcher", dispatcher);
             Add<GameBaseVisualCharacter>(player, "gameSoundEnum", GameSoundEnum.Witch, "gameSoundSo", sound);
             Add<GameWitchCharacter>(player);
@@ -120,21 +119,6 @@ namespace Play
             AddEnemy(level);
             AddProps(level);
             AddMenus(level);
-        }
-
-        /// <summary>The inspector-made instance in a serialized field (a nested installer or settings object).</summary>
-        static T LevelField<T>(object target, string name)
-        {
-            for (System.Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (field != null)
-                {
-                    return (T)field.GetValue(target);
-                }
-            }
-
-            throw new System.ArgumentException($"{target.GetType().Name} has no field {name}");
         }
 
         static TextMeshProUGUI LevelLabel(string name, Transform parent, string text)

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using Atomic.Elements;
 using Atomic.Entities;
 using AtomicCommon;
@@ -190,21 +189,6 @@ namespace Play
                 "firePointNozzleArray", new[] { Add<AtCoFirePointNozzle>(go, "_firePointNozzleArray", new[] { muzzle }) });
             fire.fireType.Value = type;
             fire.fireAuto.Value = auto;
-        }
-
-        /// <summary>Reads a field (public or private) of an object, e.g. an installer nested in a component.</summary>
-        static object Field(object target, string name)
-        {
-            for (System.Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-                if (field != null)
-                {
-                    return field.GetValue(target);
-                }
-            }
-
-            throw new System.ArgumentException($"{target.GetType().Name} has no field {name}");
         }
     }
 }
