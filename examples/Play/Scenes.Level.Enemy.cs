@@ -5,7 +5,6 @@ using Game;
 using Modules.BehaviourTree;
 using SolbetorCommon;
 using UnityEngine;
-using UnityEngine.AI;
 using YusamCommon;
 
 namespace Play
@@ -21,12 +20,8 @@ namespace Play
         static partial void AddEnemy(LevelParts level)
         {
             GameObject prefab = EngineHost.NewPrefab("Enemy");
-            var entity = Add<SceneEntity>(prefab);
-            var characterController = Add<CharacterController>(prefab);
-            characterController.center = new Vector3(0f, 1f, 0f);
-            Add<NavMeshAgent>(prefab);
-            GameObject model = Obj("Model", prefab.transform);
-            Add<Animator>(model);
+            GameObject model = LevelBody(prefab).gameObject;
+            var entity = prefab.GetComponent<SceneEntity>();
             var dispatcher = Add<YuCoAnimatorDelegateDispatcher>(model);
             Add<SceneEntityProxy>(model, "_source", entity);
             // The view looks for the player's layer only.
@@ -45,12 +40,7 @@ namespace Play
 
             Add<AtCoTagEnemySceneInstaller>(prefab);
             Add<AtCoTagUnitSceneInstaller>(prefab);
-            var core = Add<GameBaseCoreCharacter>(prefab);
-            Fill(Field(core, "transformGameObjectInstaller"), "transform", prefab.transform);
-            Fill(Field(core, "transformCenterInstaller"), "transformCenter", prefab.transform);
-            Fill(Field(core, "moveInstaller"), "characterController", characterController);
-            Fill(Field(core, "interactInstaller"), "_center", prefab.transform);
-            Fill(Field(core, "weaponsInstaller"), "weapons", new[] { meleeEntity });
+            Fill(Field(LevelCore(prefab), "weaponsInstaller"), "weapons", new[] { meleeEntity });
             Add<GameBaseAnimatorCharacter>(prefab, "animatorDelegateDispatcher", dispatcher);
             Add<GameBaseVisualCharacter>(prefab, "gameSoundEnum", GameSoundEnum.Goblin, "gameSoundSo", Asset<GameSoundSo>());
             var ai = Add<GameBaseAiCharacter>(prefab, "_gameAiBlackboardConfigSo", Asset<GameAiBlackboardConfigSo>());

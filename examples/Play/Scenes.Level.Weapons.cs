@@ -5,7 +5,6 @@ using AtomicCommon;
 using Game;
 using SolbetorCommon;
 using UnityEngine;
-using UnityEngine.AI;
 using UnityEngine.UI;
 
 namespace Play
@@ -54,20 +53,11 @@ namespace Play
 
             // The dummy: a character that stands still; its ragdoll takes the force of hits that pass its shield.
             GameObject dummy = Obj("Dummy", null, new Vector3(0f, 0f, 4f));
-            Add<SceneEntity>(dummy);
-            var controller = Add<CharacterController>(dummy);
-            controller.center = new Vector3(0f, 1f, 0f);
-            Add<NavMeshAgent>(dummy);
-            GameObject model = Obj("Model", dummy.transform);
-            Add<Animator>(model);
+            GameObject model = LevelBody(dummy).gameObject;
             var ragdoll = Add<AtCoRagdollDispatcher>(model);
             Add<Rigidbody>(Obj("Hips", model.transform, new Vector3(0f, 1f, 0f)));
             Add<AtCoTagUnitSceneInstaller>(dummy);
-            var core = Add<GameBaseCoreCharacter>(dummy);
-            Fill(Field(core, "transformGameObjectInstaller"), "transform", dummy.transform);
-            Fill(Field(core, "transformCenterInstaller"), "transformCenter", dummy.transform);
-            Fill(Field(core, "moveInstaller"), "characterController", controller);
-            Fill(Field(core, "interactInstaller"), "_center", dummy.transform);
+            GameBaseCoreCharacter core = LevelCore(dummy);
             Fill(Field(core, "healthInstaller"), "_health", new ReactiveInt(3));
             Fill(Field(core, "shieldInstaller"), "_shield", new ReactiveInt(1));
             Fill(Field(Add<AtCoRagdollSceneInstaller>(dummy), "_ragdollInstaller"), "ragdollDispatcher", ragdoll);

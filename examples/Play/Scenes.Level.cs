@@ -89,23 +89,15 @@ namespace Play
             // The player: its pivot at the feet, the animator on a model child that forwards to the entity.
             GameObject player = Obj("Player");
             player.layer = PlayerLayer;
-            var entity = Add<SceneEntity>(player);
-            var characterController = Add<CharacterController>(player);
-            characterController.center = new Vector3(0f, 1f, 0f);
-            Add<NavMeshAgent>(player);
-            GameObject model = Obj("Model", player.transform);
-            Add<Animator>(model).runtimeAnimatorController = new AnimatorClips();
-            var dispatcher = Add<YuCoAnimatorDelegateDispatcher>(model);
-            Add<SceneEntityProxy>(model, "_source", entity);
+            Animator animator = LevelBody(player);
+            animator.runtimeAnimatorController = new AnimatorClips();
+            var dispatcher = Add<YuCoAnimatorDelegateDispatcher>(animator.gameObject);
+            Add<SceneEntityProxy>(animator.gameObject, "_source", player.GetComponent<SceneEntity>());
             Add<AtCoTagPlayerSceneInstaller>(player);
             Add<AtCoTagUnitSceneInstaller>(player);
             Fill(Field(Add<AtCoTeamSceneInstaller>(player), "_team"),
                 "team", new ReactiveVariable<AtCoTeamEnum>(AtCoTeamEnum.PLAYER));
-            var core = Add<GameBaseCoreCharacter>(player);
-            Fill(Field(core, "transformGameObjectInstaller"), "transform", player.transform);
-            Fill(Field(core, "transformCenterInstaller"), "transformCenter", player.transform);
-            Fill(Field(core, "moveInstaller"), "characterController", characterController);
-            Fill(Field(core, "interactInstaller"), "_center", player.transform);
+            LevelCore(player);
             Add<GameBaseAnimatorCharacter>(player, "animatorDelegateDispatcher", dispatcher);
             Add<GameBaseVisualCharacter>(player, "gameSoundEnum", GameSoundEnum.Witch, "gameSoundSo", sound);
             Add<GameWitchCharacter>(player);
@@ -119,6 +111,28 @@ namespace Play
             AddEnemy(level);
             AddProps(level);
             AddMenus(level);
+        }
+
+        /// <summary>A character's body: the entity, its controller (pivot at the feet) and agent, and the animator on a
+        /// model child.</summary>
+        static Animator LevelBody(GameObject character)
+        {
+            Add<SceneEntity>(character);
+            Add<CharacterController>(character).center = new Vector3(0f, 1f, 0f);
+            Add<NavMeshAgent>(character);
+            return Add<Animator>(Obj("Model", character.transform));
+        }
+
+        /// <summary>The core character installer, its nested installers pointed at the character's own transform and
+        /// controller.</summary>
+        static GameBaseCoreCharacter LevelCore(GameObject character)
+        {
+            var core = Add<GameBaseCoreCharacter>(character);
+            Fill(Field(core, "transformGameObjectInstaller"), "transform", character.transform);
+            Fill(Field(core, "transformCenterInstaller"), "transformCenter", character.transform);
+            Fill(Field(core, "moveInstaller"), "characterController", character.GetComponent<CharacterController>());
+            Fill(Field(core, "interactInstaller"), "_center", character.transform);
+            return core;
         }
 
         static TextMeshProUGUI LevelLabel(string name, Transform parent, string text)
