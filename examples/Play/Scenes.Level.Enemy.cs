@@ -50,9 +50,7 @@ namespace Play
             Add<AtCoWayPointsSceneInstaller>(prefab);
 
             // The swing: a placeholder clip whose event arms the melee damage.
-            var swing = new AnimationClip { length = 0.6f };
-            swing.AddEvent(new AnimationEvent { functionName = "AnimEvent", stringParameter = "MeleeDamage", time = 0.3f });
-            var controller = new AnimatorClips().Add("WeaponMeleeTrigger", swing);
+            var controller = new AnimatorClips().Add("WeaponMeleeTrigger", LevelClip(0.6f, 0.3f, "MeleeDamage"));
 
             // The node assets: a selector over one branch per state, each a sequence of the state's condition and
             // its leaf (loss nodes keep running on Failure, so the selector's other branches just test their state).
