@@ -33,6 +33,14 @@ namespace Play
                         EngineHost.Input.SetMousePosition(new Vector3(Float(a[1]), Float(a[2]), 0f));
                         EngineHost.Step();
                         break;
+                    case "scroll":
+                        for (int i = Int(a, 2, 1); i > 0; i--)
+                        {
+                            EngineHost.Input.SetMouseScrollDelta(new Vector2(0f, Float(a[1])));
+                            EngineHost.Step();
+                        }
+
+                        break;
                     case "pad":
                         Pad(a);
                         break;

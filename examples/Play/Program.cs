@@ -1,7 +1,7 @@
 // The start: plays Unity's part for this game. Builds the scene named on the command line (as Unity would load
 // it), then reads one command a line from standard input, runs frames between them and prints a status block
-// after each. Commands: key K [N] (K may be K1+K2), mouse B [N], cursor X Y, pad ACTION X [Y] [N], click NAME, set NAME VALUE,
-// wait N, load SCENE, status, quit.
+// after each. Commands: key K [N] (K may be K1+K2), mouse B [N], cursor X Y, scroll D [N], pad ACTION X [Y] [N], click NAME,
+// set NAME VALUE, wait N, load SCENE, status, quit.
 using System;
 using System.IO;
 using UnityEngine;

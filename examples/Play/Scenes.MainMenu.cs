@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Atomic.Entities;
 using Game;
@@ -62,13 +63,7 @@ namespace Play
             Button("Close", authors, mirror.OnCloseAuthorsButtonClicked);
 
             Transform settings = Panel("SettingsPanel", canvas.transform, "Settings");
-            GameObject confirmation = AddSettings(settings, visuals, true);
-            Button("Apply", settings, mirror.OnApplySettingsButtonClicked);
-            Button("Reset", settings, mirror.OnResetSettingsButtonClicked);
-            Button("Close", settings, mirror.OnCloseSettingsButtonClicked);
-            Button("ConfirmApply", confirmation.transform, mirror.OnSettingsConfirmationApplyButtonClicked);
-            Button("ConfirmModify", confirmation.transform, mirror.OnSettingsConfirmationModifyButtonClicked);
-            Button("ConfirmIgnore", confirmation.transform, mirror.OnSettingsConfirmationIgnoreButtonClicked);
+            GameObject confirmation = AddSettings(settings, visuals, mirror, true);
             visuals.LanguageSelectionDropdown.onValueChanged.AddListener(mirror.OnLanguageValueChanged);
             visuals.ScreenResolutionDropdown.onValueChanged.AddListener(mirror.OnResolutionValueChanged);
             visuals.VSyncSelectionDropdown.onValueChanged.AddListener(mirror.OnVSyncValueChanged);
@@ -141,13 +136,7 @@ namespace Play
 
             Transform settings = Panel("SettingsWindow", pause.transform, "Settings", false);
             var visuals = new PauseMenuVisualsContainer();
-            GameObject confirmation = AddSettings(settings, visuals, false);
-            Button("Apply", settings, mirror.OnApplySettingsButtonClicked);
-            Button("Reset", settings, mirror.OnResetSettingsButtonClicked);
-            Button("Close", settings, mirror.OnCloseSettingsButtonClicked);
-            Button("ConfirmApply", confirmation.transform, mirror.OnSettingsConfirmationApplyButtonClicked);
-            Button("ConfirmModify", confirmation.transform, mirror.OnSettingsConfirmationModifyButtonClicked);
-            Button("ConfirmIgnore", confirmation.transform, mirror.OnSettingsConfirmationIgnoreButtonClicked);
+            GameObject confirmation = AddSettings(settings, visuals, mirror, false);
             Fill(behaviour, "_settingsWindow", settings.gameObject, "_mainMenuSceneName", nameof(MainMenu),
                 "_settingsConfirmationWindow", confirmation, "_visuals", visuals);
             pause.SetActive(false);
@@ -174,9 +163,10 @@ namespace Play
 
         /// <summary>
         /// The settings widgets under panel, put into a menu's visuals container by field name (the language dropdown
-        /// only if asked), and the confirmation window (inactive) that the caller adds its buttons to.
+        /// only if asked), the Apply, Reset and Close buttons and the confirmation window (inactive) with its buttons,
+        /// each calling the menu's events mirror method of the same name (both menus' mirrors name them alike).
         /// </summary>
-        static GameObject AddSettings(Transform panel, object visuals, bool language)
+        static GameObject AddSettings(Transform panel, object visuals, object mirror, bool language)
         {
             string[] dropdowns = { "_language", "Language", "_resolution", "Resolution", "_vSync", "VSync", "_framesLimiter", "FrameRate",
                 "_fpsCounter", "FpsCounter", "_graphicsQuality", "Quality" };
@@ -194,6 +184,17 @@ namespace Play
             }
 
             Transform confirmation = Panel("Confirmation", panel, "Apply changes?", false);
+            UnityAction Call(string name) => (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), mirror, $"On{name}ButtonClicked");
+            foreach (string name in new[] { "Apply", "Reset", "Close" })
+            {
+                Button(name, panel, Call(name + "Settings"));
+            }
+
+            foreach (string choice in new[] { "Apply", "Modify", "Ignore" })
+            {
+                Button("Confirm" + choice, confirmation, Call("SettingsConfirmation" + choice));
+            }
+
             return confirmation.gameObject;
         }
 

@@ -11,9 +11,6 @@ namespace UnityEngine
         public string functionName { get; set; }
         public float time { get; set; }
         public string stringParameter { get; set; }
-        public float floatParameter { get; set; }
-        public int intParameter { get; set; }
-        public Object objectReferenceParameter { get; set; }
     }
 
     /// <summary>Placeholder curve: one value over its time range.</summary>
@@ -210,8 +207,7 @@ namespace UnityEngine
                 }
 
                 System.Type p = m.GetParameters()[0].ParameterType;
-                object arg = p == typeof(string) ? e.stringParameter : p == typeof(float) ? e.floatParameter
-                    : p == typeof(int) ? e.intParameter : p == typeof(AnimationEvent) ? e : (object)e.objectReferenceParameter;
+                object arg = p == typeof(string) ? e.stringParameter : e;
                 Engine.Send(mb, e.functionName, arg);
             }
         }

@@ -50,14 +50,5 @@ namespace UnityEngine
         {
             return string.IsNullOrEmpty(json) ? null : JsonSerializer.Deserialize(json, type, _compact);
         }
-
-        /// <summary>Sets the fields named in the json; the others keep their values.</summary>
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            using JsonDocument doc = JsonDocument.Parse(json);
-            foreach (FieldInfo f in Cloner.Fields(objectToOverwrite.GetType()).Where(Cloner.IsSerialized))
-                if (doc.RootElement.TryGetProperty(f.Name, out JsonElement e))
-                    f.SetValue(objectToOverwrite, e.Deserialize(f.FieldType, _compact));
-        }
     }
 }

@@ -30,8 +30,6 @@ namespace UnityEngine
 
         public static float time => (float)(_inFixed ? _fixedTime : _time);
 
-        public static float fixedTime => (float)_fixedTime;
-
         public static float unscaledTime => (float)_unscaledTime;
 
         public static float realtimeSinceStartup => (float)_unscaledTime;

@@ -436,14 +436,8 @@ namespace UnityEngine
                 case ForceMode.Force:
                     _acceleration += force / mass;
                     break;
-                case ForceMode.Acceleration:
-                    _acceleration += force;
-                    break;
                 case ForceMode.Impulse:
                     linearVelocity += force / mass;
-                    break;
-                default:
-                    linearVelocity += force;
                     break;
             }
         }

@@ -117,40 +117,14 @@ namespace UnityEngine.UI
         }
     }
 
-    /// <summary>Value clamped to [minValue, maxValue]; a change raises onValueChanged.</summary>
+    /// <summary>Value clamped to Unity's default range [0, 1]; a change raises onValueChanged.</summary>
     public class Slider : Selectable
     {
-        [SerializeField]
-        private float _minValue;
-
-        [SerializeField]
-        private float _maxValue = 1f;
-
         [SerializeField]
         private float _value;
 
         [SerializeField]
         private SliderEvent _onValueChanged = new SliderEvent();
-
-        public float minValue
-        {
-            get => _minValue;
-            set
-            {
-                _minValue = value;
-                Set(_value);
-            }
-        }
-
-        public float maxValue
-        {
-            get => _maxValue;
-            set
-            {
-                _maxValue = value;
-                Set(_value);
-            }
-        }
 
         public float value
         {
@@ -158,17 +132,14 @@ namespace UnityEngine.UI
             set => Set(value);
         }
 
-        public float normalizedValue
-        {
-            get => Mathf.Approximately(_minValue, _maxValue) ? 0f : Mathf.InverseLerp(_minValue, _maxValue, _value);
-            set => this.value = Mathf.Lerp(_minValue, _maxValue, value);
-        }
+        /// <summary>The value over the range [0, 1]: the value itself.</summary>
+        public float normalizedValue => _value;
 
         public SliderEvent onValueChanged => _onValueChanged;
 
         private void Set(float input)
         {
-            float v = Mathf.Clamp(input, _minValue, _maxValue);
+            float v = Mathf.Clamp01(input);
             if (_value == v)
                 return;
             _value = v;

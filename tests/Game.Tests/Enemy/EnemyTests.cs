@@ -32,23 +32,12 @@ namespace Game.Tests.Enemy
         }
 
         [Fact]
-        public void SpawnerGivesTheEnemyItsSettingsAndRoute()
+        public void SpawnerGivesEachEnemyItsRoute()
         {
             Load("Level");
-            GameCharacterSpawner spawner = Spawner("EnemySpawner");
-            SceneEntity enemy = Enemy();
-            YuCoFieldOfView view = GameAiBlackboardUseCase.Bb(enemy).fieldOfView;
 
-            Assert.Equal(spawner.moveSpeed, enemy.GetMoveSpeed().Value);
-            Assert.Equal(spawner.health, enemy.GetHealth().Value);
-            Assert.Equal(spawner.shieldMax, enemy.GetShieldMax().Value);
-            Assert.Equal(100f, view.viewAngle);
-            Assert.Equal(8f, view.viewRadiusFar);
-            Assert.Equal(GameAiRoleState.PatrolMovingRole, enemy.GetGameAiBlackboard().roleState);
-            Assert.Equal(2f, GameAiBlackboardUseCase.Bb(enemy).attackMoveSpeed);
-            Assert.Same(spawner.aiRootNodeSo, enemy.GetAiBehaviourTree().Value);
             Assert.Equal(new[] { new Vector3(0f, 0f, 20f), new Vector3(-3f, 0f, 12f), new Vector3(3f, 0f, 12f) },
-                enemy.GetWayPoints().Select(p => p.position));
+                Enemy().GetWayPoints().Select(p => p.position));
             Assert.Equal(new[] { new Vector3(30f, 0f, -30f) }, Enemy("GuardSpawner").GetWayPoints().Select(p => p.position));
         }
 

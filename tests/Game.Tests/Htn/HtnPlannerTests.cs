@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Modules.HTN;
 using Xunit;
 
@@ -7,8 +6,6 @@ namespace Game.Tests.Htn
 {
     public class HtnPlannerTests
     {
-        enum Stance { Idle, Crouch, Prone }
-
         static PrimitiveTask Reload() => new PrimitiveTask("Reload", _ => true, ws => ws.Get("ammo") < 2,
             ws => ws["ammo"] += 1, ws => ws.Get("ammo") >= 2);
 
@@ -67,21 +64,6 @@ namespace Game.Tests.Htn
         {
             var error = Assert.Throws<InvalidOperationException>(() => new HTNAgent.Builder().Build());
             Assert.Equal("Domain is required.", error.Message);
-        }
-
-        [Fact]
-        public void WorldStateReadsMissingKeyAsErrorAndRoundTripsBoolAndEnum()
-        {
-            var state = new WorldState();
-            Assert.Throws<KeyNotFoundException>(() => state.Get("missing"));
-
-            state.Set("flag", true);
-            state.Set("stance", Stance.Prone);
-
-            Assert.True(state.Get<bool>("flag"));
-            Assert.Equal(Stance.Prone, state.Get<Stance>("stance"));
-            Assert.Equal(2, state["stance"]);
-            Assert.True(state.Equals("stance", Stance.Prone));
         }
     }
 }

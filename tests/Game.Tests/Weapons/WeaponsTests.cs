@@ -93,7 +93,6 @@ namespace Game.Tests.Weapons
             Assert.Equal(Mathf.Sqrt(1.0625f) / 10f, heard, 3);
         }
 
-        /// <summary>Also stands for issue 5's "health reaching zero fires death".</summary>
         [Fact]
         public void HealthAtZeroFiresDeathTheRagdollTakesTheForceAndRestoringBringsItBack()
         {
