@@ -36,13 +36,14 @@ namespace Play
             hitBox.size = new Vector3(1f, 2f, 1f);
             hitBox.isTrigger = true;
             Add<GameWeaponMeleeSceneInstaller>(melee, "ownerSceneEntity", entity, "animatorDelegateDispatcher", dispatcher,
-                "triggerDispatcher", Add<YuCoTriggerDispatcher>(hit), "configSo", Asset<GameWeaponMeleeSo>("damage", 10));
+                "triggerDispatcher", Add<YuCoTriggerDispatcher>(hit),
+                "configSo", Asset<GameWeaponMeleeSo>("damage", 10, "hitAudioEffect", Clip("hitAudioEffect")));
 
             Add<AtCoTagEnemySceneInstaller>(prefab);
             Add<AtCoTagUnitSceneInstaller>(prefab);
             Fill(Field(LevelCore(prefab), "weaponsInstaller"), "weapons", new[] { meleeEntity });
             Add<GameBaseAnimatorCharacter>(prefab, "animatorDelegateDispatcher", dispatcher);
-            Add<GameBaseVisualCharacter>(prefab, "gameSoundEnum", GameSoundEnum.Goblin, "gameSoundSo", Asset<GameSoundSo>());
+            Add<GameBaseVisualCharacter>(prefab, "gameSoundEnum", GameSoundEnum.Goblin, "gameSoundSo", LevelSound());
             var ai = Add<GameBaseAiCharacter>(prefab, "_gameAiBlackboardConfigSo", Asset<GameAiBlackboardConfigSo>());
             Fill(Field(ai, "blackboard"), "fieldOfView", fieldOfView);
             Fill(Field(ai, "_gameAiBlackboard"), "fieldOfView", fieldOfView);

@@ -17,7 +17,7 @@ namespace Play
         /// </summary>
         static partial void AddProps(LevelParts level)
         {
-            var sound = Asset<GameSoundSo>();
+            GameSoundSo sound = LevelSound();
 
             // The player reaches interactibles within 2.5 units; arrows go on the game context's canvas.
             Fill(Field(level.Player.GetComponent<GameBaseCoreCharacter>(), "interactInstaller"),

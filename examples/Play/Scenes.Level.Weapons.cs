@@ -21,12 +21,15 @@ namespace Play
             GameObject player = level.Player;
             var owner = player.GetComponent<SceneEntity>();
             var dispatcher = player.GetComponentInChildren<YuCoAnimatorDelegateDispatcher>();
+            // The hit reaction plays on its own layer, over the others; the death state runs the death handlers (move
+            // blocked on enter, the body hidden on exit, after the clip), so the health does not run them at once.
             ((AnimatorClips)player.GetComponentInChildren<Animator>().runtimeAnimatorController)
                 .Add("WeaponMeleeTrigger", LevelClip(0.5f, 0.2f, "MeleeDamage"), Asset<GameWeaponStateMachineBehaviour>())
                 .Add("WeaponShootTrigger", LevelClip(0.4f, 0.2f, "ShootEnd"), Asset<GameWeaponStateMachineBehaviour>())
                 .Add("WeaponBombTrigger", LevelClip(0.6f, 0.3f, "BombBegin"), Asset<GameWeaponStateMachineBehaviour>())
-                .Add("TakeDamageTrigger", LevelClip(0.3f), Asset<GameTakeDamageStateMachineBehaviour>())
+                .Add(1, "TakeDamageTrigger", LevelClip(0.3f), Asset<GameTakeDamageStateMachineBehaviour>())
                 .Add("HealthDeathTrigger", LevelClip(1f), Asset<GameDeathStateMachineBehaviour>());
+            Fill(Field(player.GetComponent<GameBaseCoreCharacter>(), "healthInstaller"), "eventOnDeath", false);
 
             // Melee: a trigger box ahead of the character (clear of its own capsule and of the shot's line).
             GameObject melee = LevelWeapon("Melee", player);
@@ -34,19 +37,20 @@ namespace Play
             hitbox.layer = IgnoreRaycastLayer;
             Add<BoxCollider>(hitbox).isTrigger = true;
             Add<GameWeaponMeleeSceneInstaller>(melee, "ownerSceneEntity", owner, "animatorDelegateDispatcher", dispatcher,
-                "triggerDispatcher", Add<YuCoTriggerDispatcher>(hitbox), "configSo", Asset<GameWeaponMeleeSo>());
+                "triggerDispatcher", Add<YuCoTriggerDispatcher>(hitbox),
+                "configSo", Asset<GameWeaponMeleeSo>("hitAudioEffect", Clip("hitAudioEffect")));
 
             GameObject shoot = LevelWeapon("Shoot", player);
             Add<GameWeaponShootSceneInstaller>(shoot, "ownerSceneEntity", owner, "animatorDelegateDispatcher", dispatcher,
                 "shootNozzle", Obj("Nozzle", shoot.transform, new Vector3(0f, 1.4f, 0.8f)).transform,
                 "poolContainer", Obj("Bullets", shoot.transform).transform,
-                "configSo", Asset<GameWeaponShootSo>("bulletEntityPrefab", LevelBullet()));
+                "configSo", Asset<GameWeaponShootSo>("bulletEntityPrefab", LevelBullet(), "nozzleAudioEffect", Clip("nozzleAudioEffect")));
 
             GameObject bomb = LevelWeapon("Bomb", player);
             Add<GameWeaponBombSceneInstaller>(bomb, "ownerSceneEntity", owner, "animatorDelegateDispatcher", dispatcher,
                 "bombPoint", Obj("BombPoint", bomb.transform, new Vector3(0f, 0.25f, 1f)).transform,
                 "poolContainer", Obj("Bombs", bomb.transform).transform,
-                "configSo", Asset<GameWeaponBombSo>("bombPrefab", LevelBomb()));
+                "configSo", Asset<GameWeaponBombSo>("bombPrefab", LevelBomb(), "installAudioEffect", Clip("installAudioEffect")));
 
             Fill(Field(player.GetComponent<GameBaseCoreCharacter>(), "weaponsInstaller"),
                 "weapons", new[] { melee, shoot, bomb }.Select(w => w.GetComponent<SceneEntity>()).ToArray());
@@ -96,7 +100,7 @@ namespace Play
             Add<SphereCollider>(shell).radius = 0.1f;
             Add<AtCoBulletInstaller>(bullet, "bulletVisualContainer", visual.transform, "bulletEntitySo",
                 Asset<AtCoBulletEntitySo>("bulletPrefab", shell, "takeDamageLayerMask", (LayerMask)Physics.DefaultRaycastLayers,
-                    "hitVFX", Add<ParticleSystem>(EngineHost.NewPrefab("Hit"))));
+                    "hitVFX", Add<ParticleSystem>(EngineHost.NewPrefab("Hit")), "hitSFX", Clip("hitSFX")));
             return entity;
         }
 
@@ -107,7 +111,8 @@ namespace Play
             var entity = Add<SceneEntity>(bomb);
             AddTransform(bomb);
             Add<AtCoProxyEntityPoolSceneInstaller>(bomb);
-            Add<GameBombSceneInstaller>(bomb, "configSo", Asset<GameBombEntitySo>("damageLayerMask", (LayerMask)Physics.DefaultRaycastLayers),
+            Add<GameBombSceneInstaller>(bomb, "configSo", Asset<GameBombEntitySo>("damageLayerMask", (LayerMask)Physics.DefaultRaycastLayers,
+                    "soundEffect", Clip("soundEffect")),
                 "progressBarUi", Add<AtCoProgressBarUi>(bomb, "_progressBar", Add<Image>(Obj("BombProgress", bomb.transform))),
                 "radiusUiMin", Obj("RadiusMin", bomb.transform).transform, "radiusUiMax", Obj("RadiusMax", bomb.transform).transform);
             return entity;

@@ -65,7 +65,7 @@ namespace Play
             var pauseView = LevelView<YuCoGamePauseViewPresenter>("PauseView", hud.transform, "PAUSE");
             Add<Button>(Obj("Resume", pauseView.transform)).onClick.AddListener(pauseView.ViewHide);
 
-            var sound = Asset<GameSoundSo>();
+            GameSoundSo sound = LevelSound();
             GameObject game = Obj("GameContext");
             Add<AtCoGameContext>(game);
             var systemInstaller = Add<AtCoGameContextSystemInstaller>(game, "systemContainer", system, "canvasPrefab", canvasPrefab,
@@ -121,6 +121,24 @@ namespace Play
             Add<CharacterController>(character).center = new Vector3(0f, 1f, 0f);
             Add<NavMeshAgent>(character);
             return Add<Animator>(Obj("Model", character.transform));
+        }
+
+        /// <summary>The level's sound asset: a blank placeholder clip, named after its field, in each clip field that the
+        /// level's code reads (the witch's and the goblins' damage and death, pickups, each level's music).</summary>
+        static GameSoundSo LevelSound()
+        {
+            var sound = Asset<GameSoundSo>();
+            foreach (string field in new[] { "witchDamage", "witchDeath", "goblinDamage", "goblinDeath", "pickupWorld" })
+            {
+                Fill(sound, field, Clip(field));
+            }
+
+            for (int level = 0; level < 4; level++)
+            {
+                Fill(sound, "level" + level, Clip("level" + level, 120f));
+            }
+
+            return sound;
         }
 
         /// <summary>The core character installer, its nested installers pointed at the character's own transform and

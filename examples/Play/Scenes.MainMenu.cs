@@ -126,9 +126,10 @@ namespace Play
             var behaviour = pause.AddComponent<PauseMenuBehaviour>();
             var mirror = pause.GetComponent<PauseMenuEventsMirror>();
             Label("Title", pause.transform, "Paused");
-            // Continue also resumes the game state that Esc paused along with the menu.
-            Button("Continue", pause.transform, mirror.OnContinueButtonClicked,
-                level.Ui.GetComponentInChildren<YuCoGamePauseViewPresenter>(true).ViewHide);
+            // Esc pauses the menu and the game state together: Continue, and the pause view's Resume, resume both.
+            var pauseView = level.Ui.GetComponentInChildren<YuCoGamePauseViewPresenter>(true);
+            Button("Continue", pause.transform, mirror.OnContinueButtonClicked, pauseView.ViewHide);
+            pauseView.GetComponentInChildren<Button>(true).onClick.AddListener(mirror.OnContinueButtonClicked);
             Button("Restart", pause.transform, mirror.OnRestartButtonClicked);
             Button("Settings", pause.transform, mirror.OnSettingsButtonClicked);
             Button("Exit", pause.transform, mirror.OnExitMainManuButtonClicked);

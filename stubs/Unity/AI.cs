@@ -21,10 +21,11 @@ namespace UnityEngine.AI
     {
         public const int AllAreas = -1;
 
-        /// <summary>The straight path: corners start and end, complete.</summary>
+        /// <summary>The straight path, complete: corners start and the end on the walkable surface under the target
+        /// (at the source's height).</summary>
         public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
         {
-            path.corners = new[] { sourcePosition, targetPosition };
+            path.corners = new[] { sourcePosition, new Vector3(targetPosition.x, sourcePosition.y, targetPosition.z) };
             path.status = NavMeshPathStatus.PathComplete;
             return true;
         }

@@ -72,8 +72,8 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Keeps parameters. With an AnimatorClips controller, a set trigger it maps starts that state (after
-    /// Update, scaled by speed): the new state's behaviours get OnStateEnter, its clip's active curves apply, the old one's OnStateExit; the clip's
+    /// <summary>Keeps parameters. With an AnimatorClips controller, a set trigger it maps starts that state on its layer (after
+    /// Update, scaled by speed): the new state's behaviours get OnStateEnter, its clip's active curves apply, the layer's old one's OnStateExit; the clip's
     /// events go to the scripts on this GameObject; at the clip's end the state exits. Disabling it (or its object)
     /// resets the state and parameters, as Unity does by default.</summary>
     public class Animator : Behaviour
@@ -82,8 +82,8 @@ namespace UnityEngine
         private readonly List<int> _triggers = new List<int>();
         private readonly Dictionary<StateMachineBehaviour, StateMachineBehaviour> _copies = new Dictionary<StateMachineBehaviour, StateMachineBehaviour>();
         private RuntimeAnimatorController _controller;
-        private AnimatorClips.State _state;
-        private float _time;
+        private readonly Dictionary<int, AnimatorClips.State> _state = new Dictionary<int, AnimatorClips.State>();
+        private readonly Dictionary<int, float> _time = new Dictionary<int, float>();
 
         public RuntimeAnimatorController runtimeAnimatorController
         {
@@ -91,7 +91,7 @@ namespace UnityEngine
             set
             {
                 _controller = value;
-                _state = null;
+                _state.Clear();
                 if (value is AnimatorClips { _default: not 0 } clips)
                     SetTrigger(clips._default);
             }
@@ -126,7 +126,7 @@ namespace UnityEngine
         {
             _values.Clear();
             _triggers.Clear();
-            _state = null;
+            _state.Clear();
         }
 
         internal static void StepAll(float dt)
@@ -143,9 +143,9 @@ namespace UnityEngine
                     if (clips._states.TryGetValue(id, out AnimatorClips.State next))
                     {
                         _triggers.Remove(id);
-                        AnimatorClips.State old = _state;
-                        _state = next;
-                        _time = 0f;
+                        _state.TryGetValue(next.Layer, out AnimatorClips.State old);
+                        _state[next.Layer] = next;
+                        _time[next.Layer] = 0f;
                         Notify(next, true);
                         if (next.Clip)
                             foreach ((string path, AnimationCurve curve) in next.Clip._activeCurves)
@@ -155,21 +155,23 @@ namespace UnityEngine
                         break;
                     }
 
-            AnimatorClips.State s = _state;
-            if (s == null)
-                return;
-            float t0 = _time, t1 = _time + dt, length = (s.Clip ? s.Clip.length : 0f) - 1E-05f;
-            _time = t1;
-            if (s.Clip)
-                foreach (AnimationEvent e in s.Clip.events)
-                    if (e.time >= t0 && (e.time < t1 || t1 >= length) && _state == s)
-                        Fire(e);
-            if (t1 >= length && _state == s)
+            foreach (AnimatorClips.State s in _state.Values.ToArray())
             {
-                _state = null;
-                Notify(s, false);
+                float t0 = _time[s.Layer], t1 = t0 + dt, length = (s.Clip ? s.Clip.length : 0f) - 1E-05f;
+                _time[s.Layer] = t1;
+                if (s.Clip)
+                    foreach (AnimationEvent e in s.Clip.events)
+                        if (e.time >= t0 && (e.time < t1 || t1 >= length) && Playing(s))
+                            Fire(e);
+                if (t1 >= length && Playing(s))
+                {
+                    _state.Remove(s.Layer);
+                    Notify(s, false);
+                }
             }
         }
+
+        private bool Playing(AnimatorClips.State s) => _state.TryGetValue(s.Layer, out AnimatorClips.State now) && now == s;
 
         private void Notify(AnimatorClips.State s, bool enter)
         {
@@ -179,9 +181,9 @@ namespace UnityEngine
                 if (!_copies.TryGetValue(b, out StateMachineBehaviour copy))
                     _copies[b] = copy = Instantiate(b);
                 if (enter)
-                    copy.OnStateEnter(this, info, 0);
+                    copy.OnStateEnter(this, info, s.Layer);
                 else
-                    copy.OnStateExit(this, info, 0);
+                    copy.OnStateExit(this, info, s.Layer);
             }
         }
 

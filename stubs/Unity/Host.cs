@@ -14,8 +14,8 @@
 //                                     (at the end of the frame, or at the start of the next Step between frames).
 //   EngineHost.LogToConsole           Debug.Log* also print to the console (default true).
 //   Application.persistentDataPath    settable.
-//   AnimatorClips                     placeholder controller for Animator: trigger name -> clip and state behaviours
-//                                     (Default(trigger): the state entered on the first update).
+//   AnimatorClips                     placeholder controller for Animator: trigger name -> clip and state behaviours,
+//                                     on layer 0 or a given layer (Default(trigger): the state entered on the first update).
 //   Button.OnPointerClick(null), Slider.value, TMP_Dropdown.value   how the host clicks and sets UI widgets.
 using System;
 using System.Collections.Generic;
@@ -103,9 +103,13 @@ namespace UnityEngine
         internal readonly Dictionary<int, State> _states = new Dictionary<int, State>();
         internal int _default;
 
-        public AnimatorClips Add(string trigger, AnimationClip clip, params StateMachineBehaviour[] behaviours)
+        public AnimatorClips Add(string trigger, AnimationClip clip, params StateMachineBehaviour[] behaviours) =>
+            Add(0, trigger, clip, behaviours);
+
+        /// <summary>A trigger's state on a layer: each layer plays one state at a time, beside the other layers'.</summary>
+        public AnimatorClips Add(int layer, string trigger, AnimationClip clip, params StateMachineBehaviour[] behaviours)
         {
-            _states[Animator.StringToHash(trigger)] = new State { Clip = clip, Behaviours = behaviours };
+            _states[Animator.StringToHash(trigger)] = new State { Layer = layer, Clip = clip, Behaviours = behaviours };
             return this;
         }
 
@@ -118,6 +122,7 @@ namespace UnityEngine
 
         internal class State
         {
+            internal int Layer;
             internal AnimationClip Clip;
             internal StateMachineBehaviour[] Behaviours;
         }

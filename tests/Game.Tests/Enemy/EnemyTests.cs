@@ -125,15 +125,17 @@ namespace Game.Tests.Enemy
             Assert.Equal(GameAiStateCharacter.TargetLossMoveToLastPoint, State(enemy));
             Assert.Equal(Player.GetTransform().position, GameAiBlackboardUseCase.Bb(enemy).lossPoint.Value);
 
-            var bomb = new GameObject("Bomb").AddComponent<SceneEntity>();
-            bomb.transform.position = new Vector3(5f, 0f, -25f);
-            AtCoEntityAPI.AddTransform(bomb, bomb.transform);
-            GameEntityAPI.AddGameBombEntityTag(bomb);
-            AtCoHearUseCase.HearAction(guard, bomb.transform, 1f);
-            EngineHost.Run(2);
-            Assert.Equal(GameAiStateCharacter.TargetLossMoveToLastPoint, State(guard));
-            EngineHost.Run(100);
-            Assert.True(guard.GetTransform().position.x < 28f);
+            // The player places a bomb behind the guard (on its point, 0.25 above the ground) and goes out of its sight.
+            Player.GetTransform().position = new Vector3(30f, 0f, -37f);
+            EngineHost.Input.SetMouseButton(2, true);
+            EngineHost.Step();
+            EngineHost.Input.SetMouseButton(2, false);
+            EngineHost.Run(20);
+            Player.GetTransform().position = Vector3.zero;
+            Assert.True(RunUntil(guard, GameAiStateCharacter.TargetLossMoveToLastPoint, 300));
+            Assert.True(RunUntil(guard, GameAiStateCharacter.TargetLossLookAround));
+            Assert.True((guard.GetTransform().position - new Vector3(30f, 0f, -36f)).magnitude < 0.2f);
+            Assert.True(RunUntil(guard, GameAiStateCharacter.Patrol));
         }
 
         [Fact]

@@ -223,8 +223,9 @@ namespace Game.Tests.Level
             AtCoHealthUseCase.HealthTakeDamage(Player, null, 130);
             Assert.Equal(0.7f, hud.GetComponentInChildren<Image>().fillAmount, 3);
 
+            // The death state runs for its clip (1 s) before the body is hidden and the game lost.
             AtCoHealthUseCase.HealthTakeDamage(Player, null, 70);
-            EngineHost.Step();
+            EngineHost.Run(52);
             Hold(KeyCode.Escape, 1);
 
             Assert.Equal(AtCoGameState.GameFail, Game.GetGameState().Value);

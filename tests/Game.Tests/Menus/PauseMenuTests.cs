@@ -30,6 +30,11 @@ namespace Game.Tests.Menus
             Key(KeyCode.Escape);
             Key(KeyCode.Escape);
             Assert.False(Open);
+            // The pause view's Resume resumes both too.
+            Key(KeyCode.Escape);
+            Click("Resume");
+            Assert.False(Open);
+            Assert.Equal((0.5f, AtCoGameState.GamePlaying), (Time.timeScale, SingletonSceneContext<AtCoGameContext>.Instance.GetGameState().Value));
 
             Key(KeyCode.Escape);
             Click("Settings");
