@@ -102,17 +102,21 @@ namespace Play
         {
             if (TryFind(name, out Slider slider))
             {
-                slider.value = Float(value);
+                Interactable(slider).value = Float(value);
             }
             else if (TryFind(name, out TMP_Dropdown dropdown))
             {
-                dropdown.value = int.Parse(value, CultureInfo.InvariantCulture);
+                Interactable(dropdown).value = int.Parse(value, CultureInfo.InvariantCulture);
             }
             else
             {
                 throw new ArgumentException($"no slider or dropdown named {name}");
             }
         }
+
+        /// <summary>The widget, if the user could move it (the game's UI locks some, e.g. the frame rate under vsync).</summary>
+        static T Interactable<T>(T widget) where T : Selectable =>
+            widget.interactable ? widget : throw new ArgumentException($"{widget.name} is not interactable");
 
         static T Find<T>(string name) where T : Component =>
             TryFind(name, out T found) ? found : throw new ArgumentException($"no active {typeof(T).Name} named {name}");

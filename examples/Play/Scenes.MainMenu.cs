@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Atomic.Entities;
+using AtomicCommon;
 using Game;
 using Prototypes.GameServices;
 using Prototypes.MainMenu;
@@ -57,7 +59,11 @@ namespace Play
             website.onClick.AddListener(Add<ExternalLinkComponent>(website.gameObject, "_link", "https://example.com/game",
                 "_interactionMethod", 1).OnLinkClicked);
 
-            Button("Close", Panel("ChaptersPanel", canvas.transform, "Chapters"), mirror.OnCloseChaptersButtonClicked);
+            // A chapter button loads its scene through the launcher, as a scene's button would call it.
+            var launcher = Obj("GameDebugLauncher").AddComponent<GameDebugLauncher>();
+            Transform chapters = Panel("ChaptersPanel", canvas.transform, "Chapters");
+            Button("Chapter1", chapters, () => launcher.GameDebugSceneLoadingForGameSettings(nameof(Level)));
+            Button("Close", chapters, mirror.OnCloseChaptersButtonClicked);
             Transform authors = Panel("AuthorsPanel", canvas.transform, "Authors");
             Transform credits = Obj("Credits", authors).transform;
             Button("Close", authors, mirror.OnCloseAuthorsButtonClicked);
@@ -145,18 +151,24 @@ namespace Play
             Add<PauseMenuUsageExample>(Obj("PauseMenuInput"), "_pauseMenu", behaviour);
         }
 
+        /// <summary>The project's one audio mixer asset, which every scene's audio objects use.</summary>
+        private static readonly AudioMixer Mixer = new AudioMixer { name = "Mixer" };
+
         /// <summary>
-        /// The global objects of both scenes: the legacy settings with their blackboard, the game audio, and the
-        /// service container whose installer loads and applies the configuration (all sharing one mixer).
+        /// The global objects of both scenes: the legacy settings with their blackboard, the FPS counter (shown as
+        /// the settings say), the game audio, and the service container whose installer loads and applies the
+        /// configuration (all on the project's mixer).
         /// </summary>
         static void AddServices()
         {
-            var mixer = new AudioMixer { name = "Mixer" };
             Add<YuCoGameSettings>(Obj("GameSettings"), "blackboardBaseSo",
                 Asset<GameSettingsBlackboardSo>("testMusicClip", Clip("TestMusic", 60f), "testEffectClip", Clip("TestEffect")));
-            Add<GameSettingsInit>(Obj("GameSettingsInit"));
-            Add<YuCoGameAudioSource>(Obj("GameAudio"), "_audioMixer", mixer);
-            var audio = Add<AudioServiceBehaviour>(Obj("AudioService"), "_mixer", mixer);
+            GameObject counter = Obj("FramerateCounter");
+            Add<AtCoDebugFramerate>(counter, "framerateStrings", Enumerable.Range(0, 301).Select(i => i.ToString()).ToArray());
+            counter.SetActive(false);
+            Add<GameSettingsInit>(Obj("GameSettingsInit")).onFpsShow.AddListener(counter.SetActive);
+            Add<YuCoGameAudioSource>(Obj("GameAudio"), "_audioMixer", Mixer);
+            var audio = Add<AudioServiceBehaviour>(Obj("AudioService"), "_mixer", Mixer);
             GameObject services = Obj("Services");
             var installer = Add<AllInOneInstaller>(services, "_audioService", audio);
             Add<ServiceContainer>(services, "_installers", new List<CustomServiceInstaller> { installer });

@@ -82,7 +82,8 @@ namespace Play
                 s.AppendLine($"  settings master {Num(c.MasterVolume)} music {Num(c.MusicVolume)} sfx {Num(c.SFXVolume)}, {c.ScreenResolution}, "
                              + $"{c.VSyncMode}, frame rate {c.TargetFrameRate}, quality {c.GraphicsQualityLevelIndex}, fps counter {c.FPSCounterMode}");
                 s.AppendLine($"  applied: mixer master {Num(mixer ? mixer.GetExposed(YusamCommon.YuCoGameAudioSource.MasterVolume) : 0f)} dB, "
-                             + $"target frame rate {Application.targetFrameRate}, vSyncCount {QualitySettings.vSyncCount}, screen {Screen.width}x{Screen.height}");
+                             + $"target frame rate {Application.targetFrameRate}, vSyncCount {QualitySettings.vSyncCount}, quality {QualitySettings.GetQualityLevel()}, "
+                             + $"screen {Screen.width}x{Screen.height}");
             }
 
             string playing = string.Join(", ", UnityEngine.Object.FindObjectsByType<AudioSource>(FindObjectsSortMode.None)

@@ -128,9 +128,12 @@ namespace UnityEngine
 
         public static int vSyncCount { get; set; } = 1;
 
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges = true)
-        {
-        }
+        private static int _level;
+
+        /// <summary>Keeps the level it is given (nothing is rendered); GetQualityLevel reads it back.</summary>
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) => _level = index;
+
+        public static int GetQualityLevel() => _level;
     }
 
     public enum CursorLockMode

@@ -62,6 +62,7 @@ namespace UnityEngine
             Application.Reset();
             Screen.Reset();
             QualitySettings.vSyncCount = 1;
+            QualitySettings.SetQualityLevel(0);
             Random.InitState(0);
             Cursor.visible = true;
             Cursor.lockState = CursorLockMode.None;

@@ -1,9 +1,10 @@
+using UnityEngine.SceneManagement;
 using YusamCommon;
 
 namespace Game
 {
     /// <summary>
-    /// Singleton debug hook; the scene-loading method is a no-op here.
+    /// Singleton debug hook; loads a scene by name, e.g. for a chapter button.
     /// </summary>
     public class GameDebugLauncher : YuCoSingleton<GameDebugLauncher>
     {
@@ -24,6 +25,7 @@ namespace Game
 
         public void GameDebugSceneLoadingForGameSettings(string sceneName)
         {
+            SceneManager.LoadScene(sceneName);
         }
 
         #endregion

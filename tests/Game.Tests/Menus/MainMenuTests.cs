@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 using static Game.Tests.SceneHost;
 
@@ -8,7 +9,7 @@ namespace Game.Tests.Menus
     public class MainMenuTests
     {
         [Fact]
-        public void MenuShowsVersionPlaysMusicSwitchesPanelsOpensLinksAndQuits()
+        public void MenuShowsVersionPlaysMusicSwitchesPanelsOpensLinksQuitsAndLoadsTheChapter()
         {
             Load("MainMenu");
             Assert.Equal("Version 1.0 (jam build)", Text("Version"));
@@ -35,6 +36,10 @@ namespace Game.Tests.Menus
             Click("Exit");
             Assert.Contains("Application.OpenURL https://example.com/game", Logs);
             Assert.Contains("Application.Quit", Logs);
+
+            Click("Play");
+            Click("Chapter1");
+            Assert.Equal("Level", SceneManager.GetActiveScene().name);
         }
     }
 }

@@ -6,6 +6,7 @@ using Runtime.Services;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using YusamCommon;
 using static Game.Tests.SceneHost;
 
 namespace Game.Tests.Menus
@@ -53,6 +54,9 @@ namespace Game.Tests.Menus
             Click("Exit");
             Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
             Assert.Equal(0.5f, Time.timeScale);
+            // Both scenes use the project's one mixer: the main menu's settings show the level the pause menu applied.
+            Click("Settings");
+            Assert.Equal(20f * Mathf.Log10(0.3f), Object.FindFirstObjectByType<YuCoGameAudioSource>().GetExposed(YuCoGameAudioSource.MasterVolume), 3);
         }
     }
 }

@@ -36,10 +36,22 @@ namespace Game.Tests.Menus
             Assert.Equal((60, 0), (Application.targetFrameRate, QualitySettings.vSyncCount));
             Assert.Equal(20f * Mathf.Log10(0.2f), Game.GameSettingsUseCase.GetBlackboard().audioMasterVolume, 3);
             Assert.True(Game.GameSettingsUseCase.GetBlackboard().showFps);
+            Assert.Equal(3, QualitySettings.GetQualityLevel());
+            Assert.True(Shown("FramerateCounter"));
 
             Load("MainMenu", data);
             Assert.Equal(applied, Service.Settings);
-            Assert.Equal((60, 0), (Application.targetFrameRate, QualitySettings.vSyncCount));
+            Assert.Equal((60, 0, 3), (Application.targetFrameRate, QualitySettings.vSyncCount, QualitySettings.GetQualityLevel()));
+            Assert.True(Shown("FramerateCounter"));
+        }
+
+        [Fact]
+        public void SetRefusesAWidgetTheGameLocked()
+        {
+            Load("MainMenu");
+            Click("Settings");
+            Play.Commands.Run("set FrameRate 4");
+            Assert.Equal(0, Find<TMPro.TMP_Dropdown>("FrameRate").value);
         }
 
         [Fact]

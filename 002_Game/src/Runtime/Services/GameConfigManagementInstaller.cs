@@ -169,6 +169,9 @@ namespace Runtime.Services
 
 			Application.targetFrameRate = (ushort)Settings.TargetFrameRate;
 
+			// Before vSync: a quality level carries its own vSync count, which the stored mode then overrides.
+			QualitySettings.SetQualityLevel(Settings.GraphicsQualityLevelIndex, true);
+
 			var vsync = Settings.VSyncMode;
 
 			// Maps to QualitySettings.vSyncCount: 0 off, 1 every blank, 2 every second blank; any
