@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Atomic.Entities;
 using AtomicCommon;
 using Game;
@@ -164,7 +163,7 @@ namespace Play
             Add<YuCoGameSettings>(Obj("GameSettings"), "blackboardBaseSo",
                 Asset<GameSettingsBlackboardSo>("testMusicClip", Clip("TestMusic", 60f), "testEffectClip", Clip("TestEffect")));
             GameObject counter = Obj("FramerateCounter");
-            Add<AtCoDebugFramerate>(counter, "framerateStrings", Enumerable.Range(0, 301).Select(i => i.ToString()).ToArray());
+            FramerateCounter(counter);
             counter.SetActive(false);
             Add<GameSettingsInit>(Obj("GameSettingsInit")).onFpsShow.AddListener(counter.SetActive);
             Add<YuCoGameAudioSource>(Obj("GameAudio"), "_audioMixer", Mixer);

@@ -54,7 +54,7 @@ namespace Play
             GameObject camera = Obj("Main Camera");
             camera.tag = "MainCamera";
             Add<Camera>(camera);
-            Add<AtCoDebugFramerate>(camera, "framerateStrings", Enumerable.Range(0, 301).Select(i => i.ToString()).ToArray());
+            FramerateCounter(camera);
 
             GameObject body = Obj("Body", null, new Vector3(0f, 0.5f, 0f));
             Add<BoxCollider>(body);
@@ -163,6 +163,12 @@ namespace Play
             Add<AtCoGameContextSystemInstaller>(go, "systemContainer", system.transform, "canvasPrefab", Add<Canvas>(canvas),
                 "cameraContextPrefab", cameraContext, "inputContext", input, "playerContext", player);
             Add<AtCoGameContextRunner>(go);
+        }
+
+        /// <summary>The framerate counter on go, its rates shown as whole numbers up to 300.</summary>
+        static void FramerateCounter(GameObject go)
+        {
+            Add<AtCoDebugFramerate>(go, "framerateStrings", Enumerable.Range(0, 301).Select(i => i.ToString()).ToArray());
         }
 
         /// <summary>The entity's Transform, GameObject and TransformCenter: its own transform.</summary>

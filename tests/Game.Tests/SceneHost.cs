@@ -40,6 +40,10 @@ namespace Game.Tests
 
         public static string Text(string name) => Find<TMP_Text>(name)?.text;
 
+        /// <summary>The source playing the clip of that name, or null.</summary>
+        public static AudioSource Playing(string clip) =>
+            Object.FindObjectsByType<AudioSource>(FindObjectsSortMode.None).FirstOrDefault(a => a.isPlaying && a.clip.name == clip);
+
         public static void Click(string name)
         {
             Find<Button>(name).OnPointerClick(null);

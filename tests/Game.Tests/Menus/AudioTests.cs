@@ -1,4 +1,3 @@
-using System.Linq;
 using Game;
 using Prototypes.AudioTesterIntegration;
 using Prototypes.GameServices;
@@ -11,9 +10,6 @@ namespace Game.Tests.Menus
 {
     public class AudioTests
     {
-        static AudioSource Playing(string clip) =>
-            Object.FindObjectsByType<AudioSource>(FindObjectsSortMode.None).FirstOrDefault(a => a.isPlaying && a.clip.name == clip);
-
         [Fact]
         public void SoundsPlayOnPooledAndTestSourcesAndTheManipulatorFadesMusic()
         {

@@ -14,7 +14,7 @@ namespace Game.Tests.Menus
             Load("MainMenu");
             Assert.Equal("Version 1.0 (jam build)", Text("Version"));
             Assert.Equal(Application.version, Text("AppVersion"));
-            Assert.Contains(Object.FindObjectsByType<AudioSource>(FindObjectsSortMode.None), a => a.isPlaying && a.clip.name == "MenuTheme");
+            Assert.NotNull(Playing("MenuTheme"));
 
             Click("Play");
             Assert.True(Shown("ChaptersPanel"));

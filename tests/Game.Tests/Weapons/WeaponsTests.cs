@@ -31,21 +31,17 @@ namespace Game.Tests.Weapons
         }
 
         static IEntity Weapon(string name) => Player.GetWeaponsStorage()[name];
-
-        static bool Playing(string clip) =>
-            Object.FindObjectsByType<AudioSource>(FindObjectsSortMode.None).Any(a => a.isPlaying && a.clip.name == clip);
-
         [Fact]
         public void TheShotFliesFromTheNozzleHitsTheDummyAndLeavesAHitEffect()
         {
             Load("Level");
             SceneEntity dummy = Entity("Dummy");
             EngineHost.Run(40);
-            Assert.True(Playing("level0"));
+            Assert.NotNull(Playing("level0"));
 
             // The bullet leaves at the clip's ShootEnd event (0.2 s) and flies 5 a second.
             Click(1, 15);
-            Assert.True(Playing("nozzleAudioEffect"));
+            Assert.NotNull(Playing("nozzleAudioEffect"));
             Vector3 flying = Live("Bullet").Single().transform.position;
             Assert.Equal((0f, 1.4f), (flying.x, flying.y));
             Assert.Equal(0.8f + 0.1f * 5, flying.z, 3);
@@ -56,7 +52,7 @@ namespace Game.Tests.Weapons
             Assert.Equal(0, dummy.GetShield().Value);
             Assert.Equal(3, dummy.GetHealth().Value);
             Assert.Single(Object.FindObjectsByType<ParticleSystem>(FindObjectsSortMode.None), p => p.name == "Hit(Clone)");
-            Assert.True(Playing("hitSFX"));
+            Assert.NotNull(Playing("hitSFX"));
         }
 
         [Fact]
@@ -196,7 +192,7 @@ namespace Game.Tests.Weapons
             EngineHost.Run(20);
             Assert.True(player.gameObject.activeSelf);
             Assert.False(player.GetMoveCondition().Invoke());
-            Assert.True(Playing("witchDeath"));
+            Assert.NotNull(Playing("witchDeath"));
 
             EngineHost.Run(30);
             Assert.False(player.gameObject.activeSelf);
