@@ -39,9 +39,9 @@ namespace Modules.HTN
                 SyncWorldState();
             }
 
-            // The root task plans on the agent's own state, so its effects stay in it until the
-            // next sync clears it; the overload below plans on a copy instead.
-            return _rootTask.Decide(_worldState, plan, 0, out size);
+            // The root task plans on a copy, as the overload below does, so its effects never
+            // reach the agent's sensed state.
+            return _rootTask.Decide(_worldState.Clone(), plan, 0, out size);
         }
 
         /// <summary>

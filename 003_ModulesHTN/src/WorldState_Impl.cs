@@ -1,5 +1,7 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 
 namespace Modules.HTN
 {
@@ -91,7 +93,7 @@ namespace Modules.HTN
         public bool Equals<T>(in string key, T expected) where T : unmanaged
         {
             // Compares raw bits, so an enum and its underlying int compare equal.
-            return _properties[key] == Unity.Collections.LowLevel.Unsafe.UnsafeUtility.As<T, int>(ref expected);
+            return _properties[key] == ToBits(expected);
         }
 
         /// <summary>
@@ -109,7 +111,19 @@ namespace Modules.HTN
         {
             // Stores T's bits as an int, so Set(key, true) then Get<bool>(key) round-trips, while
             // reading it as int gives 1.
-            _properties[key] = Unity.Collections.LowLevel.Unsafe.UnsafeUtility.As<T, int>(ref value);
+            _properties[key] = ToBits(value);
+        }
+
+        /// <summary>
+        /// T's bits as an int: a T narrower than four bytes fills the low bytes and the rest stay
+        /// zero, so no bytes beyond the value are read.
+        /// </summary>
+        static int ToBits<T>(T value)
+        {
+            int bits = 0;
+            Unsafe.CopyBlockUnaligned(ref Unsafe.As<int, byte>(ref bits), ref Unsafe.As<T, byte>(ref value),
+                (uint)Math.Min(Unsafe.SizeOf<T>(), sizeof(int)));
+            return bits;
         }
 
         /// <summary>

@@ -27,10 +27,10 @@ namespace Game.Tests.Htn
             Assert.True(agent.Decide(plan, out int size));
 
             Assert.Equal(new[] { "Reload", "Reload", "Shoot" }, plan[..size]);
-            // The method ran on a clone: its effects are dropped, the root's own effect stays.
+            // Planning ran on a copy: the agent keeps what its sensor wrote, and no planned effect.
             Assert.Equal(0, agent.GetWorldState().Get("ammo"));
             Assert.Equal(1, agent.GetWorldState().Get("enemy"));
-            Assert.Equal(1, agent.GetWorldState().Get("done"));
+            Assert.False(agent.GetWorldState().Has("done"));
         }
 
         [Fact]
