@@ -19,7 +19,7 @@ namespace AtomicCommon
             // lookup runs again on the next enter.
             if (SceneEntityProxy != null) return;
             SceneEntityProxy = animator.GetComponent<SceneEntityProxy>();
-            entityOwner = SceneEntityProxy._source;
+            if (SceneEntityProxy != null) entityOwner = SceneEntityProxy._source;
         }
         
         public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)

@@ -72,6 +72,7 @@ namespace AtomicCommon
 
             cameraRotation.defaultVerticalAngle = Mathf.Clamp(cameraRotation.defaultVerticalAngle,
                 cameraRotation.minVerticalAngle, cameraRotation.maxVerticalAngle);
+            _targetVerticalAngle = cameraRotation.defaultVerticalAngle;
 
             cameraCurrentDistance.Value = cameraDistance.defaultDistance;
             _targetDistance = cameraCurrentDistance.Value;

@@ -74,8 +74,8 @@ namespace AtomicCommon
 
         private void AddPointerToList(IEntity entity)
         {
-            // The arrow is instantiated before TryAdd, so a duplicate add leaves an extra arrow
-            // that is not tracked.
+            // An entity already tracked keeps its one arrow.
+            if (_dictionary.ContainsKey(entity)) return;
             var pointerIconDispatcher = Instantiate(pointerIconDispatcherPrefab, _pointerCanvas.transform);
             _dictionary.TryAdd(entity, pointerIconDispatcher);
         }
@@ -107,11 +107,10 @@ namespace AtomicCommon
 
             foreach (var kvp in _dictionary)
             {
-                // A destroyed arrow stops the loop for this frame, so later entries are not
-                // updated.
+                // A destroyed arrow is skipped, so later entries are still updated.
                 if (!kvp.Value)
                 {
-                    return;
+                    continue;
                 }
 
                 var targetEntity = kvp.Key;

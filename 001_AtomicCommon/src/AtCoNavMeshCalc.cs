@@ -30,10 +30,10 @@ namespace AtomicCommon
             _navMeshPathPointIndex = new ReactiveVariable<int>(-1);
             entity.GetNavMeshCalculatedPathEvent().Subscribe((key, targetPos) =>
             {
-                // Every path event resets this state, even one for another key, so another
-                // request's result clears these points.
-                Reset();
+                // Only this calculator's own key resets its state; another request's result leaves
+                // these points alone.
                 if (_requestName != key) return;
+                Reset();
 
                 if (entity.GetNavMeshCalculatedPathPoints().Length > 1)
                 {
@@ -71,6 +71,8 @@ namespace AtomicCommon
             if (_isRequesting) return;
             _isRequesting = true;
             _entity.GetNavMeshCalculatePathAction().Invoke(_requestName, target);
+            // The installer raises no event for a failed path, so a request still open here failed.
+            if (_isRequesting) (_isRequesting, _isLastRequestFail) = (false, true);
         }
 
         public Vector3[] GetNavMeshPoints() => _navMeshPathPoints;

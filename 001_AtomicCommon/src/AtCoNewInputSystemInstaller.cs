@@ -38,8 +38,7 @@ namespace AtomicCommon
       // variables this call adds to the context.
       inputGamePadInstaller.Install(context);
       
-      // Subscribes to a static event, so this installer stays reachable from SceneManager after
-      // any scene unload.
+      // Subscribes to a static event until Dispose, which unsubscribes it again.
       UnityEngine.SceneManagement.SceneManager.sceneUnloaded += SceneManagerOnsceneUnloaded;
 
       context.WhenInit(() =>
@@ -69,8 +68,8 @@ namespace AtomicCommon
         _newInputSystem.GamePadActionMap.RightPadRightPressAction.performed += RightPadRightPressActionOnperformed;
       });
 
-      // Dispose can also run on every scene unload, so it may run more than once on the same
-      // instance.
+      // Dispose also runs when the context's own scene unloads; it unsubscribes from the unload
+      // event, so it runs once.
       context.WhenDispose(Dispose);
 
       context.WhenUpdate(
@@ -149,6 +148,7 @@ namespace AtomicCommon
     /// </summary>
     private void Dispose()
     {
+      UnityEngine.SceneManagement.SceneManager.sceneUnloaded -= SceneManagerOnsceneUnloaded;
       _newInputSystem.GamePadActionMap.LeftPadUpPressAction.performed -= LeftPadUpPressActionOnperformed;
       _newInputSystem.GamePadActionMap.LeftPadDownPressAction.performed -= LeftPadDownPressActionOnperformed;
       _newInputSystem.GamePadActionMap.LeftPadLeftPressAction.performed -= LeftPadLeftPressActionOnperformed;
@@ -166,12 +166,12 @@ namespace AtomicCommon
     }
     
     /// <summary>
-    /// Tears down the action map on any scene unload, including additive ones, whatever scene the
-    /// context belongs to.
+    /// Tears down the action map when the context's own scene unloads; other scenes, such as
+    /// additive ones, leave it running.
     /// </summary>
     private void SceneManagerOnsceneUnloaded(UnityEngine.SceneManagement.Scene arg0)
     {
-      Dispose();
+      if (arg0 == ((Component)_owner).gameObject.scene) Dispose();
     }
     
     /// <summary>

@@ -49,6 +49,7 @@ namespace AtomicCommon
 
         public void Tick(float deltaTime)
         {
+            _angle = 0f;
             if (!_isRotating) return;
             
             // Example: dt 0.02 and speed 100 give 2 degrees per tick, signed by direction.
@@ -70,12 +71,12 @@ namespace AtomicCommon
         public float GetAngle() => _angle;
 
         /// <summary>
-        /// Applies only the angle from the latest tick, so call it once after each Tick.
+        /// Applies only the angle from the latest tick, so call it once after each Tick; the tick
+        /// that reaches the target still turns, and a tick that did not turn leaves the angle zero.
         /// </summary>
         public void TransformStep(Transform transform, Vector3 axis)
         {
-            if (!_isRotating) return;
-            if (_isFinish) return;
+            if (GetAngle() == 0f) return;
             transform.Rotate(axis, GetAngle());
         }
 

@@ -79,7 +79,7 @@ namespace AtomicCommon
             foreach (var entity in _queue)
             {
                 OnDestroy(entity);
-                Object.Destroy(entity);
+                Object.Destroy(entity.gameObject);
             }
 
             _queue.Clear();

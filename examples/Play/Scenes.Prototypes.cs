@@ -154,7 +154,7 @@ namespace Play
             GameObject camera = EngineHost.NewPrefab("CameraContext");
             Add<Camera>(camera);
             AtCoCameraContext cameraContext = Add<AtCoCameraContext>(camera);
-            Add<AtCoCameraContextInstaller>(camera);
+            Fill(Field(Add<AtCoCameraContextInstaller>(camera), "cameraRotation"), "defaultVerticalAngle", 5f);
             Add<AtCoCameraContextRunner>(camera);
             GameObject canvas = EngineHost.NewPrefab("Canvas");
 

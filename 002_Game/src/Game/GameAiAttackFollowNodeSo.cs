@@ -156,6 +156,9 @@ namespace Game
             // In stopping range, the guard only rotates and fires and never moves.
             if ( _targetDir.sqrMagnitude <= attackStoppingDistance * attackStoppingDistance )
             {
+                // The height difference is dropped, so turning and the aim angle stay on the
+                // horizontal plane.
+                _targetDir.y = 0;
                 entityOwner.GetRotateRequest().Invoke( _targetDir.normalized );
                 // The angle is measured from the current forward, so fire waits until the rotation
                 // request has actually turned the body.

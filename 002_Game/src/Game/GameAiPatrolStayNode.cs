@@ -66,9 +66,9 @@ namespace Game
 
             // rotate to save direction
             float dirAngle = Vector3.Angle(entityOwner.GetTransform().forward, _saveForward);
-            // Any nonzero angle counts as off target, so the sweep starts only once the facing
-            // matches exactly.
-            if (dirAngle > 0.0f)
+            // An angle above one degree counts as off target, so the sweep starts once the facing
+            // is back within a degree of the saved one.
+            if (dirAngle > 1.0f)
             {
                 entityOwner.GetRotateRequest().Invoke(_saveForward);
                 return YuCoBehaviourTreeResultEnum.Running;

@@ -80,9 +80,9 @@ namespace Game
                 return BehaviourResult.Success;
             }
 
-            // Any angle above zero keeps requesting the turn, so the sweep starts only once the
-            // facing matches exactly.
-            if ( Vector3.Angle(entityOwner.GetTransform().forward, _saveForward) > 0.0f )
+            // An angle above one degree keeps requesting the turn, so the sweep starts once the
+            // facing is back within a degree of the saved one.
+            if ( Vector3.Angle(entityOwner.GetTransform().forward, _saveForward) > 1.0f )
             {
                 entityOwner.GetRotateRequest().Invoke(_saveForward);
             }

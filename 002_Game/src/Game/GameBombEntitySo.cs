@@ -57,9 +57,9 @@ namespace Game
                 if (!_countDown.IsExpired())
                     return;
                 if(visualEffect)
-                    Destroy(Instantiate(visualEffect, AtCoEntityAPI.GetTransform(entity).position,AtCoEntityAPI.GetTransform(entity).rotation),effectLife);
+                    Destroy(Instantiate(visualEffect, AtCoEntityAPI.GetTransform(entity).position,AtCoEntityAPI.GetTransform(entity).rotation).gameObject,effectLife);
                 if (soundEffect)
-                    YuCoGameAudioUseCase.PoolEffectPlay(soundEffect, Vector3.zero);
+                    YuCoGameAudioUseCase.PoolEffectPlay(soundEffect, AtCoEntityAPI.GetTransform(entity).position);
                 ExplosionTrigger(entity);
                 
                 // Pooled bombs go back to the pool; a bomb without one is only deactivated and

@@ -82,7 +82,7 @@ namespace Game
             }
 
             // The weapon is chosen by enum name, so that string must match the weapon's key.
-            _characterEntity.GetWeaponsAction().Invoke(GameWeaponEnum.Melee.ToString());
+            _characterEntity?.GetWeaponsAction().Invoke(GameWeaponEnum.Melee.ToString());
         }
 
         private void OnInputBomb()
@@ -92,7 +92,7 @@ namespace Game
                 return;
             }
 
-            _characterEntity.GetWeaponsAction().Invoke(GameWeaponEnum.Bomb.ToString());
+            _characterEntity?.GetWeaponsAction().Invoke(GameWeaponEnum.Bomb.ToString());
         }
 
         private void OnInputShoot()
@@ -102,7 +102,7 @@ namespace Game
                 return;
             }
 
-            _characterEntity.GetWeaponsAction().Invoke(GameWeaponEnum.Shoot.ToString());
+            _characterEntity?.GetWeaponsAction().Invoke(GameWeaponEnum.Shoot.ToString());
         }
 
         #endregion

@@ -20,7 +20,7 @@ namespace Game
 
     public override void Install(IEntity entity)
     {
-      _gameSoundSo = GameSoundSo.CreateInit(_gameSoundSo);
+      if (_gameSoundSo != null) _gameSoundSo = GameSoundSo.CreateInit(_gameSoundSo);
       GameEntityAPI.AddGamePickupableTag(entity);
       GameEntityAPI.AddGamePickupableAction(entity, new BaseAction(() => PickupExecute()));
 

@@ -13,6 +13,8 @@ namespace Game
 
         public UnityEvent<bool> onFpsShow;
 
+        private GameSettingsBlackboardSo _blackboard;
+
         #endregion
 
         #region ==================== Methods ====================
@@ -21,8 +23,9 @@ namespace Game
 
         protected override void Start()
         {
-            // Subscribes before the first Reset so later saves reapply settings.
-            GameSettingsUseCase.GetBlackboard().HandlerSave += OnHandlerSave;
+            // Subscribes before the first Reset so later saves reapply settings, until destroyed.
+            _blackboard = GameSettingsUseCase.GetBlackboard();
+            _blackboard.HandlerSave += OnHandlerSave;
 
             YuCoGameAudioUseCase.GetTestMusic().clip = GameSettingsUseCase.GetBlackboard().testMusicClip;
             YuCoGameAudioUseCase.GetTestEffect().clip = GameSettingsUseCase.GetBlackboard().testEffectClip;
@@ -33,6 +36,11 @@ namespace Game
         private void OnHandlerSave(GameSettingsBlackboardSo obj)
         {
             Reset();
+        }
+
+        private void OnDestroy()
+        {
+            if (_blackboard != null) _blackboard.HandlerSave -= OnHandlerSave;
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace Game
 
     public override void Install(IEntity entity)
     {
-      _gameSoundSo = GameSoundSo.CreateInit(_gameSoundSo);
+      if (_gameSoundSo != null) _gameSoundSo = GameSoundSo.CreateInit(_gameSoundSo);
       entity.WhenInit(() => _triggerDispatcher.OnEnter += TriggerDispatcherOnOnEnter);
       entity.WhenDispose(() => _triggerDispatcher.OnEnter -= TriggerDispatcherOnOnEnter);
     }

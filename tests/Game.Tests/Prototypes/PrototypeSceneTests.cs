@@ -106,8 +106,9 @@ namespace Game.Tests.Prototypes
             Hold(1, KeyCode.Mouse0);
             EngineHost.Run(60);
             Assert.Equal(90, target.GetHealth().Value);
-            // The bullet's mark on the target's face; the sentry has not fired yet (2 s period).
-            Near(new Vector3(0f, 2f, 9.49f), Find<AtCoLifeTimer>().transform.position, 0.1f);
+            // The bullet's mark on the target's face, low as the camera starts 5 degrees down; the sentry has not fired
+            // yet (2 s period).
+            Near(new Vector3(0f, 1.18f, 9.49f), Find<AtCoLifeTimer>().transform.position, 0.1f);
             EngineHost.Run(40);
             Assert.Contains(Object.FindObjectsByType<AtCoLifeTimer>(FindObjectsSortMode.None),
                 impact => (impact.transform.position - new Vector3(-3f, 1f, 1.01f)).magnitude < 0.01f);
@@ -136,8 +137,8 @@ namespace Game.Tests.Prototypes
             // A quarter turn right puts the wall between the camera and the turret: the camera comes to its face.
             EngineHost.Input.SetMousePosition(new Vector3(692f, 0f, 0f));
             EngineHost.Step();
-            Near(Vector3.right, camera.transform.forward);
-            Assert.Equal(2.75f, Distance(), 2);
+            Near(Quaternion.Euler(5f, 90f, 0f) * Vector3.forward, camera.transform.forward);
+            Assert.Equal(2.76f, Distance(), 2);
             // The turret turns to the point the camera looks at.
             EngineHost.Run(30);
             Assert.Equal(90f, Find<Transform>("Head").rotation.eulerAngles.y, 0);

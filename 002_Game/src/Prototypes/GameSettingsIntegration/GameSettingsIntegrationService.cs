@@ -60,9 +60,13 @@ namespace Prototypes.GameSettingsIntegration
             // "On" is index 0 and "Off" is index 1. TryApply relies on this same mapping.
             result.SelectedFPSCounterOption = settings.showFps ? 0 : 1;
 
-            result.SelectedVSyncOption = 0; // Off
+            result.SelectedVSyncOption = QualitySettings.vSyncCount;
 
-            result.SelectedFramesLimiterOption = 4; //Unlimited FPS
+            // A stored limit selects its option; -1 or a rate not listed selects Unlimited FPS.
+            int framesLimiterOption = result.AvailableFramesLimiterOptions.IndexOf(settings.targetFrameRate.ToString());
+            result.SelectedFramesLimiterOption = framesLimiterOption < 0 ? 4 : framesLimiterOption;
+
+            result.SelectedGraphicsQualityOption = QualitySettings.GetQualityLevel();
 
             // A stored -16 dB gives InverseLerp(-80, 0, -16) = 0.8. Values outside -80..0 are
             // clamped to 0..1.
@@ -99,8 +103,10 @@ namespace Prototypes.GameSettingsIntegration
             
             GameSettingsUseCase.SaveGameSettings();
 
-            // The second argument also applies the quality level's expensive changes.
+            // The second argument also applies the quality level's expensive changes. A quality
+            // level carries its own vSync count, so the chosen one is set after it.
             QualitySettings.SetQualityLevel(newSettings.SelectedGraphicsQualityOption, true);
+            QualitySettings.vSyncCount = newSettings.SelectedVSyncOption;
 
             return true;
         }

@@ -352,6 +352,10 @@ namespace Runtime.MainMenu
 
         private void OnSettingsConfirmationIgnoreButtonClicked()
         {
+            // The previewed volumes go back to the current settings.
+            SetAudioTesterMasterVolume(_gameSettings.MasterVolume);
+            SetAudioTesterMusicVolume(_gameSettings.MusicVolume);
+            SetAudioTesterSFXVolume(_gameSettings.SFXVolume);
             CloseSettingsConfirmationWindow();
             CloseSettingsWindow();
         }
