@@ -112,7 +112,7 @@ namespace Play
             AddTransform(bomb);
             Add<AtCoProxyEntityPoolSceneInstaller>(bomb);
             Add<GameBombSceneInstaller>(bomb, "configSo", Asset<GameBombEntitySo>("damageLayerMask", (LayerMask)Physics.DefaultRaycastLayers,
-                    "soundEffect", Clip("soundEffect")),
+                    "soundEffect", Clip("soundEffect"), "visualEffect", Add<ParticleSystem>(EngineHost.NewPrefab("Explosion"))),
                 "progressBarUi", Add<AtCoProgressBarUi>(bomb, "_progressBar", Add<Image>(Obj("BombProgress", bomb.transform))),
                 "radiusUiMin", Obj("RadiusMin", bomb.transform).transform, "radiusUiMax", Obj("RadiusMax", bomb.transform).transform);
             return entity;

@@ -1,11 +1,14 @@
 using System.Collections.Generic;
+using Atomic.Elements;
+using Atomic.Entities;
+using AtomicCommon;
 using UnityEngine;
 using Xunit;
 using YusamCommon;
 
 namespace Game.Tests.Enemy
 {
-    /// <summary>Rules of the YuCo library that the enemy rests on: the view cone and the behaviour tree's aborter.</summary>
+    /// <summary>Rules that the enemy rests on: the view cone, the behaviour tree's aborter, path requests and stepped turns.</summary>
     public class YuCoAiRuleTests
     {
         static BoxCollider Box(string name, Vector3 position)
@@ -55,6 +58,46 @@ namespace Game.Tests.Enemy
             abort = false;
             tree.Run(0.02f);
             Assert.Equal("enter update abort exit enter update ", leaf.Log);
+        }
+
+        [Fact]
+        public void PathCalculatorsKeepTheirOwnPathsAndAFailedPathIsReported()
+        {
+            EngineHost.Reset();
+            var walker = new GameObject("Walker").AddComponent<SceneEntity>();
+            walker.AddTransform(walker.transform);
+            new AtCoNavMeshInstaller().Install(walker);
+            var patrol = new AtCoNavMeshCalc(walker, "Patrol");
+            var chase = new AtCoNavMeshCalc(walker, "Chase");
+
+            patrol.RequestCalculatedPathToPoint(new Vector3(0f, 0f, 5f));
+            chase.RequestCalculatedPathToPoint(new Vector3(5f, 0f, 0f));
+            Assert.Equal(new[] { new Vector3(0f, 0f, 5f) }, patrol.GetNavMeshPoints());
+            Assert.Equal(0, patrol.GetNavMeshPathPointIndex().Value);
+
+            // An unreachable target: the nav mesh finds no path and raises no event.
+            int requests = 0;
+            walker.SetNavMeshCalculatePathAction(new BaseAction<string, Vector3>((_, _) => requests++));
+            patrol.RequestCalculatedPathToPoint(new Vector3(50f, 0f, 0f));
+            Assert.True(patrol.IsLastRequestFail());
+            patrol.RequestCalculatedPathToPoint(new Vector3(50f, 0f, 0f));
+            Assert.Equal(2, requests);
+        }
+
+        [Fact]
+        public void ASteppedTurnEndsOnItsAngle()
+        {
+            var turn = new AtCoRotateStepAngle();
+            Transform body = new GameObject("Body").transform;
+            turn.Reset(90f, 100f);
+            for (int i = 0; i < 12; i++)
+            {
+                turn.Tick(0.1f);
+                turn.TransformStep(body);
+            }
+
+            Assert.True(turn.IsFinish());
+            Assert.Equal(90f, body.rotation.eulerAngles.y, 2);
         }
 
         /// <summary>A leaf that keeps running and logs its lifetime calls.</summary>

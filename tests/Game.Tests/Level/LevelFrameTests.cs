@@ -54,6 +54,7 @@ namespace Game.Tests.Level
             Assert.Equal(1, jumps);
             Assert.Equal(1, secondaryDowns);
             Assert.True(InputContext.GetInputMouseSecondaryButtonPress().Value);
+            Assert.False(InputContext.GetInputMouseMiddleButtonPressDown().Value || InputContext.GetInputMouseMiddleButtonPressUp().Value);
             Assert.Equal(new Vector2(300f, 200f), InputContext.GetInputMousePosition().Value);
             Assert.True(InputContext.GetInputMouseHit().Value);
             Assert.Equal(0f, InputContext.GetInputMouseWorldPosition().Value.y, 2);

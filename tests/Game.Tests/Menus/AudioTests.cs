@@ -20,6 +20,7 @@ namespace Game.Tests.Menus
             Assert.Equal("Effect", Playing("Ouch")?.name);
 
             var tester = ServiceContainer.Instance.Get<IAudioTesterService>();
+            SolbetorCommon.YuCoGameAudioUseCase.GetTestMusic().clip = null;
             tester.PlayLoopedMusic();
             tester.PlayOneShotSFX(new AudioClip { name = "Beep", length = 0.1f });
             Assert.Equal((true, "TestMusic"), (Playing("TestMusic").loop, Playing("TestMusic").name));

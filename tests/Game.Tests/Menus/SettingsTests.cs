@@ -87,6 +87,7 @@ namespace Game.Tests.Menus
             Click("ConfirmIgnore");
             Assert.True(Shown("MainPanel"));
             Assert.Equal(0.5f, Service.Settings.MasterVolume);
+            Assert.Equal(20f * Mathf.Log10(0.5f), MixerMaster, 3);
 
             Click("Settings");
             Set("MasterVolume", 0.3f);
@@ -97,6 +98,22 @@ namespace Game.Tests.Menus
             Click("Reset");
             Assert.Equal(Service.GetDefaultSettings(), Service.Settings);
             Assert.True(Shown("MainPanel"));
+        }
+
+        [Fact]
+        public void LegacySettingsServiceReadsBackWhatItApplied()
+        {
+            Load("MainMenu");
+            var service = ServiceContainer.Instance.Get<global::Prototypes.GameSettingsIntegration.IGameSettingsService>();
+            var settings = service.GetFriendlySettings();
+            (settings.SelectedFramesLimiterOption, settings.SelectedVSyncOption, settings.SelectedGraphicsQualityOption) = (3, 0, 2);
+            Assert.True(service.TryApply(settings));
+            settings = service.GetFriendlySettings();
+            Assert.Equal((3, 0, 2), (settings.SelectedFramesLimiterOption, settings.SelectedVSyncOption, settings.SelectedGraphicsQualityOption));
+
+            settings.SelectedVSyncOption = 2;
+            Assert.True(service.TryApply(settings));
+            Assert.Equal((2, 2, -1), (QualitySettings.vSyncCount, service.GetFriendlySettings().SelectedVSyncOption, Application.targetFrameRate));
         }
 
         [Fact]

@@ -204,6 +204,24 @@ namespace Game.Tests.Props
         }
 
         [Fact]
+        public void AButtonWithoutASoundStillOpensOnEnter()
+        {
+            Load("Level");
+            bool opened = false;
+            EngineHost.Build(() =>
+            {
+                GameObject plate = Play.Scenes.Obj("Plate", null, new Vector3(0f, 0f, 2f));
+                Play.Scenes.Add<SceneEntity>(plate);
+                Play.Scenes.Add<BoxCollider>(plate).isTrigger = true;
+                Play.Scenes.Add<GameTriggerableInstaller>(plate, "_triggerDispatcher", Play.Scenes.Add<YuCoTriggerDispatcher>(plate),
+                    "_triggerableEnum", GameTriggerableEnum.Button).onTriggered.AddListener(() => opened = true);
+            });
+            Hold(KeyCode.W, 30);
+
+            Assert.True(opened);
+        }
+
+        [Fact]
         public void TheFinishWinsTheLevelAndStopsThePlayer()
         {
             Load("Level");

@@ -90,9 +90,13 @@ namespace Game.Tests.Weapons
 
             EngineHost.Run(80);
             Assert.Empty(Live("Bomb"));
+            Assert.True(Shown("Explosion(Clone)"));
             Assert.Equal((0, 100), (Player.GetShield().Value, Player.GetHealth().Value));
             Assert.Equal((0, 100 - 40 + 1), (dummy.GetShield().Value, dummy.GetHealth().Value));
             Assert.Equal(Mathf.Sqrt(1.0625f) / 10f, heard, 3);
+            // The effect's object goes when its life (3 s) is over.
+            EngineHost.Run(150);
+            Assert.False(Shown("Explosion(Clone)"));
         }
 
         [Fact]
@@ -202,6 +206,20 @@ namespace Game.Tests.Weapons
             Assert.True(player.gameObject.activeSelf);
             Assert.True(player.GetComponent<CharacterController>().enabled);
             Assert.True(player.GetMoveCondition().Invoke());
+        }
+
+        [Fact]
+        public void AReactionStateOnAnAnimatorWithoutEntityPlaysWithoutError()
+        {
+            EngineHost.Reset();
+            Logs.Clear();
+            var animator = new GameObject("Puppet").AddComponent<Animator>();
+            animator.runtimeAnimatorController = new AnimatorClips().Add("TakeDamageTrigger", new AnimationClip { length = 0.1f },
+                ScriptableObject.CreateInstance<Game.GameTakeDamageStateMachineBehaviour>());
+            animator.SetTrigger("TakeDamageTrigger");
+            EngineHost.Run(10);
+
+            Assert.Empty(Logs);
         }
     }
 }
