@@ -72,7 +72,11 @@ namespace AtomicCommon
             _isRequesting = true;
             _entity.GetNavMeshCalculatePathAction().Invoke(_requestName, target);
             // The installer raises no event for a failed path, so a request still open here failed.
-            if (_isRequesting) (_isRequesting, _isLastRequestFail) = (false, true);
+            if (_isRequesting)
+            {
+                _isRequesting = false;
+                _isLastRequestFail = true;
+            }
         }
 
         public Vector3[] GetNavMeshPoints() => _navMeshPathPoints;
