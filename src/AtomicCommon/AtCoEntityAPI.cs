@@ -27,25 +27,25 @@ namespace AtomicCommon
         public const int Interactible = -2055148603;
         
         // TAGS APIs
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasUnitTag(this IEntity obj) { IEntity _this = obj; int tag = Unit; return _this.HasTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasUnitTag(this IEntity obj) { int tag = Unit; return obj.HasTag(ref tag); }
         /// <summary>
         /// Add and Del return the bool reported by AddTag and DelTag, so callers can tell whether
         /// the entity's tag set actually changed.
         /// </summary>
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool AddUnitTag(this IEntity obj) { IEntity _this = obj; int tag = Unit; return _this.AddTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelUnitTag(this IEntity obj) { IEntity _this = obj; int tag = Unit; return _this.DelTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasPlayerTag(this IEntity obj) { IEntity _this = obj; int tag = Player; return _this.HasTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool AddPlayerTag(this IEntity obj) { IEntity _this = obj; int tag = Player; return _this.AddTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelPlayerTag(this IEntity obj) { IEntity _this = obj; int tag = Player; return _this.DelTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasEnemyTag(this IEntity obj) { IEntity _this = obj; int tag = Enemy; return _this.HasTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool AddEnemyTag(this IEntity obj) { IEntity _this = obj; int tag = Enemy; return _this.AddTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelEnemyTag(this IEntity obj) { IEntity _this = obj; int tag = Enemy; return _this.DelTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasBulletTag(this IEntity obj) { IEntity _this = obj; int tag = Bullet; return _this.HasTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool AddBulletTag(this IEntity obj) { IEntity _this = obj; int tag = Bullet; return _this.AddTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelBulletTag(this IEntity obj) { IEntity _this = obj; int tag = Bullet; return _this.DelTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasInteractibleTag(this IEntity obj) { IEntity _this = obj; int tag = Interactible; return _this.HasTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool AddInteractibleTag(this IEntity obj) { IEntity _this = obj; int tag = Interactible; return _this.AddTag(ref tag); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelInteractibleTag(this IEntity obj) { IEntity _this = obj; int tag = Interactible; return _this.DelTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool AddUnitTag(this IEntity obj) { int tag = Unit; return obj.AddTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelUnitTag(this IEntity obj) { int tag = Unit; return obj.DelTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasPlayerTag(this IEntity obj) { int tag = Player; return obj.HasTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool AddPlayerTag(this IEntity obj) { int tag = Player; return obj.AddTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelPlayerTag(this IEntity obj) { int tag = Player; return obj.DelTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasEnemyTag(this IEntity obj) { int tag = Enemy; return obj.HasTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool AddEnemyTag(this IEntity obj) { int tag = Enemy; return obj.AddTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelEnemyTag(this IEntity obj) { int tag = Enemy; return obj.DelTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasBulletTag(this IEntity obj) { int tag = Bullet; return obj.HasTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool AddBulletTag(this IEntity obj) { int tag = Bullet; return obj.AddTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelBulletTag(this IEntity obj) { int tag = Bullet; return obj.DelTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasInteractibleTag(this IEntity obj) { int tag = Interactible; return obj.HasTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool AddInteractibleTag(this IEntity obj) { int tag = Interactible; return obj.AddTag(ref tag); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelInteractibleTag(this IEntity obj) { int tag = Interactible; return obj.DelTag(ref tag); }
         
         // ===============================================================================================================================================================
         // ANY COMPONENTS APIs
@@ -185,24 +185,24 @@ namespace AtomicCommon
         public const int ProgressUiEvent = 1059593608;
         
         // COMPONENTS APIs - Blackboard
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static object GetBlackboard(this IEntity obj) { IEntity _this = obj; int _index = Blackboard; return _this.GetValueUnsafe<object>(_index); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static object GetBlackboard(this IEntity obj) { return obj.GetValueUnsafe<object>(Blackboard); }
         /// <summary>
         /// Ref accessors return a reference into the entity's own storage, so assigning through it
         /// replaces the stored value with no Set call and no notification from the entity. Unlike
         /// the other accessors it carries no inlining hint.
         /// </summary>
-        public static ref object RefBlackboard(this IEntity obj) { IEntity _this = obj; int _index = Blackboard; return ref _this.GetValueUnsafe<object>(_index); }
+        public static ref object RefBlackboard(this IEntity obj) { return ref obj.GetValueUnsafe<object>(Blackboard); }
         /// <summary>
         /// TryGet reports a missing key through its return value instead of failing, so use it when
         /// the Blackboard may not have been added yet. The out value is only meaningful when it
         /// returns true.
         /// </summary>
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetBlackboard(this IEntity obj, out object value) { IEntity _this = obj; int _index = Blackboard; return _this.TryGetValueUnsafe<object>(_index, out value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetBlackboard(this IEntity obj, out object value) { return obj.TryGetValueUnsafe<object>(Blackboard, out value); }
         /// <summary>
         /// The value is boxed into an object local because AddValue takes the value by reference as
         /// object. Every Add accessor in this class follows the same pattern.
         /// </summary>
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddBlackboard(this IEntity obj, object value) { IEntity _this = obj; int _index = Blackboard; object _value = value; _this.AddValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddBlackboard(this IEntity obj, object value) { object _value = value; obj.AddValue(Blackboard, ref _value); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasBlackboard(this IEntity obj) { return obj.HasValue(Blackboard); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelBlackboard(this IEntity obj) { return obj.DelValue(Blackboard); }
         /// <summary>
@@ -210,123 +210,123 @@ namespace AtomicCommon
         /// and Set to replace it, because the two calls differ in how they treat a key that already
         /// exists.
         /// </summary>
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetBlackboard(this IEntity obj, object value) { IEntity _this = obj; int _index = Blackboard; object _value = value; _this.SetValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetBlackboard(this IEntity obj, object value) { object _value = value; obj.SetValue(Blackboard, ref _value); }
 
         // COMPONENTS APIs - BlackboardEnabled
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReactiveVariable<bool> GetBlackboardEnabled(this IEntity obj) { IEntity _this = obj; int _index = BlackboardEnabled; return _this.GetValueUnsafe<IReactiveVariable<bool>>(_index); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReactiveVariable<bool> GetBlackboardEnabled(this IEntity obj) { return obj.GetValueUnsafe<IReactiveVariable<bool>>(BlackboardEnabled); }
         /// <summary>
         /// The reference points at the stored IReactiveVariable slot. Assigning through it swaps
         /// the whole variable, and any subscribers attached to the old variable stay on the old
         /// instance.
         /// </summary>
-        public static ref IReactiveVariable<bool> RefBlackboardEnabled(this IEntity obj) { IEntity _this = obj; int _index = BlackboardEnabled; return ref _this.GetValueUnsafe<IReactiveVariable<bool>>(_index); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetBlackboardEnabled(this IEntity obj, out IReactiveVariable<bool> value) { IEntity _this = obj; int _index = BlackboardEnabled; return _this.TryGetValueUnsafe<IReactiveVariable<bool>>(_index, out value); }
+        public static ref IReactiveVariable<bool> RefBlackboardEnabled(this IEntity obj) { return ref obj.GetValueUnsafe<IReactiveVariable<bool>>(BlackboardEnabled); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetBlackboardEnabled(this IEntity obj, out IReactiveVariable<bool> value) { return obj.TryGetValueUnsafe<IReactiveVariable<bool>>(BlackboardEnabled, out value); }
         /// <summary>
         /// Add and Set take the reactive container itself, not a bool. Callers pass in the variable
         /// instance that listeners will observe.
         /// </summary>
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddBlackboardEnabled(this IEntity obj, IReactiveVariable<bool> value) { IEntity _this = obj; int _index = BlackboardEnabled; object _value = value; _this.AddValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddBlackboardEnabled(this IEntity obj, IReactiveVariable<bool> value) { object _value = value; obj.AddValue(BlackboardEnabled, ref _value); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasBlackboardEnabled(this IEntity obj) { return obj.HasValue(BlackboardEnabled); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelBlackboardEnabled(this IEntity obj) { return obj.DelValue(BlackboardEnabled); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetBlackboardEnabled(this IEntity obj, IReactiveVariable<bool> value) { IEntity _this = obj; int _index = BlackboardEnabled; object _value = value; _this.SetValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetBlackboardEnabled(this IEntity obj, IReactiveVariable<bool> value) { object _value = value; obj.SetValue(BlackboardEnabled, ref _value); }
 
         // COMPONENTS APIs - AiBehaviourTree
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReactiveVariable<AtCoEntityNodeSo> GetAiBehaviourTree(this IEntity obj) { IEntity _this = obj; int _index = AiBehaviourTree; return _this.GetValueUnsafe<IReactiveVariable<AtCoEntityNodeSo>>(_index); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReactiveVariable<AtCoEntityNodeSo> GetAiBehaviourTree(this IEntity obj) { return obj.GetValueUnsafe<IReactiveVariable<AtCoEntityNodeSo>>(AiBehaviourTree); }
         /// <summary>
         /// Ref hands back the stored reactive slot. Assigning through it replaces the container
         /// rather than changing the tree value inside it.
         /// </summary>
-        public static ref IReactiveVariable<AtCoEntityNodeSo> RefAiBehaviourTree(this IEntity obj) { IEntity _this = obj; int _index = AiBehaviourTree; return ref _this.GetValueUnsafe<IReactiveVariable<AtCoEntityNodeSo>>(_index); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetAiBehaviourTree(this IEntity obj, out IReactiveVariable<AtCoEntityNodeSo> value) { IEntity _this = obj; int _index = AiBehaviourTree; return _this.TryGetValueUnsafe<IReactiveVariable<AtCoEntityNodeSo>>(_index, out value); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddAiBehaviourTree(this IEntity obj, IReactiveVariable<AtCoEntityNodeSo> value) { IEntity _this = obj; int _index = AiBehaviourTree; object _value = value; _this.AddValue(_index, ref _value); }
+        public static ref IReactiveVariable<AtCoEntityNodeSo> RefAiBehaviourTree(this IEntity obj) { return ref obj.GetValueUnsafe<IReactiveVariable<AtCoEntityNodeSo>>(AiBehaviourTree); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetAiBehaviourTree(this IEntity obj, out IReactiveVariable<AtCoEntityNodeSo> value) { return obj.TryGetValueUnsafe<IReactiveVariable<AtCoEntityNodeSo>>(AiBehaviourTree, out value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddAiBehaviourTree(this IEntity obj, IReactiveVariable<AtCoEntityNodeSo> value) { object _value = value; obj.AddValue(AiBehaviourTree, ref _value); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasAiBehaviourTree(this IEntity obj) { return obj.HasValue(AiBehaviourTree); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelAiBehaviourTree(this IEntity obj) { return obj.DelValue(AiBehaviourTree); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetAiBehaviourTree(this IEntity obj, IReactiveVariable<AtCoEntityNodeSo> value) { IEntity _this = obj; int _index = AiBehaviourTree; object _value = value; _this.SetValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetAiBehaviourTree(this IEntity obj, IReactiveVariable<AtCoEntityNodeSo> value) { object _value = value; obj.SetValue(AiBehaviourTree, ref _value); }
 
         // COMPONENTS APIs - GameObject
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static UnityEngine.GameObject GetGameObject(this IEntity obj) { IEntity _this = obj; int _index = GameObject; return _this.GetValueUnsafe<UnityEngine.GameObject>(_index); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static UnityEngine.GameObject GetGameObject(this IEntity obj) { return obj.GetValueUnsafe<UnityEngine.GameObject>(GameObject); }
         /// <summary>
         /// Ref returns a reference into entity storage. Writing through it changes which GameObject
         /// this entity holds, bypassing SetGameObject.
         /// </summary>
-        public static ref UnityEngine.GameObject RefGameObject(this IEntity obj) { IEntity _this = obj; int _index = GameObject; return ref _this.GetValueUnsafe<UnityEngine.GameObject>(_index); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetGameObject(this IEntity obj, out UnityEngine.GameObject value) { IEntity _this = obj; int _index = GameObject; return _this.TryGetValueUnsafe<UnityEngine.GameObject>(_index, out value); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddGameObject(this IEntity obj, UnityEngine.GameObject value) { IEntity _this = obj; int _index = GameObject; object _value = value; _this.AddValue(_index, ref _value); }
+        public static ref UnityEngine.GameObject RefGameObject(this IEntity obj) { return ref obj.GetValueUnsafe<UnityEngine.GameObject>(GameObject); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetGameObject(this IEntity obj, out UnityEngine.GameObject value) { return obj.TryGetValueUnsafe<UnityEngine.GameObject>(GameObject, out value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddGameObject(this IEntity obj, UnityEngine.GameObject value) { object _value = value; obj.AddValue(GameObject, ref _value); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasGameObject(this IEntity obj) { return obj.HasValue(GameObject); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelGameObject(this IEntity obj) { return obj.DelValue(GameObject); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetGameObject(this IEntity obj, UnityEngine.GameObject value) { IEntity _this = obj; int _index = GameObject; object _value = value; _this.SetValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetGameObject(this IEntity obj, UnityEngine.GameObject value) { object _value = value; obj.SetValue(GameObject, ref _value); }
 
         // COMPONENTS APIs - Transform
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static UnityEngine.Transform GetTransform(this IEntity obj) { IEntity _this = obj; int _index = Transform; return _this.GetValueUnsafe<UnityEngine.Transform>(_index); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static UnityEngine.Transform GetTransform(this IEntity obj) { return obj.GetValueUnsafe<UnityEngine.Transform>(Transform); }
         /// <summary>
         /// Ref returns a reference into entity storage. Writing through it changes which Transform
         /// this entity holds, bypassing SetTransform.
         /// </summary>
-        public static ref UnityEngine.Transform RefTransform(this IEntity obj) { IEntity _this = obj; int _index = Transform; return ref _this.GetValueUnsafe<UnityEngine.Transform>(_index); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetTransform(this IEntity obj, out UnityEngine.Transform value) { IEntity _this = obj; int _index = Transform; return _this.TryGetValueUnsafe<UnityEngine.Transform>(_index, out value); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddTransform(this IEntity obj, UnityEngine.Transform value) { IEntity _this = obj; int _index = Transform; object _value = value; _this.AddValue(_index, ref _value); }
+        public static ref UnityEngine.Transform RefTransform(this IEntity obj) { return ref obj.GetValueUnsafe<UnityEngine.Transform>(Transform); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetTransform(this IEntity obj, out UnityEngine.Transform value) { return obj.TryGetValueUnsafe<UnityEngine.Transform>(Transform, out value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddTransform(this IEntity obj, UnityEngine.Transform value) { object _value = value; obj.AddValue(Transform, ref _value); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasTransform(this IEntity obj) { return obj.HasValue(Transform); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelTransform(this IEntity obj) { return obj.DelValue(Transform); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetTransform(this IEntity obj, UnityEngine.Transform value) { IEntity _this = obj; int _index = Transform; object _value = value; _this.SetValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetTransform(this IEntity obj, UnityEngine.Transform value) { object _value = value; obj.SetValue(Transform, ref _value); }
 
         // COMPONENTS APIs - TransformCenter
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static UnityEngine.Transform GetTransformCenter(this IEntity obj) { IEntity _this = obj; int _index = TransformCenter; return _this.GetValueUnsafe<UnityEngine.Transform>(_index); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static UnityEngine.Transform GetTransformCenter(this IEntity obj) { return obj.GetValueUnsafe<UnityEngine.Transform>(TransformCenter); }
         /// <summary>
         /// TransformCenter keeps its own key, separate from Transform, so an entity can hold a
         /// different Transform here.
         /// </summary>
-        public static ref UnityEngine.Transform RefTransformCenter(this IEntity obj) { IEntity _this = obj; int _index = TransformCenter; return ref _this.GetValueUnsafe<UnityEngine.Transform>(_index); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetTransformCenter(this IEntity obj, out UnityEngine.Transform value) { IEntity _this = obj; int _index = TransformCenter; return _this.TryGetValueUnsafe<UnityEngine.Transform>(_index, out value); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddTransformCenter(this IEntity obj, UnityEngine.Transform value) { IEntity _this = obj; int _index = TransformCenter; object _value = value; _this.AddValue(_index, ref _value); }
+        public static ref UnityEngine.Transform RefTransformCenter(this IEntity obj) { return ref obj.GetValueUnsafe<UnityEngine.Transform>(TransformCenter); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetTransformCenter(this IEntity obj, out UnityEngine.Transform value) { return obj.TryGetValueUnsafe<UnityEngine.Transform>(TransformCenter, out value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddTransformCenter(this IEntity obj, UnityEngine.Transform value) { object _value = value; obj.AddValue(TransformCenter, ref _value); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasTransformCenter(this IEntity obj) { return obj.HasValue(TransformCenter); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelTransformCenter(this IEntity obj) { return obj.DelValue(TransformCenter); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetTransformCenter(this IEntity obj, UnityEngine.Transform value) { IEntity _this = obj; int _index = TransformCenter; object _value = value; _this.SetValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetTransformCenter(this IEntity obj, UnityEngine.Transform value) { object _value = value; obj.SetValue(TransformCenter, ref _value); }
 
         // COMPONENTS APIs - Transforms
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static UnityEngine.Transform[] GetTransforms(this IEntity obj) { IEntity _this = obj; int _index = Transforms; return _this.GetValueUnsafe<UnityEngine.Transform[]>(_index); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static UnityEngine.Transform[] GetTransforms(this IEntity obj) { return obj.GetValueUnsafe<UnityEngine.Transform[]>(Transforms); }
         /// <summary>
         /// The array itself is stored, not a copy, so changing its elements changes what every
         /// reader of this key sees.
         /// </summary>
-        public static ref UnityEngine.Transform[] RefTransforms(this IEntity obj) { IEntity _this = obj; int _index = Transforms; return ref _this.GetValueUnsafe<UnityEngine.Transform[]>(_index); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetTransforms(this IEntity obj, out UnityEngine.Transform[] value) { IEntity _this = obj; int _index = Transforms; return _this.TryGetValueUnsafe<UnityEngine.Transform[]>(_index, out value); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddTransforms(this IEntity obj, UnityEngine.Transform[] value) { IEntity _this = obj; int _index = Transforms; object _value = value; _this.AddValue(_index, ref _value); }
+        public static ref UnityEngine.Transform[] RefTransforms(this IEntity obj) { return ref obj.GetValueUnsafe<UnityEngine.Transform[]>(Transforms); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetTransforms(this IEntity obj, out UnityEngine.Transform[] value) { return obj.TryGetValueUnsafe<UnityEngine.Transform[]>(Transforms, out value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddTransforms(this IEntity obj, UnityEngine.Transform[] value) { object _value = value; obj.AddValue(Transforms, ref _value); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasTransforms(this IEntity obj) { return obj.HasValue(Transforms); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelTransforms(this IEntity obj) { return obj.DelValue(Transforms); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetTransforms(this IEntity obj, UnityEngine.Transform[] value) { IEntity _this = obj; int _index = Transforms; object _value = value; _this.SetValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetTransforms(this IEntity obj, UnityEngine.Transform[] value) { object _value = value; obj.SetValue(Transforms, ref _value); }
 
         // COMPONENTS APIs - PlayerContextCharacterRequested
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReactiveVariable<bool> GetPlayerContextCharacterRequested(this IEntity obj) { IEntity _this = obj; int _index = PlayerContextCharacterRequested; return _this.GetValueUnsafe<IReactiveVariable<bool>>(_index); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReactiveVariable<bool> GetPlayerContextCharacterRequested(this IEntity obj) { return obj.GetValueUnsafe<IReactiveVariable<bool>>(PlayerContextCharacterRequested); }
         /// <summary>
         /// Ref exposes the stored reactive slot. Replacing it through the reference keeps existing
         /// subscribers attached to the old variable.
         /// </summary>
-        public static ref IReactiveVariable<bool> RefPlayerContextCharacterRequested(this IEntity obj) { IEntity _this = obj; int _index = PlayerContextCharacterRequested; return ref _this.GetValueUnsafe<IReactiveVariable<bool>>(_index); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetPlayerContextCharacterRequested(this IEntity obj, out IReactiveVariable<bool> value) { IEntity _this = obj; int _index = PlayerContextCharacterRequested; return _this.TryGetValueUnsafe<IReactiveVariable<bool>>(_index, out value); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddPlayerContextCharacterRequested(this IEntity obj, IReactiveVariable<bool> value) { IEntity _this = obj; int _index = PlayerContextCharacterRequested; object _value = value; _this.AddValue(_index, ref _value); }
+        public static ref IReactiveVariable<bool> RefPlayerContextCharacterRequested(this IEntity obj) { return ref obj.GetValueUnsafe<IReactiveVariable<bool>>(PlayerContextCharacterRequested); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetPlayerContextCharacterRequested(this IEntity obj, out IReactiveVariable<bool> value) { return obj.TryGetValueUnsafe<IReactiveVariable<bool>>(PlayerContextCharacterRequested, out value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddPlayerContextCharacterRequested(this IEntity obj, IReactiveVariable<bool> value) { object _value = value; obj.AddValue(PlayerContextCharacterRequested, ref _value); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasPlayerContextCharacterRequested(this IEntity obj) { return obj.HasValue(PlayerContextCharacterRequested); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelPlayerContextCharacterRequested(this IEntity obj) { return obj.DelValue(PlayerContextCharacterRequested); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetPlayerContextCharacterRequested(this IEntity obj, IReactiveVariable<bool> value) { IEntity _this = obj; int _index = PlayerContextCharacterRequested; object _value = value; _this.SetValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetPlayerContextCharacterRequested(this IEntity obj, IReactiveVariable<bool> value) { object _value = value; obj.SetValue(PlayerContextCharacterRequested, ref _value); }
 
         // COMPONENTS APIs - ProxyEntityPool
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReactiveVariable<IEntityPool> GetProxyEntityPool(this IEntity obj) { IEntity _this = obj; int _index = ProxyEntityPool; return _this.GetValueUnsafe<IReactiveVariable<IEntityPool>>(_index); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static IReactiveVariable<IEntityPool> GetProxyEntityPool(this IEntity obj) { return obj.GetValueUnsafe<IReactiveVariable<IEntityPool>>(ProxyEntityPool); }
         /// <summary>
         /// Ref exposes the stored slot that holds the pool's reactive container. Assigning through
         /// it replaces the container, not the pool held inside it.
         /// </summary>
-        public static ref IReactiveVariable<IEntityPool> RefProxyEntityPool(this IEntity obj) { IEntity _this = obj; int _index = ProxyEntityPool; return ref _this.GetValueUnsafe<IReactiveVariable<IEntityPool>>(_index); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetProxyEntityPool(this IEntity obj, out IReactiveVariable<IEntityPool> value) { IEntity _this = obj; int _index = ProxyEntityPool; return _this.TryGetValueUnsafe<IReactiveVariable<IEntityPool>>(_index, out value); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddProxyEntityPool(this IEntity obj, IReactiveVariable<IEntityPool> value) { IEntity _this = obj; int _index = ProxyEntityPool; object _value = value; _this.AddValue(_index, ref _value); }
+        public static ref IReactiveVariable<IEntityPool> RefProxyEntityPool(this IEntity obj) { return ref obj.GetValueUnsafe<IReactiveVariable<IEntityPool>>(ProxyEntityPool); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool TryGetProxyEntityPool(this IEntity obj, out IReactiveVariable<IEntityPool> value) { return obj.TryGetValueUnsafe<IReactiveVariable<IEntityPool>>(ProxyEntityPool, out value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void AddProxyEntityPool(this IEntity obj, IReactiveVariable<IEntityPool> value) { object _value = value; obj.AddValue(ProxyEntityPool, ref _value); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool HasProxyEntityPool(this IEntity obj) { return obj.HasValue(ProxyEntityPool); }
         [MethodImpl(MethodImplOptions.AggressiveInlining)] public static bool DelProxyEntityPool(this IEntity obj) { return obj.DelValue(ProxyEntityPool); }
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetProxyEntityPool(this IEntity obj, IReactiveVariable<IEntityPool> value) { IEntity _this = obj; int _index = ProxyEntityPool; object _value = value; _this.SetValue(_index, ref _value); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static void SetProxyEntityPool(this IEntity obj, IReactiveVariable<IEntityPool> value) { object _value = value; obj.SetValue(ProxyEntityPool, ref _value); }
 
         // COMPONENTS APIs - Target
-        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static UnityEngine.GameObject GetTarget(this IEntity obj) { IEntity _this = obj; int _index = Target; return _this.GetValueUnsafe<UnityEngine.GameObject>(_index); }
+        [MethodImpl(MethodImplOptions.AggressiveInlining)] public static UnityEngine.GameObject GetTarget(this IEntity obj) { return obj.GetValueUnsafe<UnityEngine.GameObject>(Target); }
         /// <summary>
         /// Ref returns a reference into entity storage. Writing through it replaces the target
         /// GameObject without going through a Set call.
         /// </summary>
-        public static ref UnityEngine.GameObject RefTarget(this IEntity obj) { IEntity _this = obj; int _index = Target; return ref _this.GetValueUnsafe<UnityEngine.GameObject>(_index); }
+        public static ref UnityEngine.GameObject RefTarget(this IEntity obj) { return ref obj.GetValueUnsafe<UnityEngine.GameObject>(Target); }
     }
 }
