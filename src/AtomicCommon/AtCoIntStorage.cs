@@ -23,16 +23,16 @@ namespace AtomicCommon
 
         public bool Add(int range)
         {
-            var tIdealCurrent = current;
+            var previous = current;
             // Refuses only when already full. Otherwise it clamps, e.g. capacity 10, current 8,
             // add 5 gives 10, OnAdded(2) and true.
-            if (tIdealCurrent == capacity)
+            if (previous == capacity)
             {
                 return false;
             }
 
-            current = Mathf.Min(capacity, tIdealCurrent + range);
-            OnAdded?.Invoke(current - tIdealCurrent);
+            current = Mathf.Min(capacity, previous + range);
+            OnAdded?.Invoke(current - previous);
             OnStateChanged?.Invoke();
             return true;
         }
@@ -54,28 +54,28 @@ namespace AtomicCommon
 
         public int Extract()
         {
-            var tTemp = current;
+            var held = current;
             current = 0;
 
             // Events fire only if something was held; an empty storage still returns 0.
-            if (tTemp > 0)
+            if (held > 0)
             {
-                OnExtracted?.Invoke(tTemp);
+                OnExtracted?.Invoke(held);
                 OnStateChanged?.Invoke();
             }
             
-            return tTemp;
+            return held;
         }
 
         public void Clear()
         {
-            var tTemp = current;
+            var held = current;
             current = 0;
 
             // Same reset as Extract, but raises OnCleared and returns nothing.
-            if (tTemp > 0)
+            if (held > 0)
             {
-                OnCleared?.Invoke(tTemp);
+                OnCleared?.Invoke(held);
                 OnStateChanged?.Invoke();
             }
         }
