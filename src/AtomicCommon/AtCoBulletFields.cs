@@ -22,16 +22,15 @@ namespace AtomicCommon
         {
             _gameContext = SingletonSceneContext<AtCoGameContext>.Instance;
 
-            Transform poolContainer = bulletPoolContainer;
             // Appends the parent's name so pool containers of different shooters can be told apart
             // once moved.
-            poolContainer.name += " - " + bulletPoolContainer.parent.name;
+            bulletPoolContainer.name += " - " + bulletPoolContainer.parent.name;
 
             // Reparents the container under the world container, so pooled bullets no longer move
             // with the shooter.
             bulletPoolContainer.SetParent(AtCoGameContextAPI.GetWorldContainer(_gameContext));
 
-            AtCoEntityAPI.AddBulletPool(entity, new SceneEntityPool(bulletPrefab, poolContainer));
+            AtCoEntityAPI.AddBulletPool(entity, new SceneEntityPool(bulletPrefab, bulletPoolContainer));
             AtCoEntityAPI.GetBulletPool(entity).Init(bulletPoolInitSize);
         }
     }

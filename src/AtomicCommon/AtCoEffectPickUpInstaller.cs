@@ -22,7 +22,7 @@ namespace AtomicCommon
             AtCoEntityAPI.AddInteractibleTag(entity);
             AtCoEntityAPI.AddInteractibleEvent(entity, new BaseEvent<IEntity>());
             AtCoEntityAPI.AddInteractibleAction(entity,
-                new BaseAction<IEntity>(((IEntity other) =>
+                new BaseAction<IEntity>((IEntity other) =>
                 {
                     // A new effect instance is created on every interaction, so no state is shared
                     // between recipients.
@@ -33,7 +33,7 @@ namespace AtomicCommon
                     // Fires after the effect is applied, so listeners see the recipient already
                     // affected.
                     AtCoEntityAPI.GetInteractibleEvent(entity).Invoke(other);
-                })));
+                }));
         }
     }
 }

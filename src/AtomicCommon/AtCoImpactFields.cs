@@ -25,16 +25,15 @@ namespace AtomicCommon
         {
             _gameContext = SingletonSceneContext<AtCoGameContext>.Instance;
 
-            var impactPoolContainerTransform = impactPoolContainer.transform;
             // The name is read from the current parent, so this must run before SetParent replaces
             // that parent.
-            impactPoolContainerTransform.name =
-                impactPoolContainerTransform.name + " - " + impactPoolContainer.parent.name;
-            impactPoolContainerTransform.SetParent(_gameContext.GetWorldContainer());
+            impactPoolContainer.name =
+                impactPoolContainer.name + " - " + impactPoolContainer.parent.name;
+            impactPoolContainer.SetParent(_gameContext.GetWorldContainer());
 
             // The pool must be added before Init is called. Init receives impactPoolInitSize,
             // which is 100 by default.
-            entity.AddImpactPool(new YuCoTransformPool(impactPrefab, impactPoolContainerTransform));
+            entity.AddImpactPool(new YuCoTransformPool(impactPrefab, impactPoolContainer));
             entity.GetImpactPool().Init(impactPoolInitSize);
             entity.AddImpactLife(impactLife);
             entity.AddImpactPhysicMaterials(impactPhysicMaterials);
