@@ -14,10 +14,9 @@ namespace AtomicCommon
         
         public void Install(Atomic.Entities.IEntity entity)
         {
-            var localEntity = entity;
             // Runs every fixed step and always overwrites the target with what the search outputs,
             // including when nothing matched.
-            localEntity.WhenFixedUpdate(dt =>
+            entity.WhenFixedUpdate(dt =>
             {
                 var reactiveTargetEntity = AtCoEntityAPI.GetTargetReactiveEntity(entity);
 

@@ -16,7 +16,7 @@ namespace AtomicCommon
 
 		public void Install(IEntity entity) {
 			AtCoEntityAPI.AddWeaponKeyName(entity, String.Empty);
-			AtCoEntityAPI.AddWeaponAction(entity, new BaseAction(new Action(() =>
+			AtCoEntityAPI.AddWeaponAction(entity, new BaseAction(() =>
 			{
 				// The cooldown resets before the condition is checked, so a blocked shot still
 				// consumes the cooldown.
@@ -24,7 +24,7 @@ namespace AtomicCommon
 				countDown.Reset();
 				if(!AtCoEntityAPI.GetWeaponCondition(entity).Invoke()) return;
 				AtCoEntityAPI.GetWeaponEvent(entity).Invoke();
-			})));
+			}));
 			// An AndExpression with no members lets firing proceed until conditions are added.
 			AtCoEntityAPI.AddWeaponCondition(entity, new AndExpression());
 			AtCoEntityAPI.AddWeaponEvent(entity,new BaseEvent());
