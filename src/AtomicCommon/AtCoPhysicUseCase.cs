@@ -18,19 +18,19 @@ namespace AtomicCommon
 			var buffer = pool.Rent(bufferSize);
 			// Results beyond the buffer length are dropped, so bufferSize caps how many candidates
 			// are seen.
-			var orientedCount = Physics.OverlapSphereNonAlloc(center, radius,
+			var overlapCount = Physics.OverlapSphereNonAlloc(center, radius,
 				buffer, layerMask);
 
 			var closestSqrDistance = float.MaxValue;
 			entity = null;
 
-			for (var i = 0; i < orientedCount; i++)
+			for (var i = 0; i < overlapCount; i++)
 			{
-				var oriented = buffer[i];
+				var collider = buffer[i];
 
 				// Skips the caller's own collider so it never selects itself.
-				if (oriented.gameObject == owner) continue;
-				if (!oriented.TryGetEntity(out var target)) continue;
+				if (collider.gameObject == owner) continue;
+				if (!collider.TryGetEntity(out var target)) continue;
 				if (!condition.Invoke(target)) continue;
 
 				// Ranked by the target entity's transform position, not the collider hit point.
@@ -53,18 +53,18 @@ namespace AtomicCommon
 		{
 			var pool = ArrayPool<Collider>.Shared;
 			var buffer = pool.Rent(bufferSize);
-			var orientedCount = Physics.OverlapSphereNonAlloc(center, radius,
+			var overlapCount = Physics.OverlapSphereNonAlloc(center, radius,
 				buffer);
 
 			var closestSqrDistance = float.MaxValue;
 			entity = null;
 
-			for (var i = 0; i < orientedCount; i++)
+			for (var i = 0; i < overlapCount; i++)
 			{
-				var oriented = buffer[i];
+				var collider = buffer[i];
 
-				if (oriented.gameObject == owner) continue;
-				if (!oriented.TryGetEntity(out var target)) continue;
+				if (collider.gameObject == owner) continue;
+				if (!collider.TryGetEntity(out var target)) continue;
 				if (!condition.Invoke(target)) continue;
 
 				var direction = AtCoEntityAPI.GetTransform(target).position - center;
@@ -144,12 +144,12 @@ namespace AtomicCommon
 		{
 			var pool = ArrayPool<Collider>.Shared;
 			var buffer = pool.Rent(bufferSize);
-			var orientedCount = Physics.OverlapSphereNonAlloc(center, radius, buffer, layerMask);
+			var overlapCount = Physics.OverlapSphereNonAlloc(center, radius, buffer, layerMask);
 
-			for (var i = 0; i < orientedCount; i++) {
-				var oriented = buffer[i];
-				if (oriented.gameObject == owner) continue;
-				if (!oriented.TryGetEntity(out var target)) continue;
+			for (var i = 0; i < overlapCount; i++) {
+				var collider = buffer[i];
+				if (collider.gameObject == owner) continue;
+				if (!collider.TryGetEntity(out var target)) continue;
 				if (!condition.Invoke(target)) continue;
 				entities.Add(target);
 			}

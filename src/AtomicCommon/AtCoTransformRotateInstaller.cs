@@ -29,13 +29,13 @@ namespace AtomicCommon
                     // Reset every tick so it stays true only while a rotate step runs.
                     entity.GetIsRotating().Value = false;
                     
-                    Vector3 moveDirection = Vector3.zero;
+                    Vector3 rotateDirection = Vector3.zero;
                     // The request is consumed before the condition, so a blocked request is lost
                     // rather than retried.
-                    if (!entity.GetRotateRequest().Consume(ref moveDirection)) return;
+                    if (!entity.GetRotateRequest().Consume(ref rotateDirection)) return;
                     if (!entity.GetRotateCondition().Invoke()) return;
                     
-                    if (moveDirection == Vector3.zero) return;
+                    if (rotateDirection == Vector3.zero) return;
 
                     entity.GetIsRotating().Value = true;
 
@@ -45,27 +45,27 @@ namespace AtomicCommon
                     {
                         case AtCoRotateEnum.RotateAsSlerp:
                             _transform.AtCoTransformRotateStepSlerp(
-                                moveDirection, 
+                                rotateDirection, 
                                 entity.GetRotateSpeedComputed().Value,
                                 dt);
                             break;
                         
                         case AtCoRotateEnum.RotateAsLerp:
                             _transform.AtCoTransformRotateStepLerp(
-                                moveDirection, 
+                                rotateDirection, 
                                 entity.GetRotateSpeedComputed().Value,
                                 dt);
                             break;
                         
                         case AtCoRotateEnum.RotateTowards:
                             _transform.AtCoTransformRotateStepTowards(
-                                moveDirection, 
+                                rotateDirection, 
                                 entity.GetRotateSpeedComputed().Value,
                                 dt);
                             break;
                     }
                     
-                    entity.GetRotateEvent().Invoke(moveDirection);
+                    entity.GetRotateEvent().Invoke(rotateDirection);
                 });
             }
             else
