@@ -97,7 +97,7 @@ namespace Play
         static GameObject PropPickup(GameObject go, GamePickupableEnum kind, int volume, GameSoundSo sound)
         {
             go.tag = "Pickupable";
-            Add<GamePickupablInstaller>(go, "_triggerDispatcher", go.GetComponent<YuCoTriggerDispatcher>(), "_pickupableEnum", kind,
+            Add<GamePickupableInstaller>(go, "_triggerDispatcher", go.GetComponent<YuCoTriggerDispatcher>(), "_pickupableEnum", kind,
                 "_pickupableVolume", volume, "_gameSoundSo", sound);
             return go;
         }

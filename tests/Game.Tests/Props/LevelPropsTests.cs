@@ -31,7 +31,7 @@ namespace Game.Tests.Props
         static AtCoPointerIconDispatcher[] Arrows => Object.FindObjectsByType<Canvas>(FindObjectsSortMode.None)
             .SelectMany(c => c.GetComponentsInChildren<AtCoPointerIconDispatcher>(true)).ToArray();
 
-        static GameObject[] Keys => Object.FindObjectsByType<GamePickupablInstaller>(FindObjectsSortMode.None)
+        static GameObject[] Keys => Object.FindObjectsByType<GamePickupableInstaller>(FindObjectsSortMode.None)
             .Where(p => p.name.StartsWith("KeyPickup")).Select(p => p.gameObject).ToArray();
 
         static void Click(string name)

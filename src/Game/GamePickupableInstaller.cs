@@ -11,7 +11,7 @@ namespace Game
   /// A pickup that adds its volume to the player's shield, health, ammo or keys once, then
   /// deactivates.
   /// </summary>
-  public class GamePickupablInstaller : SceneEntityInstaller
+  public class GamePickupableInstaller : SceneEntityInstaller
   {
     [SerializeField] private YuCoTriggerDispatcher _triggerDispatcher;
     [SerializeField] private GamePickupableEnum _pickupableEnum;
