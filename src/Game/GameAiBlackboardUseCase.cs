@@ -68,12 +68,12 @@ namespace Game
                 }
 
                 Vector3 dirTarget     = targetEntity.GetTransform().position - entity.GetTransform().position;
-                float   distanceetSqr = dirTarget.sqrMagnitude;
+                float   distanceSqr   = dirTarget.sqrMagnitude;
                 // The comparison is strict, so on a tie the first target in list order wins.
-                if ( distanceetSqr < minDistanceSqr )
+                if ( distanceSqr < minDistanceSqr )
                 {
                     Bb( entity ).targetEntity.Value = targetEntity;
-                    minDistanceSqr                  = distanceetSqr;
+                    minDistanceSqr                  = distanceSqr;
                 }
             }
 

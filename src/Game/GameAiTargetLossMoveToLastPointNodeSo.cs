@@ -77,7 +77,7 @@ namespace Game
 
             if (_navMeshCalc.GetNavMeshPathPointIndex().Value >= 0)
             {
-                var targetPos = AtCoNavMeshUseCase.MoveEndToWayPointsReturnDirection(
+                var moveDirection = AtCoNavMeshUseCase.MoveEndToWayPointsReturnDirection(
                     AtCoEntityAPI.GetTransform(entityOwner),
                     _navMeshCalc.GetNavMeshPoints(),
                     _navMeshCalc.GetNavMeshPathPointIndex(),
@@ -92,8 +92,8 @@ namespace Game
 
                 // Move and rotate both aim at the same next path point, so the entity faces where
                 // it walks.
-                AtCoEntityAPI.GetMoveRequest(entityOwner).Invoke(targetPos);
-                AtCoEntityAPI.GetRotateRequest(entityOwner).Invoke(targetPos);
+                AtCoEntityAPI.GetMoveRequest(entityOwner).Invoke(moveDirection);
+                AtCoEntityAPI.GetRotateRequest(entityOwner).Invoke(moveDirection);
             }
 
             // A failed path request returns Exit instead of leaving the entity waiting forever.

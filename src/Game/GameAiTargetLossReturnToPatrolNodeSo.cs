@@ -72,7 +72,7 @@ namespace Game
 
             if (_navMeshCalc.GetNavMeshPathPointIndex().Value >= 0)
             {
-                var targetPos = AtCoNavMeshUseCase.MoveEndToWayPointsReturnDirection(
+                var moveDirection = AtCoNavMeshUseCase.MoveEndToWayPointsReturnDirection(
                     AtCoEntityAPI.GetTransform(entityOwner),
                     _navMeshCalc.GetNavMeshPoints(),
                     _navMeshCalc.GetNavMeshPathPointIndex(),
@@ -84,8 +84,8 @@ namespace Game
                     return BehaviourResult.Success;
                 }
 
-                AtCoEntityAPI.GetMoveRequest(entityOwner).Invoke(targetPos);
-                AtCoEntityAPI.GetRotateRequest(entityOwner).Invoke(targetPos);
+                AtCoEntityAPI.GetMoveRequest(entityOwner).Invoke(moveDirection);
+                AtCoEntityAPI.GetRotateRequest(entityOwner).Invoke(moveDirection);
             }
 
             if (_navMeshCalc.IsLastRequestFail())
