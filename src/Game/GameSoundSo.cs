@@ -140,7 +140,6 @@ namespace Game
 
         private void OnDamageActionMethod(GameSoundEnum source)
         {
-            var manager = isDebugging;
             // Each source maps to its own clip; unassigned clips are skipped silently.
             if (source == GameSoundEnum.Witch)
             {
@@ -170,7 +169,6 @@ namespace Game
         /// </summary>
         private void OnDeathActionMethod(GameSoundEnum source)
         {
-            var manager = isDebugging;
             if (source == GameSoundEnum.Witch)
             {
                 if (witchDeath)
@@ -196,7 +194,6 @@ namespace Game
 
         private void OnPickupActionMethod(GameSoundEnum source)
         {
-            var manager = isDebugging;
             // Only the Pickup source plays a sound; others are ignored.
             if (source == GameSoundEnum.Pickup)
             {

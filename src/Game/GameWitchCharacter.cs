@@ -82,8 +82,7 @@ namespace Game
     {
       if (!_hudCanvasBehaviour)
       {
-        var hudCanvas = GameContextUseCase.GameHud();
-        _hudCanvasBehaviour = hudCanvas; // singleton
+        _hudCanvasBehaviour = GameContextUseCase.GameHud(); // singleton
       }
     }
   }
