@@ -36,7 +36,7 @@ namespace Game
             _gameContext = SingletonSceneContext<AtCoGameContext>.Instance;
             _inputContext = _gameContext.GetInputContext();
 
-            // Subscriptions are never removed in the shown code.
+            // Subscriptions are never removed.
             _inputContext.GetInputKeyboardInteractEvent().Subscribe(OnInputInteract);
             _inputContext.GetInputMousePrimaryButtonDownEvent().Subscribe(OnInputFire);
             _inputContext.GetInputMouseMiddleButtonDownEvent().Subscribe(OnInputBomb);
