@@ -53,7 +53,7 @@ namespace AtomicCommon
                     {
                         // Bar fill is health over max, for example 40 of 100 gives 0.4; a max of
                         // zero divides by zero.
-                        _progressBarUi.GetProgressValue().Value = (value * 1f / _maxHealth.Value) * 1f;
+                        _progressBarUi.GetProgressValue().Value = value * 1f / _maxHealth.Value;
                     }
 
                     if (AtCoEntityAPI.GetTransform(entity).gameObject.activeSelf)
@@ -107,21 +107,20 @@ namespace AtomicCommon
                         if (_progressBarUi)
                         {
                             _progressBarUi.GetSecondProgressValue().Value =
-                                (value * 1f / AtCoEntityAPI.GetShieldMax(entity).Value) * 1f;
+                                value * 1f / AtCoEntityAPI.GetShieldMax(entity).Value;
                         }
                     });
 
                     if (_progressBarUi)
                     {
                         _progressBarUi.GetSecondProgressValue().Value =
-                            (AtCoEntityAPI.GetShield(entity).Value * 1f / AtCoEntityAPI.GetShieldMax(entity).Value) *
-                            1f;
+                            AtCoEntityAPI.GetShield(entity).Value * 1f / AtCoEntityAPI.GetShieldMax(entity).Value;
                     }
                 }
 
                 if (_progressBarUi)
                 {
-                    _progressBarUi.GetProgressValue().Value = (_health.Value * 1f / _maxHealth.Value) * 1f;
+                    _progressBarUi.GetProgressValue().Value = _health.Value * 1f / _maxHealth.Value;
                 }
             });
         }
@@ -162,7 +161,7 @@ namespace AtomicCommon
                 if (_progressBarUi)
                 {
                     _progressBarUi.GetSecondProgressValue().Value =
-                        (AtCoEntityAPI.GetShield(_entity).Value * 1f / AtCoEntityAPI.GetShieldMax(_entity).Value) * 1f;
+                        AtCoEntityAPI.GetShield(_entity).Value * 1f / AtCoEntityAPI.GetShieldMax(_entity).Value;
                 }
             };
         }
