@@ -3,7 +3,6 @@ using Atomic.Elements;
 using Atomic.Entities;
 using Atomic.Extensions;
 using UnityEngine;
-using P = UnityEngine.Vector3;
 
 namespace AtomicCommon
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Atomic.Elements;
 using Atomic.Entities;
-using P = UnityEngine.Vector3;
 using Object = UnityEngine.Object;
 
 namespace AtomicCommon
