@@ -81,9 +81,9 @@ namespace AtomicCommon {
 			AtCoEntityAPI.AddWayPoints(entity, points.ToArray());
 		}
 
-		public static void MoveThrowWayPointsByEntity(IEntity entity, bool resetY)
+		public static void MoveThroughWayPointsByEntity(IEntity entity, bool resetY)
 		{
-			var direction = MoveThrowTransformWayPointsReturnDirection(AtCoEntityAPI.GetTransform(entity), AtCoEntityAPI.GetWayPoints(entity), AtCoEntityAPI.GetWayPointIndex(entity), AtCoEntityAPI.GetWayPointStoppingDistance(entity).Value);
+			var direction = MoveThroughTransformWayPointsReturnDirection(AtCoEntityAPI.GetTransform(entity), AtCoEntityAPI.GetWayPoints(entity), AtCoEntityAPI.GetWayPointIndex(entity), AtCoEntityAPI.GetWayPointStoppingDistance(entity).Value);
 			if (resetY) direction.y = 0;
 			AtCoEntityAPI.GetMoveRequest(entity).Invoke(direction);
 			AtCoEntityAPI.GetRotateRequest(entity).Invoke(direction);
@@ -93,7 +93,7 @@ namespace AtomicCommon {
 		/// Returns the direction to the current waypoint and advances the index when within the
 		/// stopping distance.
 		/// </summary>
-		public static Vector3 MoveThrowTransformWayPointsReturnDirection(Transform transform, Transform[] wayPoints, IReactiveVariable<int> wayPointIndex,
+		public static Vector3 MoveThroughTransformWayPointsReturnDirection(Transform transform, Transform[] wayPoints, IReactiveVariable<int> wayPointIndex,
 			float wayPointStoppingDistance = .1f)
 		{
 			var i = wayPointIndex.Value;
@@ -111,7 +111,7 @@ namespace AtomicCommon {
 			return distance.normalized;
 		}
 		
-		public static Vector3 MoveThrowVectorWayPointsReturnDirection(Vector3 position, Vector3[] wayPoints, IReactiveVariable<int> wayPointIndex,
+		public static Vector3 MoveThroughVectorWayPointsReturnDirection(Vector3 position, Vector3[] wayPoints, IReactiveVariable<int> wayPointIndex,
 			float wayPointStoppingDistance = .1f)
 		{
 			var i = wayPointIndex.Value;
