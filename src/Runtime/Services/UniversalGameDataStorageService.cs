@@ -9,9 +9,9 @@ namespace Runtime.Services
 		/// <summary>
 		/// Stored under Application.persistentDataPath, which Unity keeps between sessions.
 		/// </summary>
-		private const string SignedFileName = "config.json";
+		private const string FileName = "config.json";
 
-		private string FilePath => Path.Combine(Application.persistentDataPath, SignedFileName);
+		private string FilePath => Path.Combine(Application.persistentDataPath, FileName);
 
 		public bool TryGetGameSettings([CanBeNull] out GameConfigurationSettings settings)
 		{
