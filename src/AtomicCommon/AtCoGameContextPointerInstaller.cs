@@ -124,31 +124,31 @@ namespace AtomicCommon
 
                 // Infinity means no side plane was hit; the clamp below then places the point on
                 // the target itself.
-                float nearestRayPoint = Mathf.Infinity;
+                float nearestRayDistance = Mathf.Infinity;
                 int nearestFrustumPlaneIndex = 0;
 
                 // Frustum planes 4 and 5 are near and far and are skipped because arrows mark only
                 // the screen sides.
                 for (int planeIndex = 0; planeIndex < 4; planeIndex++) // side planes only: left, right, down, up
                 {
-                    if (frustumPlanes[planeIndex].Raycast(raycast, out var rayPoint) && rayPoint < nearestRayPoint)
+                    if (frustumPlanes[planeIndex].Raycast(raycast, out var rayDistance) && rayDistance < nearestRayDistance)
                     {
-                        nearestRayPoint = rayPoint;
+                        nearestRayDistance = rayDistance;
                         nearestFrustumPlaneIndex = planeIndex;
                     }
                 }
 
                 // Example: target 10 units away, left plane hit at 6, so the point is 6 along the
                 // ray and the arrow shows; a hit at 12 is clamped to 10 and the arrow hides.
-                nearestRayPoint = Mathf.Clamp(nearestRayPoint, 0, targetDirection.magnitude);
-                var nearestPointOnPlane = raycast.GetPoint(nearestRayPoint);
+                nearestRayDistance = Mathf.Clamp(nearestRayDistance, 0, targetDirection.magnitude);
+                var nearestPointOnPlane = raycast.GetPoint(nearestRayDistance);
 
                 var iconScreenPosition = _camera.WorldToScreenPoint(nearestPointOnPlane);
                 var iconScreenRotation = GetIconRotation(nearestFrustumPlaneIndex);
 
                 // Shows only when the target lies beyond the nearest side plane, meaning off
                 // screen.
-                if (targetDirection.magnitude > nearestRayPoint)
+                if (targetDirection.magnitude > nearestRayDistance)
                 {
                     pointerIconDispatcher.Show();
                 }

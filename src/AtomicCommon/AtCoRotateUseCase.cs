@@ -14,13 +14,13 @@ namespace AtomicCommon {
             return true;
         }
 
-        public static Vector3 RotateTowardsUp(Vector3 start, float angle) {
+        public static Vector3 RotateAroundUp(Vector3 start, float angle) {
             // Positive angles rotate clockwise seen from above, per Unity's left-handed axes.
             return Quaternion.AngleAxis(angle, Vector3.up) * start;
         }
 
         public static void RotateHorizontalLimitDirectionStep(in IEntity entity, in float angle, in bool resetY) {
-            var direction = RotateTowardsUp(AtCoEntityAPI.GetTransform(entity).forward, angle);
+            var direction = RotateAroundUp(AtCoEntityAPI.GetTransform(entity).forward, angle);
             if (resetY) direction.y = 0;
             AtCoEntityAPI.GetRotateRequest(entity).Invoke(direction);
         }
