@@ -47,7 +47,7 @@ namespace Game
         {
         }
 
-        public void SetLevelKey(int levelKey)
+        public void AddLevelKey(int levelKey)
         {
             _levelKeys += levelKey;
             _screenLevelKeys += levelKey;

@@ -100,7 +100,7 @@ namespace Game
 
             break;
           case GamePickupableEnum.LevelKey:
-            GameContextUseCase.GameContextLevelInstaller().GetLevel().SetLevelKey(_pickupableVolume);
+            GameContextUseCase.GameContextLevelInstaller().GetLevel().AddLevelKey(_pickupableVolume);
             break;
 
         }

@@ -36,10 +36,10 @@ namespace Game
       if (entity.HasWeaponsStorage())
       {
         // Deferred to init so the weapons storage is filled before it is read.
-        entity.WhenInit(SetWeaponsStorage);
+        entity.WhenInit(ShowWeaponsAmmo);
       }
 
-      void SetWeaponsStorage()
+      void ShowWeaponsAmmo()
       {
         foreach (var weaponsKv in entity.GetWeaponsStorage())
         {
