@@ -22,12 +22,12 @@ namespace Game
       {
         // Null slots in the array are skipped; each prefab spawns at the character's pose under
         // the character's parent, so it stays in the scene after the character is deactivated.
-        foreach (var arrayItem in deathPrefabs)
+        foreach (var deathPrefab in deathPrefabs)
         {
-          if (arrayItem)
+          if (deathPrefab)
           {
             Instantiate(
-            arrayItem,
+            deathPrefab,
             entity.GetTransform().position,
             entity.GetTransform().rotation,
             entity.GetTransform().parent

@@ -127,14 +127,14 @@ namespace Game
                     // 100, max 5 and distance 3, damage is 40, so the step at the min edge drops
                     // from 100 to 60.
                     var weightDistance = 1f - distance / damageRadiusMax;
-                    var robustDamage = Mathf.RoundToInt(damageVolume * weightDistance);
+                    var falloffDamage = Mathf.RoundToInt(damageVolume * weightDistance);
                     // The clamp keeps damage in 0..volume when a collider counted as in range sits
                     // beyond the max radius.
-                    robustDamage = Mathf.Clamp(robustDamage, 0, damageVolume);
+                    falloffDamage = Mathf.Clamp(falloffDamage, 0, damageVolume);
                     direction = AtCoEntityAPI.GetTransform(target).position - AtCoEntityAPI.GetTransform(entity).position;
-                    var hitForce = (direction.normalized) * robustDamage;
+                    var hitForce = (direction.normalized) * falloffDamage;
                     AtCoHealthUseCase.HealthTakeDamageHit(ref target, AtCoEntityAPI.GetTransform(entity),
-                        AtCoEntityAPI.GetTransform(target).position, hitForce, robustDamage);
+                        AtCoEntityAPI.GetTransform(target).position, hitForce, falloffDamage);
                 }
 
                 EffectsApply(target);

@@ -23,9 +23,9 @@ namespace Game
         {
             // Resolves the player character through the singleton game context, so this only works
             // while that context exists in the scene.
-            var characterContext = AtCoGameContextAPI.GetPlayerContext(SingletonSceneContext<AtCoGameContext>.Instance);
-            var characterRequestEvent = AtCoPlayerContextAPI.GetCharacter(characterContext);
-            var healthIsGod = AtCoEntityAPI.GetHealthIsGod(characterRequestEvent.Value);
+            var playerContext = AtCoGameContextAPI.GetPlayerContext(SingletonSceneContext<AtCoGameContext>.Instance);
+            var character = AtCoPlayerContextAPI.GetCharacter(playerContext);
+            var healthIsGod = AtCoEntityAPI.GetHealthIsGod(character.Value);
             healthIsGod.Value = value;
             Debug.Log($"OnGod {value}");
         }

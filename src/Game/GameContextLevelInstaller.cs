@@ -40,14 +40,14 @@ namespace Game
             // The scene id must equal a levelNumber, or no level loads and GetLevel returns null.
             _currentLevelId = YuCoSceneHelper.GetCurrentSceneId();
 
-            foreach (GameLevelSo setting in _levelSos)
+            foreach (GameLevelSo level in _levelSos)
             {
-                if (setting.levelNumber == _currentLevelId)
+                if (level.levelNumber == _currentLevelId)
                 {
                     // Display is one-based; scene 0 of 4 levels shows "1 / 4".
                     _levelText.text = $"{_currentLevelId + 1} / {_levelSos.Length}";
                     // Works on a copy so key counts do not persist into the asset.
-                    _levelSo = Instantiate(setting);
+                    _levelSo = Instantiate(level);
                     _levelSo.Install(context, _keysText);
                 }
             }

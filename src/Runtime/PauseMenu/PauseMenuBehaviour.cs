@@ -287,9 +287,9 @@ namespace Runtime.PauseMenu
 		/// </summary>
 		private void ConfigureFPSLimiterRelativeToVSync()
 		{
-			int resolveSelectedVSyncOption = _visuals.VSyncSelectionDropdown.value;
+			int selectedVSyncIndex = _visuals.VSyncSelectionDropdown.value;
 			VSyncMode vSyncMode =
-				ResolveVSyncModeByIndex(resolveSelectedVSyncOption);
+				ResolveVSyncModeByIndex(selectedVSyncIndex);
 
 			bool enableFpsLimiter = vSyncMode == VSyncMode.NoSync;
 
